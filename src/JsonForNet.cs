@@ -1,0 +1,25 @@
+using System;
+using UnityEngine;
+
+public class JsonForNet : MonoBehaviour
+{
+ 
+    public static string GetJsonContent(string jsonSrc,string key) 
+    {
+        
+        string result = string.Empty;
+        var txttemp = jsonSrc.Split(new char[] { '\"' });
+        for (int i = 0; i < txttemp.Length; i++)
+        {
+            var item = txttemp[i];
+
+            if (item==key && i + 2 < txttemp.Length)
+            {
+               result = txttemp[i + 2];
+            }
+        }
+  
+        return result;
+    }
+
+}
