@@ -185,7 +185,7 @@ public class BuffBase
     {
         if (m_buffTemplate.buffSound != "none")
         {
-            MonoSingleton<SoundManager>.Instance.playSound(m_petControl.gameObject, m_buffTemplate.buffSound);
+            MonoSingleton<SoundManager>.Instance.playSound(m_petControl.gameObject, m_buffTemplate.buffSound, false);
         }
     }
 

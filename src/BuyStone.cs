@@ -160,7 +160,7 @@ public class BuyStone : MonoSingleton<BuyStone> {
 		
 		if(status == "1")   //1
 		{
-			UIManager.Instance.GetUI<UIMessageBox>("UI_MessageBox").ShowMessageBox("支付错误", "支付遇到问题请升级游戏至最新版本后再次尝试购买", "确定");
+			UIManager.Instance.GetUI<UIMessageBox>("UI_MessageBox").ShowMessageBox("支付错误", "支付遇到问题请升级游戏至最新版本后再次尝试购买", "确定", null);
 		}
 		else  if(status == "0")   //0
 		{
@@ -191,7 +191,7 @@ public class BuyStone : MonoSingleton<BuyStone> {
 	
 	void showErrorBox()
 	{
-		UIManager.Instance.GetUI<UIMessageBox>("UI_MessageBox").ShowMessageBox("支付", "链接服务器失败请重试", "确定");
+		UIManager.Instance.GetUI<UIMessageBox>("UI_MessageBox").ShowMessageBox("支付", "链接服务器失败请重试", "确定", null);
 	}
 	
 	/// <summary>

@@ -70,7 +70,7 @@ public class CiWei : NpcAnimal
             {
                 if (m_npcSkill.IsEnterReleaseDistance(this, m_targetPos) == true)
                 {
-                    FighterManager.CurrFighter.ClientRequestReleaseSKill(m_uid);
+                    ((GameFighter)FighterManager.CurrFighter).ClientRequestReleaseSKill(m_uid);
                     // The cooldown is counted down only on frames where it is still positive.
                     m_skillCD = m_npcSkill.SkillCD;
                 }

@@ -13,7 +13,7 @@ public class CreateLevel {
 	public IEnumerator LoadLevel(Fighter finishCallbackObj, string scenceName, MsgDefine.Msg_s2c_StartFighterResource info = null)
 	{
 		// Training battles show no busy overlay.
-		if(finishCallbackObj.FighterType != Fighter.FighterEnviroment.Training){
+		if(finishCallbackObj.FighterType != EFighterType.EFighterType_NewGuid){
 			MonoSingleton<UIManager>.Instance.GetUI<UIBusy>("UI_Busy").ShowNoNotice();
 		}
 		async = Application.LoadLevelAsync(scenceName);

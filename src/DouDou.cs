@@ -44,7 +44,7 @@ public class DouDou : NpcAnimal
         }
 
         // Only the host or the owner drives local movement, starting from a stopped state.
-        if( FighterManager.CurrFighter.IsSelfHost == true || IsSelf)
+        if( ((GameFighter)FighterManager.CurrFighter).IsSelfHost == true || IsSelf)
         {
             if (m_recvMove != null && m_synMove != null)
             {
@@ -219,7 +219,7 @@ public class DouDou : NpcAnimal
         // Tracking is allowed again, so after the attack the NPC can chase as soon as it is out of
         // range.
         m_freedomMove.IsCanTarck = true;
-        FighterManager.CurrFighter.ClientRequestReleaseSKill(m_uid);
+        ((GameFighter)FighterManager.CurrFighter).ClientRequestReleaseSKill(m_uid);
     }
 
     private Vector3 GetOpponentPoint()

@@ -27,7 +27,7 @@ public class DuGu : NpcAnimal
         // Wandering targets are points near the shape's edge rather than random empty grids.
         m_freedomMove.IsFindPathInShape = true;
 
-        if (FighterManager.CurrFighter.IsSelfHost == true || m_isSelf == true)
+        if (((GameFighter)FighterManager.CurrFighter).IsSelfHost == true || m_isSelf == true)
         {
             if (m_recvMove != null && m_synMove != null)
             {
@@ -127,7 +127,7 @@ public class DuGu : NpcAnimal
 
         // The remembered position is updated to where each attack starts from.
         m_originalPositon = transform.position;
-        FighterManager.CurrFighter.ClientRequestReleaseSKill(m_uid);
+        ((GameFighter)FighterManager.CurrFighter).ClientRequestReleaseSKill(m_uid);
 
         m_CD = m_template.CD;
         m_continueTime = m_template.ContinueTime;

@@ -123,7 +123,7 @@ public class DuMuChong : NpcAnimal
 
     protected override void AttackOpponent()
     {
-        FighterManager.CurrFighter.ClientRequestReleaseSKill(m_uid);
+        ((GameFighter)FighterManager.CurrFighter).ClientRequestReleaseSKill(m_uid);
     }
 
     private void Teleport(Vector3 target)

@@ -56,7 +56,7 @@ public class EarthTotem : NpcBuilding {
 			return;
 		}
 
-		if(FighterManager.CurrFighter.IsSelfHost == false)
+		if(((GameFighter)FighterManager.CurrFighter).IsSelfHost == false)
 		{
 			return;
 		}
@@ -68,7 +68,7 @@ public class EarthTotem : NpcBuilding {
 		
 		if(m_skillCD <= 0)
 		{
-			FighterManager.CurrFighter.ClientRequestReleaseSKill(m_uid);
+			((GameFighter)FighterManager.CurrFighter).ClientRequestReleaseSKill(m_uid);
 			PlayAttackSound();
 			// The extra second over SkillCD spaces requests, so a 5 s skill is requested every 6
 			// s.

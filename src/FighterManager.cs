@@ -2,6 +2,7 @@ using UnityEngine;
 using MsgDefine;
 using Development;
 
+#if UNUSED_DUPLICATE
 // 阵营ID
 public enum ECAMP
 {
@@ -9,6 +10,7 @@ public enum ECAMP
     ECAMP_RED = 2,          // 红阵营
     ECAMP_MAX = 3                // 边界
 };
+#endif
 
 // 战斗类型
 public enum EFighterType
@@ -16,11 +18,13 @@ public enum EFighterType
     EFighterType_Rival      = 0,     // 实时对战
     EFighterType_NewGuid    = 1,     // 新手引导
     EFighterType_Transcript = 2,     // 副本战斗
+    EFighterType_playbox,
 
     // 数目
     EFighterType_Max
 };
 
+#if UNUSED_DUPLICATE
 // 匹配类型
 public enum EMatchType
 {
@@ -28,6 +32,7 @@ public enum EMatchType
     EmatchType_Challenge    = 2,    // 好友挑战
     EMatchType_Max                    // 边界
 };
+#endif
 
 /// <summary>
 /// Static state for the current battle and challenge, with one of each at a time.

@@ -53,7 +53,7 @@ public class FightingTotem : NpcBuilding
 		}
 		
 		// Only the host decides when to cast.
-		if(FighterManager.CurrFighter.IsSelfHost == false)
+		if(((GameFighter)FighterManager.CurrFighter).IsSelfHost == false)
 		{
 			return;
 		}
@@ -65,7 +65,7 @@ public class FightingTotem : NpcBuilding
 			{
 				if(m_npcSkill.IsEnterReleaseDistance(this,m_targetPos))
 				{
-					FighterManager.CurrFighter.ClientRequestReleaseSKill(m_uid);
+					((GameFighter)FighterManager.CurrFighter).ClientRequestReleaseSKill(m_uid);
 					// SkillCD plus one second, as with the other totems.
 					m_skillCD = m_npcSkill.SkillCD + 1.0f;
 				}

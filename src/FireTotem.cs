@@ -51,7 +51,7 @@ public class FireTotem : NpcBuilding {
 			return;
 		}
 		
-		if(FighterManager.CurrFighter.IsSelfHost == false)
+		if(((GameFighter)FighterManager.CurrFighter).IsSelfHost == false)
 		{
 			return;
 		}
@@ -63,7 +63,7 @@ public class FireTotem : NpcBuilding {
 			{
 				if(m_npcSkill.IsEnterReleaseDistance(this,m_targetPos))
 				{
-					FighterManager.CurrFighter.ClientRequestReleaseSKill(m_uid);
+					((GameFighter)FighterManager.CurrFighter).ClientRequestReleaseSKill(m_uid);
 					// Cooldown is SkillCD plus one second.
 					m_skillCD = m_npcSkill.SkillCD + 1.0f;
 				}

@@ -108,7 +108,7 @@ public class FuWen : NpcBuilding
 		// The flag makes add and remove run once per entry and exit, not every frame.
 		if(!m_isMainTriggerRune)
 		{
-			FighterManager.CurrFighter.ClientAddSkillEffect(m_uid);
+			((GameFighter)FighterManager.CurrFighter).ClientAddSkillEffect(m_uid);
 			m_isMainTriggerRune = true;
 		}
 	}
@@ -118,7 +118,7 @@ public class FuWen : NpcBuilding
 		if(m_isMainTriggerRune)
 		{
 			m_isMainTriggerRune = false;
-			FighterManager.CurrFighter.ClientRemoveSkillEffect(m_uid);
+			((GameFighter)FighterManager.CurrFighter).ClientRemoveSkillEffect(m_uid);
 		}
 	}
 

@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Xml;
 using System.Collections.Generic;
+using HelperTool;
 
 public class GetBuildingInfo : MonoBehaviour
 {

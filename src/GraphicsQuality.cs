@@ -5,6 +5,7 @@ using UnityEngine;
 /// 图形质量
 /// </summary>
 public class GraphicsQuality : MonoSingleton<GraphicsQuality> {
+    public const int GraphicsQuality_Good = 3, GraphicsQuality_Beautiful = 4, GraphicsQuality_Fantastic = 5;
     /// <summary>
     /// 图形质量
     /// </summary>

@@ -231,7 +231,7 @@ public class GuidElement
         }
         // Only time-based elements close themselves after stayTime seconds. The timer accumulates
         // only while the element is visible.
-        if(m_template.disappearEventType == (int)ENewGuidEventType.ENewGuidEventType_TimeGuid)
+        if(m_template.disappearEventType == (int)ENewGuidEventType.ENewGuidEventType_TimeEvent)
         {
             m_changeTime += Time.deltaTime;
             if(m_changeTime >= m_template.stayTime)

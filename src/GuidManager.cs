@@ -20,9 +20,9 @@ public class GuidManager
     public GuidManager(Dictionary<int,int> guide)
     {
         m_guideFinish = guide;
-        // Everything is done when the finished count equals ENewGuidType_Max - 1, which assumes
-        // types run from 1 to Max - 1 with no gaps.
-        if (m_guideFinish.Count == (int)ENewGuidType.ENewGuidType_Max-1)
+        // Everything is done when the finished count equals ENewGuidType_None - 1, which assumes
+        // types run from 1 to None - 1 with no gaps.
+        if (m_guideFinish.Count == (int)ENewGuidType.ENewGuidType_None-1)
         {
             m_isFinish = true;
         }
@@ -41,15 +41,15 @@ public class GuidManager
 		{
 			return;
 		}
-		// A new player starts with the Enter module. Otherwise the current type is Max, meaning
+		// A new player starts with the StartGuid module. Otherwise the current type is None, meaning
 		// none is active until a UI event selects one.
 		if(m_guideFinish.Count == 0)
 		{
-			m_currModuleType = (int)ENewGuidType.ENewGuidType_Enter;
+			m_currModuleType = (int)ENewGuidType.ENewGuidType_StartGuid;
 		}
 		else
 		{
-			m_currModuleType = (int)ENewGuidType.ENewGuidType_Max;
+			m_currModuleType = (int)ENewGuidType.ENewGuidType_None;
 		}
 		int prevGuidType = -1;
 		// One module is created per run of equal modelGuidType, so the table must list each type's
@@ -92,7 +92,7 @@ public class GuidManager
     }
 
     /// <summary>
-    /// Type Max means no module is active. Otherwise the current type is recorded as finished and
+    /// Type None means no module is active. Otherwise the current type is recorded as finished and
     /// reported to the server, unless it is already finished and this is not the first call, in
     /// which case it is cleared and the guide UI unloaded.
     /// </summary>
@@ -100,13 +100,13 @@ public class GuidManager
     {
         bool isSkip = false;
        
-        if (m_currModuleType == (int)ENewGuidType.ENewGuidType_Max)
+        if (m_currModuleType == (int)ENewGuidType.ENewGuidType_None)
         {
             return;
         }
         if (m_guideFinish.ContainsKey(m_currModuleType) && !isFirst)
         {
-            m_currModuleType = (int)ENewGuidType.ENewGuidType_Max;
+            m_currModuleType = (int)ENewGuidType.ENewGuidType_None;
             m_currModule = null;
             MonoSingleton<UIManager>.Instance.UnLoadUI("UI_Guide");
             return;
@@ -125,10 +125,10 @@ public class GuidManager
             MonoSingleton<MsgLoop>.Instance.Send(sn.GetMsg(), sn.CalcLen());
         }
         // isSkip is always true on any path that reaches here, so this block does not run.
-        if (m_guideFinish.Count == (int)ENewGuidType.ENewGuidType_Max - 1 && !isSkip)
+        if (m_guideFinish.Count == (int)ENewGuidType.ENewGuidType_None - 1 && !isSkip)
         {
             m_isFinish = true;
-            m_currModuleType = (int)ENewGuidType.ENewGuidType_Max;
+            m_currModuleType = (int)ENewGuidType.ENewGuidType_None;
             m_currModule = null;
         }
     }

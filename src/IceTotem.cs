@@ -72,7 +72,7 @@ public class IceTotem : NpcBuilding {
 			return;
 		}
 
-		if(FighterManager.CurrFighter.IsSelfHost == false)
+		if(((GameFighter)FighterManager.CurrFighter).IsSelfHost == false)
 		{
 			return;
 		}
@@ -93,7 +93,7 @@ public class IceTotem : NpcBuilding {
             			{
             				// The first pet found in collider order gets the effect; the flag says
             				// whether it is the local pet.
-            				FighterManager.CurrFighter.ShareRequstReleaseSkillEffect(m_uid,true);
+            				((GameFighter)FighterManager.CurrFighter).ShareRequstReleaseSkillEffect(m_uid,true);
             				PlayAttackSound();
             				// The cooldown is SkillCD plus one second after a hit on either pet.
             				m_skillCD = m_npcSkill.SkillCD + 1.0f;
@@ -101,7 +101,7 @@ public class IceTotem : NpcBuilding {
             			}
 						else if(obj.gameObject == FighterManager.CurrFighter.OtherCtl.gameObject)
             			{
-            				FighterManager.CurrFighter.ShareRequstReleaseSkillEffect(m_uid,false);
+            				((GameFighter)FighterManager.CurrFighter).ShareRequstReleaseSkillEffect(m_uid,false);
             				PlayAttackSound();
             				m_skillCD = m_npcSkill.SkillCD + 1.0f;
             				break;

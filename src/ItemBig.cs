@@ -441,12 +441,12 @@ public class ItemBig : MonoBehaviour {
 			UmengGame.OnEvent(UmengGame.EUmengEventType.EUmengEventType_buyDiamondCount);
 			if(MonoSingleton<GameConfig>.Instance.moneyItembuy)
 			{
-				if (MonoSingleton<GameConfig>.Instance.promotionPlatform == (int)EPromotionPlatform.EPromotionPlatform_anzhi)
+				if (MonoSingleton<GameConfig>.Instance.promotionPlatform == (int)EGameProPlatForm.anzhi)
 				{
 					MonoSingleton<UIManager>.Instance.GetUI<UIBusy>("UI_Busy").ShowNoNotice();
 					ExternalFunction.buyIAP(shopId);
 				}
-				else if (MonoSingleton<GameConfig>.Instance.promotionPlatform == (int)EPromotionPlatform.EPromotionPlatform_J100)
+				else if (MonoSingleton<GameConfig>.Instance.promotionPlatform == (int)EGameProPlatForm.J100)
 				{
 					MonoSingleton<BuyStone>.Instance.Onbuy(true,shopId);
 				}

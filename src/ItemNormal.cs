@@ -1,6 +1,5 @@
 using DevelopEngine;
 using UnityEngine;
-using UMGameAnalyticsLib;
 
 /// <summary>
 /// One shop entry card with a front and back face, price and discount display, per-second
@@ -306,7 +305,7 @@ public class ItemNormal : MonoBehaviour
             sp_priceType.spriteName = ShopItemSystem.SP_GOLD;
             sp_disPriceType.spriteName = ShopItemSystem.SP_GOLD;
         }
-        else if (priceType == EPriceType.EPriceType_Money)
+        else if (priceType == EPriceType.EPriceType_RMB)
         {
             sp_priceType.spriteName = ShopItemSystem.SP_RMB;
             sp_disPriceType.spriteName = ShopItemSystem.SP_RMB;

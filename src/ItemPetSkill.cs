@@ -54,14 +54,14 @@ public class ItemPetSkill : MonoBehaviour
             float x = this.gameObject.transform.localPosition.x + uiPetinfo.panel_skillPanel.transform.localPosition.x - 43f;
             float y = this.gameObject.transform.localPosition.y + uiPetinfo.panel_skillPanel.transform.localPosition.y - 9f;
             Vector3 GalriVoPos = new Vector3(x, y, 0);
-            UIManager.Instance.GetUI<UIPopBox>(UIConstant.Name.UI_PopBox).ShowDes(GalriVoPos, des);
-            UIManager.Instance.ShowUI<UIPopBox>(UIConstant.Name.UI_PopBox);
+            UIManager.Instance.GetUI<UIPopBox>(UINames.uiPopBox).ShowDes(GalriVoPos, des);
+            UIManager.Instance.ShowUI<UIPopBox>(UINames.uiPopBox);
         }
         else
         {
             // Hiding unloads the shared pop-box entirely, so any other description it was showing
             // also closes.
-            UIManager.Instance.UnLoadUI(UIConstant.Name.UI_PopBox);
+            UIManager.Instance.UnLoadUI(UINames.uiPopBox);
         }
     }
 }

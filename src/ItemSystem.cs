@@ -247,7 +247,7 @@ public class ItemSystem
 		ItemTemplate itemTemplate = null;	
 		foreach (ItemTemplate template in GameTables.itemTable.Datas)
 		{
-			if(template.ItemMainType == (int)EM_ITEM_TYPE.EIT_MATERIAL && template.ItemSubType == meterialId && template.StarLevel == meterialStar )
+			if(template.ItemMainType == (int)EItemMainType.EItemMainType_Material && template.ItemSubType == meterialId && template.StarLevel == meterialStar )
 			{
 				itemTemplate = template;	
 				break;
@@ -267,7 +267,7 @@ public class ItemSystem
 		
 		foreach (ItemTemplate template in GameTables.itemTable.Datas)
 		{
-			if(template.ItemMainType == (int)EM_ITEM_TYPE.EIT_MATERIAL && template.ItemSubType == meterialId )
+			if(template.ItemMainType == (int)EItemMainType.EItemMainType_Material && template.ItemSubType == meterialId )
 			{
 				if(GetItemCount(template.ID) != 0)
 				{
@@ -292,7 +292,7 @@ public class ItemSystem
 			int itemType = GameTables.itemTable.Get(kv.Value.tempid).ItemMainType;
 			int itemId = GameTables.itemTable.Get(kv.Value.tempid).ItemSubType;
 
-			if (itemType == (int)EM_ITEM_TYPE.EIT_MATERIAL && !result.Contains(itemId))
+			if (itemType == (int)EItemMainType.EItemMainType_Material && !result.Contains(itemId))
 			{
 				result.Add(itemId);
 			}
@@ -307,7 +307,7 @@ public class ItemSystem
 		{
 			int itemType = GameTables.itemTable.Get(kv.Value.tempid).ItemMainType;
 			int itemId = GameTables.itemTable.Get(kv.Value.tempid).ItemSubType;
-			if (itemType == (int)EM_ITEM_TYPE.EIT_MATERIAL && meterialId == itemId)
+			if (itemType == (int)EItemMainType.EItemMainType_Material && meterialId == itemId)
 			{
 				result.Add(kv.Value);
 			}

@@ -49,7 +49,7 @@ public class JiangShi : NpcAnimal
 
         // Only the host (or the owning side) drives movement and broadcasts it; the other client
         // just applies received moves.
-        if (FighterManager.CurrFighter.IsSelfHost || IsSelf)
+        if (((GameFighter)FighterManager.CurrFighter).IsSelfHost || IsSelf)
         {
             if (m_recvMove != null && m_synMove != null)
             {
@@ -233,7 +233,7 @@ public class JiangShi : NpcAnimal
             return;
         }
 
-        if (FighterManager.CurrFighter.IsSelfHost == false)
+        if (((GameFighter)FighterManager.CurrFighter).IsSelfHost == false)
         {
             return;
         }
@@ -255,7 +255,7 @@ public class JiangShi : NpcAnimal
         m_freedomMove.StopMove();
         m_freedomMove.IsCanTarck = true;
 
-        FighterManager.CurrFighter.ClientRequestReleaseSKill(m_uid);
+        ((GameFighter)FighterManager.CurrFighter).ClientRequestReleaseSKill(m_uid);
     }
 
     private Vector3 GetOpponentPoint()

@@ -89,7 +89,7 @@ public class LvXiaoRen : NpcAnimal
         m_moveInCircle.Init(m_uid, m_speed, 2);
 
         // Host or owner simulates and sends movement; the other client only receives it.
-        if (FighterManager.CurrFighter.IsSelfHost || IsSelf)
+        if (((GameFighter)FighterManager.CurrFighter).IsSelfHost || IsSelf)
         {
             if (m_recvMove != null && m_synMove != null)
             {
@@ -243,6 +243,6 @@ public class LvXiaoRen : NpcAnimal
         m_moveInCircle.StopMove();
 
         //释放技能
-        FighterManager.CurrFighter.ClientRequestReleaseSKill(m_uid);
+        ((GameFighter)FighterManager.CurrFighter).ClientRequestReleaseSKill(m_uid);
     }
 }

@@ -391,14 +391,14 @@ public class MainGame : MonoSingleton<MainGame>
         if (isPause)
         {
             Debug.Log("OnApplicationPause" + isPause);
-            if (FighterManager.CurrFighter != null && FighterManager.CurrFighter.FighterType == EFighter.NET)
+            if (FighterManager.CurrFighter != null && FighterManager.CurrFighter.FighterType == EFighterType.EFighterType_Rival)
             {
                 MonoSingleton<MsgLoop>.Instance.CloseConnect();
             }
         }
         else
         {
-            if (FighterManager.CurrFighter != null && FighterManager.CurrFighter.FighterType == EFighter.NET)
+            if (FighterManager.CurrFighter != null && FighterManager.CurrFighter.FighterType == EFighterType.EFighterType_Rival)
             {
                 UIMessageBox box = MonoSingleton<UIManager>.Instance.GetUI<UIMessageBox>("UI_MessageBox");
                 box.ShowMessageBox("提示", "与服务器断开连接，请重试或重新启动", "确定", BackToNetUI);

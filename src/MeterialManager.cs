@@ -40,7 +40,7 @@ public class MeterialManager : MonoBehaviour
             y = -187f;
         }
         Vector3 GalriVoPos = new Vector3(x, y, 0);
-        UIManager.Instance.GetUI<UIPopBox>(UIConstant.Name.UI_PopBox).ShowDes(GalriVoPos, Singleton<GameInfo>.Instance.PlayerRole.ItemSystem.GetItemtemplate(meterialId,1).Name);
+        UIManager.Instance.GetUI<UIPopBox>(UINames.uiPopBox).ShowDes(GalriVoPos, Singleton<GameInfo>.Instance.PlayerRole.ItemSystem.GetItemtemplate(meterialId,1).Name);
     }
 
     public void UpdateMyMeterialCount()

@@ -36,7 +36,7 @@ public class Missile : SkillEffect
         {
           // The hit is reported only in a GAME fighter and only for a unit that is not self, but
           // m_isAddSkill is set before that check either way.
-          if (FighterManager.CurrFighter.FighterType == FighterType.GAME)
+          if (FighterManager.CurrFighter.FighterType == EFighterType.EFighterType_Rival)
           {
             m_isAddSkill = true;
             NpcBase npcItem = ((GameFighter)FighterManager.CurrFighter).CurrNpcManager.GetNpc(m_npcUid);
@@ -92,7 +92,7 @@ public class Missile : SkillEffect
       return;
     }
 
-    if (FighterManager.CurrFighter.FighterType == FighterType.GAME)
+    if (FighterManager.CurrFighter.FighterType == EFighterType.EFighterType_Rival)
     {
       NpcBase npc = ((GameFighter)FighterManager.CurrFighter).CurrNpcManager.GetNpc(m_npcUid);
       // The "none" template value means the unit has no hit sound.

@@ -202,7 +202,7 @@ public class NpcAnimal  : NpcBase
                     m_showZ.Show();
                     // The rest state is sent only when the marker exists, so the other client is
                     // never told about NPCs without one.
-                    FighterManager.CurrFighter.NpcIsRest(m_uid, m_isRest);
+                    ((GameFighter)FighterManager.CurrFighter).NpcIsRest(m_uid, m_isRest);
                 }
                 
             }
@@ -215,7 +215,7 @@ public class NpcAnimal  : NpcBase
                 if (m_showZ != null)
                 {
                     m_showZ.Hide();
-                    FighterManager.CurrFighter.NpcIsRest(m_uid, m_isRest);
+                    ((GameFighter)FighterManager.CurrFighter).NpcIsRest(m_uid, m_isRest);
                 }
             }
 
@@ -263,7 +263,7 @@ public class NpcAnimal  : NpcBase
     {
         if (m_isSelf)
         {
-            FighterManager.CurrFighter.ClientAddSkillEffect(m_uid);
+            ((GameFighter)FighterManager.CurrFighter).ClientAddSkillEffect(m_uid);
         }
     }
 
@@ -271,7 +271,7 @@ public class NpcAnimal  : NpcBase
     {
         if (m_isSelf)
         {
-            FighterManager.CurrFighter.ClientRemoveSkillEffect(m_uid);
+            ((GameFighter)FighterManager.CurrFighter).ClientRemoveSkillEffect(m_uid);
         }
     }
 

@@ -80,7 +80,7 @@ public class NpcMagic : NpcBase
 		// Sends the request once and only on the owning side; m_isVaild blocks repeats.
 		if(m_isVaild == false && IsSelf == true)
 		{
-			FighterManager.CurrFighter.ClientRequestReleaseSKill(m_uid);
+			((GameFighter)FighterManager.CurrFighter).ClientRequestReleaseSKill(m_uid);
 			m_CD = m_template.CD;
 			m_isVaild = true;
 		}

@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using MsgDefine;
 using Development.Network;
-using DevelopEffect;
 
 /// <summary>
 /// Homing skill: each spawned bullet steers toward the opposing pet every frame until it hits.

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using MsgDefine;
 using Development.Network;
-using DevelopEffect;
 using DevelopEngine;
 
 /// <summary>

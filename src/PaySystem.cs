@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using DevelopEngine;
-using UMGameAnalyticsSDK;
 
 [System.Serializable]
 public class PayInfo

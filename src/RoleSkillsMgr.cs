@@ -1,7 +1,6 @@
 using UnityEngine;
 using DevelopEngine;
 using Development;
-using Development.AuxLibWrap;
 using System.Collections.Generic;
 
 /// <summary>

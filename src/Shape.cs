@@ -32,7 +32,7 @@ public class Shape
         crossPoint = Vector3.zero;
         foreach (Line item in m_shapeLine)
         {
-		if (item.IsOnLine(pt,out crossPoint) == true)
+		if (item.DistanceLine(pt,out crossPoint) <= Line.FLOAT_OFFSET)
 			return true;
 	}
         crossPoint = pt;

@@ -1,7 +1,6 @@
 using System;
 using MsgDefine;
 using Development.Network;
-using DevelopEffect;
 
 /// <summary>
 /// Base behaviour for a skill projectile; it forwards Unity physics and destroy callbacks to

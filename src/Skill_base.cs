@@ -159,7 +159,7 @@ public class Skill_base
         }
         Fighter fighter = FighterManager.CurrFighter;
         // Native fights and times with no active fight apply no buffs at all.
-        if (fighter == null || fighter.FighterType == EFighter.ENative)
+        if (fighter == null || fighter.FighterType == EFighterType.EFighterType_Transcript)
         {
             return;
         }
@@ -211,7 +211,7 @@ public class Skill_base
         {
             // Scales linearly with level; for example, value 5 at level 3 gives 15.
             float value = values[i] * m_skillLevel;
-            uint buffUID = fighter.BuffMgr.AddBuff(target, ids[i], continueTimes[i], value);
+            uint buffUID = fighter.BuffMgr.AddBuff(target, ids[i], continueTimes[i], value, 0f);
             m_buffIds.Add(buffUID);
         }
     }
@@ -226,7 +226,7 @@ public class Skill_base
             foreach (uint id in m_buffIds)
             {
                 Fighter fighter = FighterManager.CurrFighter;
-                if (fighter == null || fighter.FighterType == EFighter.ENative)
+                if (fighter == null || fighter.FighterType == EFighterType.EFighterType_Transcript)
                 {
                     // Returns without clearing, so the uids are kept for a later call.
                     return;

@@ -46,7 +46,7 @@ public class Skill_line : Skill_base
     {
         if (m_cd <= 0)
         {
-            if (m_template.SkillEffectType == SkillEffectType.ALL)
+            if (m_template.SkillEffectType == (int)ESkillEffectType.ESkillEffect_Immediately)
             {
                 CalEffect(null);
             }

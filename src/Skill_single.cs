@@ -24,7 +24,7 @@ public class Skill_single : Skill_base
         // Unlike the base release, this only resets the cooldown; m_isStartCd is not set here.
         if (m_cd <= 0)
         {
-            if (m_template.SkillEffectType == SkillEffectType.ALL)
+            if (m_template.SkillEffectType == (int)ESkillEffectType.ESkillEffect_Immediately)
             {
                 CalEffect(null);
             }

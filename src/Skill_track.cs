@@ -27,7 +27,7 @@ public class Skill_track : Skill_base
         // The projectile is spawned before the cooldown check in base.ReleaseSkill, so it appears
         // even when that call returns false.
         ShotBullet();
-        if (m_template.SkillEffectType == SkillEffectType.ALL)
+        if (m_template.SkillEffectType == (int)ESkillEffectType.ESkillEffect_Immediately)
         {
             CalEffect(null);
         }

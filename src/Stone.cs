@@ -1,6 +1,5 @@
 using MsgDefine;
 using Development.Network;
-using DevelopEffect;
 using DevelopEngine;
 
 /// <summary>

@@ -98,7 +98,7 @@ public class TaskItem : MonoBehaviour {
         }
 		// Runs after the description text is set so the collider and background are sized to the
 		// final label.
-		ToolsBasic.AdjustItem(bx, lab_description,sp_bg);
+		ToolsBasic.AdjustItem(bx, lab_description,sp_bg, 2 * Mathf.Abs(lab_description.transform.localPosition.y));
     } 
 
     void OnGetAwardClick()

@@ -100,7 +100,7 @@ public class TaskManager : MonoSingleton<TaskManager>
 	{
 		for(int i = 0; i < TaskList.Count; i++)
 		{
-			if(TaskList[i].TaskTemplate.TaskMainType == (int)ETaskMainType.daily)
+			if(TaskList[i].TaskTemplate.TaskMainType == (int)TaskTable.ETaskMainType.ETaskMainType_DayTask)
 			{
 				TaskList[i].TaskNowValue = 0;
 				TaskList[i].AwardType = TaskLocal.EAwardType.cantAward;

@@ -11,7 +11,7 @@ using DevelopEngine;
 ///     三种时间格式和转换函数
 ///     常用UI调节CD相关辅助函数
 /// </summary>
-public class ToolsBasic
+public static class ToolsBasic
 {
     /// <summary>
     /// 1小时所有的秒数
@@ -194,7 +194,7 @@ public class ToolsBasic
     /// </summary>
     /// <param name="subObject">ui</param>
     /// <param name="parObject">父舞台</param>
-    public static void SetParentAndFit(GameObject subObject, GameObject parObject, string uiName)
+    public static void SetParentAndFit(this GameObject subObject, GameObject parObject, string uiName)
     {
         subObject.transform.parent = parObject.transform;
         // Any loaded template table is expected to hold uiName; a missing key throws. With no

@@ -1,6 +1,5 @@
 using MsgDefine;
 using Development.Network;
-using DevelopEffect;
 
 /// <summary>
 /// Totem projectile that applies its skill on the first main-pet contact and then removes itself.

@@ -1,7 +1,6 @@
 using System;
 using MsgDefine;
 using Development.Network;
-using DevelopEffect;
 using DevelopEngine;
 
 public class TrackBullet : SkillEffect

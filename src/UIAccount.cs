@@ -211,7 +211,7 @@ public class UIAccount : DevelopEngine.UIBase
 
         // Single play returns to the trial screen only while a guide module is active; every other
         // case goes to the hall.
-        if (currAccountType == EAccountType.inSinglePlay && GameInfo.Guid.CurrModuleType != EModuleType.EModuleType_None)
+        if (currAccountType == EAccountType.inSinglePlay && GameInfo.Guid.CurrModuleType != (int)ENewGuidType.ENewGuidType_None)
         {
             MonoSingleton<UIManager>.Instance.GetUI<UITrialGame>("UI_TrialGame").InitUITrialGame();
             MonoSingleton<UIManager>.Instance.ShowUI<UITrialGame>("UI_TrialGame");

@@ -1,7 +1,6 @@
 using UnityEngine;
 using DevelopEngine;
 using MsgDefine;
-using AppDll;
 
 public class UIGetItem : UIBase {
     public UIGetItemPet obj_pet;

@@ -2,7 +2,6 @@ using UnityEngine;
 using MsgDefine;
 using System.Collections.Generic;
 using DevelopEngine;
-using U3D_Render;
 
 public class UIGetItemPet : MonoBehaviour {
     private UIPanel panel;

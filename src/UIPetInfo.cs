@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using System;
 using DevelopEngine;
-using Assets.Script.Msg;
 
 /// <summary>
 /// Pet detail screen for the player's own pet or a friend's: stats, skills, star level, feeding,
@@ -250,8 +249,8 @@ public class UIPetInfo : UIBase
 
     public void OnCeleBrate(UICelebrate.ECelebrateType type)
     {
-        UIManager.Instance.GetUI<UICelebrate>(UIConstant.Name.UI_Celebrate).InitCelebratePet(type, petInfo);
-        UIManager.Instance.ShowUI<UICelebrate>(UIConstant.Name.UI_Celebrate);
+        UIManager.Instance.GetUI<UICelebrate>(UINames.uiCelebrate).InitCelebratePet(type, petInfo);
+        UIManager.Instance.ShowUI<UICelebrate>(UINames.uiCelebrate);
     }
 
     public void SetCostView(int meterialIndex,int meterialId, int meterialItemId, bool isUpStarFeed,int meterialNeedCount, int meterialStar,int addExp)
@@ -307,10 +306,10 @@ public class UIPetInfo : UIBase
     {
         // Closes any open skill tooltip before going back to the main pet screen, which is
         // refreshed first.
-        UIManager.Instance.UnLoadUI(UIConstant.Name.UI_PopBox);
-        UIManager.Instance.GetUI<UIPetMain>(UIConstant.Name.UI_PetMain).UpdatePet();
-        UIManager.Instance.ShowUI<UIPetMain>(UIConstant.Name.UI_PetMain);
-        UIManager.Instance.UnLoadUI(UIConstant.Name.UI_PetInfo);
+        UIManager.Instance.UnLoadUI(UINames.uiPopBox);
+        UIManager.Instance.GetUI<UIPetMain>(UINames.uiPetMain).UpdatePet();
+        UIManager.Instance.ShowUI<UIPetMain>(UINames.uiPetMain);
+        UIManager.Instance.UnLoadUI(UINames.uiPetInfo);
     }
 
     void SetCDView()
@@ -387,12 +386,12 @@ public class UIPetInfo : UIBase
         bool GalriVoFlag = true;
         if(isInCD)
         {
-            UIManager.Instance.GetUI<UINotice>(UIConstant.Name.UI_Notice).ShowNotice("精灵正在消化中，请加速后再喂养");
+            UIManager.Instance.GetUI<UINotice>(UINames.uiNotice).ShowNotice("精灵正在消化中，请加速后再喂养");
             GalriVoFlag=false;
         }
         if(meterialManager1.GetMeterialUid()==0||meterialManager2.GetMeterialUid()==0)
         {
-            UIManager.Instance.GetUI<UINotice>(UIConstant.Name.UI_Notice).ShowNotice("您的材料不足，去收集更多的材料吧！");
+            UIManager.Instance.GetUI<UINotice>(UINames.uiNotice).ShowNotice("您的材料不足，去收集更多的材料吧！");
             GalriVoFlag = false;
         }
         return GalriVoFlag;
@@ -416,7 +415,7 @@ public class UIPetInfo : UIBase
         else
         {
             GalriVoFlag = false;
-            UIManager.Instance.GetUI<UINotice>(UIConstant.Name.UI_Notice).ShowNotice("您的材料不足，去收集更多的材料吧！");
+            UIManager.Instance.GetUI<UINotice>(UINames.uiNotice).ShowNotice("您的材料不足，去收集更多的材料吧！");
         }
         return GalriVoFlag;
     }
@@ -427,11 +426,11 @@ public class UIPetInfo : UIBase
         // won't allow another feed today.
         if(petInfo.FeedCount==petInfo.DayFeedCount)
         {
-            UIManager.Instance.GetUI<UIMessageBox>(UIConstant.Name.UI_MessageBox).ShowMessageBox("提示", "您今天已经不能再喂养该精灵了，是否依旧使用："+petInfo.GetdeGreceCdDiamondCount()+ "个钻石来加快精灵消化，清除喂养CD", "取消", null, "确定", new UIMessageBox.DelegeCallBack(DegraceCd));
+            UIManager.Instance.GetUI<UIMessageBox>(UINames.uiMessageBox).ShowMessageBox("提示", "您今天已经不能再喂养该精灵了，是否依旧使用："+petInfo.GetdeGreceCdDiamondCount()+ "个钻石来加快精灵消化，清除喂养CD", "取消", null, "确定", new UIMessageBox.DelegeCallBack(DegraceCd));
         }
         else
         {
-            UIManager.Instance.GetUI<UIMessageBox>(UIConstant.Name.UI_MessageBox).ShowMessageBoxWithPrice("是否加速消化？", UIMessageBox.EPriceType.diamond, petInfo.GetdeGreceCdDiamondCount(), "取消", null, "确定", new UIMessageBox.DelegeCallBack(DegraceCd));
+            UIManager.Instance.GetUI<UIMessageBox>(UINames.uiMessageBox).ShowMessageBoxWithPrice("是否加速消化？", UIMessageBox.EPriceType.diamond, petInfo.GetdeGreceCdDiamondCount(), "取消", null, "确定", new UIMessageBox.DelegeCallBack(DegraceCd));
         }
     }
 
@@ -441,7 +440,7 @@ public class UIPetInfo : UIBase
         // sends nothing.
         if (Singleton<GameInfo>.Instance.PlayerRole.Diamond < petInfo.GetdeGreceCdDiamondCount())
         {
-            UIManager.Instance.GetUI<UINotice>(UIConstant.Name.UI_Notice).ShowNotice("您的钻石不够，先去购买钻石吧！");
+            UIManager.Instance.GetUI<UINotice>(UINames.uiNotice).ShowNotice("您的钻石不够，先去购买钻石吧！");
         }
         else if(MainGame.Instance.currentUIPetmainType == UIPetMain.EUIPtemainType.mine)
         {
@@ -468,8 +467,8 @@ public class UIPetInfo : UIBase
 
     void ComeRecordClick()
     {
-        UIManager.Instance.GetUI<UIComeRecord>(UIConstant.Name.UI_ComeRecord).initComeRecord(petInfo);
-        UIManager.Instance.ShowUI<UIComeRecord>(UIConstant.Name.UI_ComeRecord);
+        UIManager.Instance.GetUI<UIComeRecord>(UINames.uiComeRecord).initComeRecord(petInfo);
+        UIManager.Instance.ShowUI<UIComeRecord>(UINames.uiComeRecord);
         // This screen is hidden while the origin record screen is shown.
         SetVisible(false);
     }
@@ -534,7 +533,7 @@ public class UIPetInfo : UIBase
         // and point at the feed or cooldown button.
         if (element.Template.istalking == 1)
         {
-            UIManager.Instance.GetUI<UIGuide>(UIConstant.Name.UI_Guide).SetTalkGuide(element, isvisible);
+            UIManager.Instance.GetUI<UIGuide>(UINames.uiGuide).SetTalkGuide(element, isvisible);
         }
         else
         {
@@ -542,10 +541,10 @@ public class UIPetInfo : UIBase
             switch ((EUiGuideType)element.Template.uiEnumType)
             {
                 case EUiGuideType.feedPet:
-                    UIManager.Instance.GetUI<UIGuide>(UIConstant.Name.UI_Guide).SetGuideVisible(isvisible, (EUiGuideType)element.Template.uiEnumType, this.gameObject, obj_clickFeed);
+                    UIManager.Instance.GetUI<UIGuide>(UINames.uiGuide).SetGuideVisible(isvisible, (EUiGuideType)element.Template.uiEnumType, this.gameObject, obj_clickFeed);
                     break;
                 case EUiGuideType.degraceCD:
-                    UIManager.Instance.GetUI<UIGuide>(UIConstant.Name.UI_Guide).SetGuideVisible(isvisible, (EUiGuideType)element.Template.uiEnumType, this.gameObject, obj_degraceCD);
+                    UIManager.Instance.GetUI<UIGuide>(UINames.uiGuide).SetGuideVisible(isvisible, (EUiGuideType)element.Template.uiEnumType, this.gameObject, obj_degraceCD);
                     break;
             }
         }

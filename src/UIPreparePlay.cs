@@ -39,7 +39,7 @@ public class UIPreparePlay : DevelopEngine.UIBase {
 
 		DevelopEngine.MonoSingleton<DevelopEngine.UIManager>.Instance.UnLoadUI("UI_PreparePlay");
 		// Leaving cancels a pending challenge or the matching request, depending on match type.
-		if(FighterManager.MatchType == FighterManager.EMatchType.MATCH_TYPE_CHALLENGE)
+		if(FighterManager.MatchType == EMatchType.EmatchType_Challenge)
 		{
 			FighterManager.ClientCancleChallenge();
 			FighterManager.CancleChallenge();
@@ -55,7 +55,7 @@ public class UIPreparePlay : DevelopEngine.UIBase {
 		// Quick items are sent before the UI is unloaded and matching requested.
 		DevelopEngine.MonoSingleton<MsgLoop>.Instance.UpQuickItem(DevelopEngine.Singleton<GameInfo>.Instance.PlayerRole.ItemSystem.QuickItemManager.QuickItems);
 		DevelopEngine.MonoSingleton<DevelopEngine.UIManager>.Instance.UnLoadAll();
-		if(FighterManager.MatchType == FighterManager.EMatchType.MATCH_TYPE_CHALLENGE)
+		if(FighterManager.MatchType == EMatchType.EmatchType_Challenge)
 		{
 			DevelopEngine.MonoSingleton<MsgLoop>.Instance.ClientRequstChallengePrepareFinish(FighterManager.CurrChallenge.ChallengeId);
 		}

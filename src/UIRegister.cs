@@ -1,7 +1,5 @@
 using UnityEngine;
 using DevelopEngine;
-using Msg.ClientMessage;
-using Lib.BaseType;
 /// <summary>
 /// Account registration form. OnCheck validates the fields; sex comes from the checkbox callbacks.
 /// </summary>

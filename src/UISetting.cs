@@ -1,6 +1,5 @@
 using UnityEngine;
 using DevelopEngine;
-using Msg.ClientMessage;
 /// <summary>
 /// Settings panel, used from the login screen or in game. currSettingType decides how exit, help
 /// and feedback return.
@@ -101,7 +100,7 @@ private void OnGuideClick()
 {
     // Takes effect only at the next login, as the message box says.
     Singleton<GameInfo>.Instance.user.shouldGuide = true;
-    MonoSingleton<UIManager>.Instance.GetUI<UIMessageBox>(UINames.uiMessageBox).ShowMessageBox("提示", "您下次重新登录后将进入新手引导", "确定");
+    MonoSingleton<UIManager>.Instance.GetUI<UIMessageBox>(UINames.uiMessageBox).ShowMessageBox("提示", "您下次重新登录后将进入新手引导", "确定", null);
 }
 
 /// <summary>
@@ -120,8 +119,8 @@ private void ExitGame()
 
             // Normal and taptap builds show the stored user name. Other promotion platforms show
             // the name their login returned.
-            if (MonoSingleton<GameConfig>.Instance.promotionPlatform == (int)EPromotionPlatform.normal
-           || MonoSingleton<GameConfig>.Instance.promotionPlatform == (int)EPromotionPlatform.taptap)
+            if (MonoSingleton<GameConfig>.Instance.promotionPlatform == (int)EGameProPlatForm.none
+           || MonoSingleton<GameConfig>.Instance.promotionPlatform == (int)EGameProPlatForm.taptap)
             {
                 MonoSingleton<UIManager>.Instance.GetUI<UIMainMenu>(UINames.uiMainMenu).initMainMenuInfo(Singleton<GameInfo>.Instance.user.userName, Singleton<GameInfo>.Instance.user.regionName);
                 MonoSingleton<UIManager>.Instance.ShowUI<UIMainMenu>(UINames.uiMainMenu);

@@ -49,7 +49,7 @@ public class UISettingInGame : UIBase {
 	{
 		// During the important tutorial module, leaving asks first. Confirming skips the guide,
 		// and cancelling just closes this panel.
-		if(!GameInfo.Guid.IsFinish && GameInfo.Guid.CurrModuleType == (int)EGuidModuleType.EGuidModuleType_Important)
+		if(!GameInfo.Guid.IsFinish && GameInfo.Guid.CurrModuleType == (int)ENewGuidType.ENewGuidType_StartGuid)
 		{
 			MonoSingleton<UIManager>.Instance.GetUI<UIMessageBox>("UI_MessageBox").ShowMessageBox("提示","您是否退出战斗引导？","确定",OnExitGuide,"取消",OnCloseClick);
 		}
@@ -116,7 +116,7 @@ public class UISettingInGame : UIBase {
 		// The guide event is fired before unloading, while this panel still exists.
 		OnEvent(ENewGuidEventType.ENewGuidEventType_clickSettingInGameClose);
 		
-		if(!GameInfo.Guid.IsFinish && GameInfo.Guid.CurrModuleType == (int)EGuidModuleType.EGuidModuleType_Important)
+		if(!GameInfo.Guid.IsFinish && GameInfo.Guid.CurrModuleType == (int)ENewGuidType.ENewGuidType_StartGuid)
 		{
 			// Turns off the guide's bx component so the important tutorial can continue after the
 			// panel closes.

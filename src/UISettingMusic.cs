@@ -1,6 +1,5 @@
 using UnityEngine;
 using DevelopEngine;
-using Msg.ClientMessage;
 /// <summary>
 /// Small sound panel with only the music and sound volume sliders.
 /// </summary>

@@ -40,7 +40,7 @@ public class UISuggest : UIBase{
 		byte[] length = Encoding.Default.GetBytes(input_content.text);
 		if (length.Length > 400)
 		{
-			MonoSingleton<UIManager>.Instance.GetUI<UIMessageBox>("UI_MessageBox").ShowMessageBox("提交失败","反馈内容不得超过400个汉字","确定");
+			MonoSingleton<UIManager>.Instance.GetUI<UIMessageBox>("UI_MessageBox").ShowMessageBox("提交失败","反馈内容不得超过400个汉字","确定",null);
 			return;
 		}
 
@@ -65,7 +65,7 @@ public class UISuggest : UIBase{
 
 		if (isSuccess == true)
 		{
-			MonoSingleton<UIManager>.Instance.GetUI<UIMessageBox>("UI_MessageBox").ShowMessageBox("提交成功","反馈内容发送成功，我们会尽快解决您的问题，谢谢。","确定");
+			MonoSingleton<UIManager>.Instance.GetUI<UIMessageBox>("UI_MessageBox").ShowMessageBox("提交成功","反馈内容发送成功，我们会尽快解决您的问题，谢谢。","确定",null);
            	MonoSingleton<MsgLoop>.Instance.OnSuggestSend();
 		}
 		else

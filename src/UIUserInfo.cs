@@ -72,7 +72,7 @@ public class UIUserInfo : UIBase {
         }
 		else
 		{
-			MonoSingleton<UIManager>.Instance.GetUI<UIMessageBox>("UI_MessageBox").ShowMessageBox("错误","邮箱格式不正确，请输入正确邮箱","确定");
+			MonoSingleton<UIManager>.Instance.GetUI<UIMessageBox>("UI_MessageBox").ShowMessageBox("错误","邮箱格式不正确，请输入正确邮箱","确定",null);
 		}
     }	
 	

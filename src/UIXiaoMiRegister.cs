@@ -1,7 +1,5 @@
 using UnityEngine;
 using DevelopEngine;
-using Msg.ClientMessage;
-using Lib.BaseType;
 /// <summary>
 /// Registration form for the XiaoMi login flow. It takes only nickname, email, sex and area.
 /// </summary>

@@ -28,7 +28,7 @@ public class User
     public int regionId = 0;
 	public float music = 0.5f;
     public float sound = 0.5f;
-    private int quality = (int)GraphicsQuality.EGraphicsQualityLevel.VeryGood;
+    private int quality = GraphicsQuality.GraphicsQuality_Beautiful;
     public bool shouldGuide = true;
     public bool noChallenge = false;
     public bool push = true;

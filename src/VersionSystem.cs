@@ -146,7 +146,7 @@ public class VersionSystem : Singleton<VersionSystem>
 							break;
 						case EGameProPlatForm.qihu360:
 							break;
-						case EGameProPlatForm.xiaomi:
+						case EGameProPlatForm.XiaoMi:
 							ExternalFunction.login_MI();
 							break;
 						case EGameProPlatForm.qihu360_ds:

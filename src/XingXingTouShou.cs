@@ -118,7 +118,7 @@ public class XingXingTouShou : NpcAnimal
 			{
 				if(m_npcSkill.IsEnterReleaseDistance(this,m_targetPos))
 				{
-					FighterManager.CurrFighter.ClientRequestReleaseSKill(m_uid);
+					((GameFighter)FighterManager.CurrFighter).ClientRequestReleaseSKill(m_uid);
 					// The cooldown resets when the request is sent, not when the cast lands.
 					m_skillCD = m_npcSkill.SkillCD;
 				}

@@ -26,6 +26,12 @@ public enum EGameProPlatForm
     appStore = 4,
     wandoujia = 5,
     uc = 6,
+    takeMe = 7,
+    qihu360_ds = 8,
+    shengkongMobile = 9,
+    taptap = 10,
+    anzhi = 11,
+    J100 = 12,
 }
 
 /// <summary>
@@ -143,8 +149,20 @@ public enum EUiGuideType
     clickHelpClose = 25,
     clickSettingInHallClose = 26,
     clickSingle = 27,
+    NULL = 28,
+    goToBattle = 29,
 }
 #endregion
+
+// Register forms: sex as sent (1 female, 2 male, MsgPlatformLogionRet.sex) and area
+public enum ESex { female = 1, male = 2 }
+public enum EArea { North }
+// Captain kinds of PetTemplate.PetType, numbered after EPetAnimalSpecies
+public enum CreatureType { CreatureType_HeroCaptain = 6, CreatureType_MysticCaptain, CreatureType_LegendCaptain, CreatureType_EpicCaptain }
+// Msg_s2c_UseItemRet.UseRet
+public enum ECommaonMsgTyoe { ECT_UseSucceed, ECT_CDLimit, ECT_ExpendLimit }
+// NewGuidTemplate.istalking
+public enum EIsTalkingGuide { Talking = 1 }
 
 /// <summary>
 /// 角色所属阵营
@@ -213,6 +231,7 @@ namespace Development.Network.Tcp
     }
 }
 
+#if UNUSED_DUPLICATE
 /// <summary>
 /// 手势方向
 /// </summary>
@@ -223,6 +242,7 @@ public enum MoveDir
     up,
     down,
 }
+#endif
 
 public enum ContinuousGesturePhase
 {
@@ -568,12 +588,14 @@ public enum ENetMainTabType
 	ENetMainTabType_Friend,
 }
 
+#if UNUSED_DUPLICATE
 public enum EFighterType
 {
     EFighterType_NetWork,
     EFighterType_NewGuid,
     EFighterType_Transcript,
 }
+#endif
 
 public enum EFoodType
 {
@@ -707,6 +729,7 @@ public enum EPetSkillType
 	/// </summary>
 	EPetSkill_MaxPetSkill
 }
+#if UNUSED_DUPLICATE
 public enum EPowerType
 {
     /// <summary>
@@ -719,6 +742,7 @@ public enum EPowerType
     five,
     six,
 }
+#endif
 public enum ESymbolType
 {
 	ESymbolType_Plus,
@@ -729,6 +753,7 @@ public enum ESymbolType
 	ESymbolType_None,
 }
 
+#if UNUSED_DUPLICATE
 internal enum EspSubState
 {
 	upAlpha,
@@ -742,6 +767,7 @@ public enum EspMainState
 	end,
 	sleep,
 }
+#endif
 internal enum EiphoneScreenType
 {
 	/// <summary>
@@ -751,8 +777,10 @@ internal enum EiphoneScreenType
 	middle = 2,
 	narrow = 3,
 }
+#if UNUSED_DUPLICATE
 public enum Dir
 {
 	portrait,
 	landscape,
 }
+#endif

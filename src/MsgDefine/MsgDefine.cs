@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Lang3;
 using Development;
 using Development.Network;
 using UnityEngine;

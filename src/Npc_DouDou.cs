@@ -1,0 +1,6 @@
+/// <summary>
+/// Native-fight counterpart of DouDou.
+/// </summary>
+public class Npc_DouDou : Npc_Animal
+{
+}
