@@ -1,0 +1,134 @@
+// Stand-in for the game's servers (plain stand-in, not the real server): the HTTP login server.
+// One binary message per POST body, one reply message per response body (LoginMsgLoop.SubmitRecord).
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Threading;
+using Development.Network;
+using MsgDefine;
+
+namespace GameServer
+{
+    public class LoginServer
+    {
+        readonly Accounts accounts;
+        readonly int tcpPort;
+        readonly HttpListener listener = new HttpListener();
+        // request id -> handler returning the reply; ids are those LoginMsgLoop sends
+        readonly Dictionary<EMsgID, Func<MsgUsn, MsgBase>> handlers = new Dictionary<EMsgID, Func<MsgUsn, MsgBase>>();
+
+        public LoginServer(Accounts accounts, int httpPort, int tcpPort)
+        {
+            this.accounts = accounts;
+            this.tcpPort = tcpPort;
+            listener.Prefixes.Add("http://127.0.0.1:" + httpPort + "/");
+            handlers[EMsgID.EmsgID_c2s_ClientRegions] = usn => RegionList(Wire.Read<Msg_c2s_ClientRegions>(usn));
+            handlers[EMsgID.EmsgID_NewUserRegister] = usn => NewUser(Wire.Read<MsgNewUserRegister>(usn));
+            handlers[EMsgID.EmsgID_UserRegister] = usn => Register(Wire.Read<MsgUserRegister>(usn));
+            handlers[EMsgID.EmsgID_UserLogin] = usn => Login(Wire.Read<MsgUserLogin>(usn));
+        }
+
+        public void Start()
+        {
+            listener.Start();
+            new Thread(Serve) { IsBackground = true }.Start();
+        }
+
+        public void Stop()
+        {
+            listener.Close();
+        }
+
+        void Serve()
+        {
+            while (listener.IsListening)
+            {
+                HttpListenerContext ctx;
+                try { ctx = listener.GetContext(); }
+                catch (Exception) { return; } // listener closed
+                byte[] reply = new byte[0];
+                try
+                {
+                    MemoryStream body = new MemoryStream();
+                    ctx.Request.InputStream.CopyTo(body);
+                    reply = Handle(body.ToArray());
+                }
+                catch (Exception e) { Console.Error.WriteLine("login server: " + e); }
+                ctx.Response.ContentLength64 = reply.Length;
+                ctx.Response.OutputStream.Write(reply, 0, reply.Length);
+                ctx.Response.Close();
+            }
+        }
+
+        /// <summary>The reply bytes for one request message; empty when its id has no handler.</summary>
+        public byte[] Handle(byte[] request)
+        {
+            MsgStruct ms = NetWorkHelper.GetMsgStruct(request, 0);
+            Func<MsgUsn, MsgBase> handler;
+            if (ms == null || !handlers.TryGetValue((EMsgID)ms.msgID, out handler))
+            {
+                Console.Error.WriteLine("login server: no handler for message " + (ms == null ? "(bad length)" : ms.msgID.ToString()));
+                return new byte[0];
+            }
+            lock (accounts)
+            {
+                return Wire.Encode(handler(new MsgUsn(ms.msgBody)));
+            }
+        }
+
+        // Sent under EmsgID_UserRegionList (201), where LoginMsgLoop reads it. serverState: 1 recommended
+        // (User.setRecommendRegion picks the first such region), 2 hot, 3 maintenance.
+        MsgBase RegionList(Msg_c2s_ClientRegions req)
+        {
+            MsgRegionList ret = new MsgRegionList();
+            ret.regionlist.Add(Region(1, "本地一区", 1));
+            ret.regionlist.Add(Region(2, "本地二区", 2));
+            return ret;
+        }
+
+        MsgRegionInfoToClient Region(int id, string name, int state)
+        {
+            return new MsgRegionInfoToClient { id = id, regionName = name, serverState = state,
+                serverIp1 = "127.0.0.1", serverPort1 = tcpPort, serverIp2 = "127.0.0.1", serverPort2 = tcpPort };
+        }
+
+        MsgBase NewUser(MsgNewUserRegister req)
+        {
+            string password;
+            Account a = accounts.AddGuest(out password);
+            a.Platform = req.platform;
+            a.PromotionPlatform = req.promotionPlatform;
+            a.PlatformId = req.promotionId;
+            return new MsgNewUserInfo { userName = a.Name, password = password };
+        }
+
+        MsgBase Register(MsgUserRegister req)
+        {
+            Account a = accounts.Add(req.userName, req.password);
+            if (a != null)
+            {
+                a.Platform = req.platform;
+                a.PromotionPlatform = req.promotionPlatform;
+                a.PlatformId = req.paltformId;
+                a.Sex = req.sex;
+                a.Email = req.email;
+            }
+            return new MsgUserRegisterRet { IsSuccess = a != null };
+        }
+
+        // longinRet: 0 no such user, 1 wrong password, 2 ok
+        MsgBase Login(MsgUserLogin req)
+        {
+            Account a = accounts.Find(req.userName);
+            MsgUserLoginRet ret = new MsgUserLoginRet();
+            ret.longinRet = a == null ? 0 : a.PasswordMd5 != req.password ? 1 : 2;
+            if (ret.longinRet == 2)
+            {
+                ret.userid = a.Id;
+                ret.userName = a.Name;
+            }
+            return ret;
+        }
+    }
+}

@@ -1,0 +1,62 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Text;
+using GameServer;
+using Xunit;
+
+/// <summary>The server stand-in on its default ports, shared by the tests that play the game.</summary>
+public class ServerFixture : IDisposable
+{
+    public readonly Accounts Accounts = new Accounts();
+    readonly LoginServer login;
+
+    public ServerFixture()
+    {
+        login = new LoginServer(Accounts, 18080, 18081);
+        login.Start();
+    }
+
+    public void Dispose() { login.Stop(); }
+}
+
+[CollectionDefinition("game")]
+public class GameCollection : ICollectionFixture<ServerFixture> { }
+
+/// <summary>The start (host) as a player runs it: its console commands in, the printed screen out.</summary>
+public sealed class GameRun : IDisposable
+{
+    readonly Process process;
+    public readonly string DataDir;
+
+    public GameRun(string dataDir = null)
+    {
+        DataDir = dataDir ?? Path.Combine(Path.GetTempPath(), "game-" + Guid.NewGuid().ToString("N"));
+        ProcessStartInfo info = new ProcessStartInfo("dotnet")
+        {
+            RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true,
+            StandardOutputEncoding = Encoding.UTF8, WorkingDirectory = AppContext.BaseDirectory,
+        };
+        info.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "Host.dll"));
+        info.ArgumentList.Add("--data");
+        info.ArgumentList.Add(DataDir);
+        process = Process.Start(info);
+        process.ErrorDataReceived += (s, e) => { };
+        process.BeginErrorReadLine();
+    }
+
+    /// <summary>Sends one command and returns the screen the host prints after it.</summary>
+    public string Do(string command)
+    {
+        process.StandardInput.WriteLine(command);
+        StringBuilder screen = new StringBuilder();
+        string line;
+        while ((line = process.StandardOutput.ReadLine()) != null && line != "> ") screen.AppendLine(line);
+        return screen.ToString();
+    }
+
+    public void Dispose()
+    {
+        if (!process.HasExited) { process.StandardInput.Close(); if (!process.WaitForExit(10000)) process.Kill(); }
+    }
+}
