@@ -15,7 +15,7 @@ public class GameHost
 	public GameObject UIRoot;
 	float m_waitLeft;
 
-	public GameHost(string dataDir)
+	public GameHost(string dataDir, string configFile = null)
 	{
 		Application.persistentDataPath = Path.GetFullPath(dataDir);
 		Directory.CreateDirectory(Application.persistentDataPath);
@@ -32,16 +32,18 @@ public class GameHost
 		uiCamera.transform.parent = UIRoot.transform;
 		Camera camera = uiCamera.AddComponent<Camera>();
 		camera.orthographic = true;
+		camera.orthographicSize = UnityEngine.Screen.height / 2f;
 		camera.cullingMask = 1 << uiLayer;
 		UIRoot.AddComponent<DontDestory>();
 		UIRoot.AddComponent<UIManager>();
 
 		GameObject game = new GameObject("MainGame");
 		game.AddComponent<DontDestory>();
-		game.AddComponent<GameConfig>().Config = Resources.Load("Config/GameConfig") as TextAsset;
+		game.AddComponent<GameConfig>().Config = configFile != null ? new TextAsset(File.ReadAllText(configFile)) : Resources.Load("Config/GameConfig") as TextAsset;
 		game.AddComponent<ResouceManager>().Datas.AddRange(Resources.LoadAll("Data"));
 		game.AddComponent<LoginMsgLoop>();
 		game.AddComponent<MainGame>().userBasic = Resources.Load("Config/UserBasic") as TextAsset;
+		Qihu360Sdk.Install();
 	}
 
 	public bool Quitting { get { return Application.isQuitRequested; } }
@@ -143,7 +145,8 @@ public class GameHost
 	public static int Main(string[] args)
 	{
 		int d = Array.IndexOf(args, "--data");
-		GameHost host = new GameHost(d >= 0 && d + 1 < args.Length ? args[d + 1] : "save");
+		int c = Array.IndexOf(args, "--config");
+		GameHost host = new GameHost(d >= 0 && d + 1 < args.Length ? args[d + 1] : "save", c >= 0 && c + 1 < args.Length ? args[c + 1] : null);
 		Queue<string> commands = new Queue<string>();
 		bool inputEnded = false;
 		System.Threading.Thread reader = new System.Threading.Thread(() =>

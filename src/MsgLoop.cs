@@ -29,7 +29,7 @@ public class MsgLoop : MonoSingleton<MsgLoop>
 	public static void SendJump(MemoryStream stream, uint len) { throw new System.NotImplementedException(); }
 	public void Send(MemoryStream stream, uint len) { throw new System.NotImplementedException(); }
 	public void ConnectServer(string ip, int port, Action<bool> callBack) { throw new System.NotImplementedException(); }
-	public void CloseConnect() { throw new System.NotImplementedException(); }
+	public void CloseConnect() { IsConnect = false; }
 	public void LoginSuccessEnterRegion() { throw new System.NotImplementedException(); }
 	public void ReServerPaySuccess() { throw new System.NotImplementedException(); }
 	public void RequestCreateRole(int roleId, string nickName) { throw new System.NotImplementedException(); }

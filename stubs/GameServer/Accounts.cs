@@ -36,6 +36,13 @@ namespace GameServer
             return byId.TryGetValue(id, out a) ? a : null;
         }
 
+        /// <summary>The account a promotion platform's user id was registered with, or null.</summary>
+        public Account FindByPlatformId(int promotionPlatform, string platformId)
+        {
+            foreach (Account a in byId.Values) if (a.PromotionPlatform == promotionPlatform && a.PlatformId == platformId) return a;
+            return null;
+        }
+
         /// <summary>A new account, or null when the name is taken.</summary>
         public Account Add(string name, string passwordMd5)
         {

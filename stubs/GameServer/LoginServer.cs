@@ -27,6 +27,8 @@ namespace GameServer
             handlers[EMsgID.EmsgID_NewUserRegister] = usn => NewUser(Wire.Read<MsgNewUserRegister>(usn));
             handlers[EMsgID.EmsgID_UserRegister] = usn => Register(Wire.Read<MsgUserRegister>(usn));
             handlers[EMsgID.EmsgID_UserLogin] = usn => Login(Wire.Read<MsgUserLogin>(usn));
+            handlers[EMsgID.EmsgID_c2s_BindEmail] = usn => BindEmail(Wire.Read<Msg_c2s_BindEmail>(usn));
+            handlers[EMsgID.EmsgID_PlatformLogion] = usn => PlatformLogin(Wire.Read<MsgPlatformLogion>(usn));
         }
 
         public void Start()
@@ -84,6 +86,7 @@ namespace GameServer
             MsgRegionList ret = new MsgRegionList();
             ret.regionlist.Add(Region(1, "本地一区", 1));
             ret.regionlist.Add(Region(2, "本地二区", 2));
+            ret.regionlist.Add(Region(3, "本地三区", 3));
             return ret;
         }
 
@@ -127,6 +130,30 @@ namespace GameServer
             {
                 ret.userid = a.Id;
                 ret.userName = a.Name;
+            }
+            return ret;
+        }
+
+        // Binds when the name and MD5 password match an account.
+        MsgBase BindEmail(Msg_c2s_BindEmail req)
+        {
+            Account a = accounts.Find(req.userName);
+            bool ok = a != null && a.PasswordMd5 == req.passwrod;
+            if (ok) a.Email = req.email;
+            return new Msg_s2c_BindEmail { isBindSuccess = ok };
+        }
+
+        // longinRet: 0 no account has this platform user id (the client then registers one with it), 2 ok
+        MsgBase PlatformLogin(MsgPlatformLogion req)
+        {
+            Account a = accounts.FindByPlatformId(req.promotionPlatform, req.platformId);
+            MsgPlatformLogionRet ret = new MsgPlatformLogionRet { platform = req.platform, promotionPlatform = req.promotionPlatform };
+            if (a != null)
+            {
+                ret.longinRet = 2;
+                ret.userid = (int)a.Id;
+                ret.userName = a.Name;
+                ret.sex = a.Sex;
             }
             return ret;
         }

@@ -178,7 +178,9 @@ public class UICheckbox : MonoBehaviour
 
 /// <summary>
 /// Value 0..1, snapped to numberOfSteps when that is above 1. The foreground is scaled to the value
-/// along the direction; a change sends eventReceiver.functionName(float).
+/// along the direction; a change sends eventReceiver.functionName(float). A press sets the value
+/// from where the finger is (the first touch, else the mouse) along the full foreground, seen
+/// through the camera of the slider's layer (an orthographic UI camera).
 /// </summary>
 public class UISlider : MonoBehaviour
 {
@@ -201,6 +203,18 @@ public class UISlider : MonoBehaviour
 	}
 
 	void Start() { Set(rawValue, true); }
+
+	void OnPress(bool isPressed) { if (enabled && isPressed) UpdateDrag(); }
+
+	void UpdateDrag()
+	{
+		Camera cam = NGUITools.FindCameraForLayer(gameObject.layer);
+		if (cam == null || foreground == null) return;
+		Vector3 world = cam.ScreenToWorldPoint(Input.touchCount > 0 ? (Vector3)Input.GetTouch(0).position : Input.mousePosition);
+		if (!mInitDone) { mInitDone = true; mSize = foreground.localScale; }
+		Vector3 dir = transform.InverseTransformPoint(world) - foreground.localPosition;
+		Set(direction == Direction.Horizontal ? dir.x / mSize.x : dir.y / mSize.y, false);
+	}
 
 	void Set(float input, bool force)
 	{

@@ -1,5 +1,5 @@
 // Stand-in for Unity's static engine services: Application, Time, Input (fed by the host), Screen, Debug, LayerMask,
-// QualitySettings, Handheld, Ping, AndroidJavaClass/Object (no Android here: calls log and return empty values), GUI/Gizmos (no drawing).
+// QualitySettings, Handheld, Ping, AndroidJavaClass/Object (no Android here: calls log and return empty values unless a plug-in stand-in takes them), GUI/Gizmos (no drawing).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -198,24 +198,29 @@ namespace UnityEngine
 		public int time { get { return m_time; } }
 	}
 
-	// The Android SDK side is not here: each call is logged and returns the type's empty value ("" for strings).
+	// The Android SDK side is not here: each call is logged and returns the type's empty value ("" for strings),
+	// unless a plug-in stand-in playing that Java class has taken it in `bridges` (class name -> (member, args) -> value).
 	public class AndroidJavaObject : IDisposable
 	{
+		public static readonly Dictionary<string, Func<string, object[], object>> bridges = new Dictionary<string, Func<string, object[], object>>();
 		protected readonly string className;
 		public AndroidJavaObject(string className, params object[] args) { this.className = className; Debug.Log("AndroidJavaObject " + className); }
-		protected static T Empty<T>(string what)
+		protected T Empty<T>(string member, params object[] args)
 		{
-			Debug.Log("Android call (not available): " + what);
-			return typeof(T) == typeof(string) ? (T)(object)"" : default(T);
+			Func<string, object[], object> bridge;
+			bridges.TryGetValue(className, out bridge);
+			Debug.Log("Android call" + (bridge == null ? " (not available): " : ": ") + className + "." + member);
+			object value = bridge != null ? bridge(member, args) : null;
+			return value != null ? (T)value : typeof(T) == typeof(string) ? (T)(object)"" : default(T);
 		}
-		public void Call(string methodName, params object[] args) { Empty<object>(className + "." + methodName); }
-		public T Call<T>(string methodName, params object[] args) { return Empty<T>(className + "." + methodName); }
-		public void CallStatic(string methodName, params object[] args) { Empty<object>(className + "." + methodName); }
-		public T CallStatic<T>(string methodName, params object[] args) { return Empty<T>(className + "." + methodName); }
-		public T Get<T>(string fieldName) { return Empty<T>(className + "." + fieldName); }
-		public T GetStatic<T>(string fieldName) { return Empty<T>(className + "." + fieldName); }
-		public void Set<T>(string fieldName, T val) { Empty<object>(className + "." + fieldName); }
-		public void SetStatic<T>(string fieldName, T val) { Empty<object>(className + "." + fieldName); }
+		public void Call(string methodName, params object[] args) { Empty<object>(methodName, args); }
+		public T Call<T>(string methodName, params object[] args) { return Empty<T>(methodName, args); }
+		public void CallStatic(string methodName, params object[] args) { Empty<object>(methodName, args); }
+		public T CallStatic<T>(string methodName, params object[] args) { return Empty<T>(methodName, args); }
+		public T Get<T>(string fieldName) { return Empty<T>(fieldName); }
+		public T GetStatic<T>(string fieldName) { return Empty<T>(fieldName); }
+		public void Set<T>(string fieldName, T val) { Empty<object>(fieldName, val); }
+		public void SetStatic<T>(string fieldName, T val) { Empty<object>(fieldName, val); }
 		public void Dispose() { }
 	}
 	public class AndroidJavaClass : AndroidJavaObject

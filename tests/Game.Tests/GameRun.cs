@@ -29,7 +29,8 @@ public sealed class GameRun : IDisposable
     readonly Process process;
     public readonly string DataDir;
 
-    public GameRun(string dataDir = null)
+    /// <param name="args">more host options, e.g. "--config", FILE</param>
+    public GameRun(string dataDir = null, params string[] args)
     {
         DataDir = dataDir ?? Path.Combine(Path.GetTempPath(), "game-" + Guid.NewGuid().ToString("N"));
         ProcessStartInfo info = new ProcessStartInfo("dotnet")
@@ -40,6 +41,7 @@ public sealed class GameRun : IDisposable
         info.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "Host.dll"));
         info.ArgumentList.Add("--data");
         info.ArgumentList.Add(DataDir);
+        foreach (string arg in args) info.ArgumentList.Add(arg);
         process = Process.Start(info);
         process.ErrorDataReceived += (s, e) => { };
         process.BeginErrorReadLine();
