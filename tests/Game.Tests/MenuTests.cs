@@ -54,7 +54,7 @@ public class MenuTests
             game.Do("click " + Setting + "quality/Fantastic");
             game.Do("click " + Setting + "control/JoyStick");
             game.Do("click " + Setting + "noChange/cb_NoChangeOn");
-            // The UI camera shows 64 pixels a unit: 0.2 and 0.8 of the 200-unit bars.
+            // The UI camera shows one pixel a unit: 0.2 and 0.8 of the 200-unit bars.
             game.Do("touch " + Setting + "musicSlider 40 0");
             game.Do("press " + Setting + "musicSlider");
             game.Do("touch " + Setting + "soundSlider 160 0");
