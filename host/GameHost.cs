@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
-using System.Linq;
 using System.Text;
 using DevelopEngine;
 using UnityEngine;
@@ -53,12 +52,6 @@ public class GameHost
 	{
 		PlayerLoop.Tick(FrameTime);
 		m_waitLeft -= FrameTime;
-	}
-
-	/// <summary>Runs frames without real-time pacing until the game time has moved on by seconds.</summary>
-	public void Run(float seconds)
-	{
-		for (float t = 0f; t < seconds && !Quitting; t += FrameTime) Tick();
 	}
 
 	/// <summary>Carries out one console command; returns false for an unknown one.</summary>
