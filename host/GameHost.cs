@@ -171,6 +171,8 @@ public class GameHost
 			if (sleep > 0) System.Threading.Thread.Sleep(sleep);
 		}
 		PlayerLoop.Quit();
+		// The heartbeat thread never ends, so the process is ended as the player ends it.
+		Environment.Exit(0);
 		return 0;
 	}
 }

@@ -4,6 +4,7 @@ using System.IO;
 using DevelopEngine;
 using Development.Network;
 using MsgDefine;
+using UnityEngine;
 
 /// <summary>
 /// Client loop of the game server: owns the TCP connection, dispatches what arrives and sends the
@@ -24,24 +25,414 @@ public class MsgLoop : MonoSingleton<MsgLoop>
 	public static HeartJump Heart;
 	public int refuseChallengtCount;
 
-	public MsgSn SmallMsgSn { get { throw new System.NotImplementedException(); } }
+	private static GameConnector m_connector;
+	private Action<bool> m_connectCallBack;
+	private Dictionary<EMsgID, MsgProcDelegate> m_procs = new Dictionary<EMsgID, MsgProcDelegate>();
+	private MsgSn smallMsgSn = new MsgSn(128);
+	public MsgSn SmallMsgSn { get { smallMsgSn.Reset(); return smallMsgSn; } }
 
-	public static void SendJump(MemoryStream stream, uint len) { throw new System.NotImplementedException(); }
-	public void Send(MemoryStream stream, uint len) { throw new System.NotImplementedException(); }
-	public void ConnectServer(string ip, int port, Action<bool> callBack) { throw new System.NotImplementedException(); }
-	public void CloseConnect() { IsConnect = false; }
-	public void LoginSuccessEnterRegion() { throw new System.NotImplementedException(); }
+	private Action m_rankCallBack;
+	private Action m_myRankCallBack;
+	private Action m_cacheMsgCallBack;
+	private Dictionary<int, Action> m_awardCallBacks = new Dictionary<int, Action>();
+
+	void Start()
+	{
+		m_procs.Add(EMsgID.EmsgID_ServerClose, OnServerClose);
+		m_procs.Add(EMsgID.EmsgID_s2c_CreateRole, OnCreateRole);
+		m_procs.Add(EMsgID.EmsgID_d2s_s2d_s2c_RoleInfo, OnRoleInfo);
+		m_procs.Add(EMsgID.EmsgID_s2c_ResponseNotice, OnNotice);
+		m_procs.Add(EMsgID.EmsgID_s2c_ResponseLoginAward, OnLoginAward);
+		m_procs.Add(EMsgID.EmsgID_s2c_ResponseGetLoginAwardRet, OnGetLoginAwardRet);
+		m_procs.Add(EMsgID.EmsgID_s2c_ResponseGolobalRankingInfo, OnGlobalRanking);
+		m_procs.Add(EMsgID.EmsgID_s2c_ResponseFriendRankingInfo, OnFriendRanking);
+		m_procs.Add(EMsgID.EmsgID_s2c_UpdateGlobalRanking, OnMyRanking);
+		m_procs.Add(EMsgID.EmsgID_s2c_WorldChatMsgs, OnCacheChatMsgs);
+		m_procs.Add(EMsgID.EmsgID_s2c_UpdateGold, OnUpdateGold);
+		m_procs.Add(EMsgID.EmsgID_s2c_UpdateStone, OnUpdateStone);
+	}
+
+	/// <summary>
+	/// Reports a finished connect, then handles one queued message per frame: the current online
+	/// fight's table first, then this loop's own.
+	/// </summary>
+	void Update()
+	{
+		if (m_connectCallBack != null && m_connector.ConnectRet != Development.Network.Tcp.EConnectRet.EConnect_None)
+		{
+			Action<bool> callBack = m_connectCallBack;
+			m_connectCallBack = null;
+			IsConnect = m_connector.ConnectRet == Development.Network.Tcp.EConnectRet.EConnect_Success;
+			Heart.IsConnect = IsConnect;
+			callBack(IsConnect);
+		}
+		if (GameMsgQueue.Instance.Count > 0)
+		{
+			MsgStruct ms = GameMsgQueue.Instance.DeQueue();
+			if (ms != null)
+			{
+				MsgUsn usn = new MsgUsn(ms.msgBody);
+				EMsgID id = (EMsgID)ms.msgID;
+				GameFighter fighter = FighterManager.CurrFighter as GameFighter;
+				MsgProcDelegate proc;
+				if ((fighter != null && fighter.m_msgProc.TryGetValue(id, out proc)) || m_procs.TryGetValue(id, out proc))
+				{
+					if (!proc(usn))
+					{
+						Debug.Log("消息id=" + ms.msgID + " return false");
+					}
+				}
+				else
+				{
+					Debug.Log("未知消息id=" + ms.msgID);
+				}
+			}
+		}
+	}
+
+	private void Send(MsgBase msg)
+	{
+		MsgSn sn = SmallMsgSn;
+		msg.Sn(sn);
+		Send(sn.GetMsg(), sn.CalcLen());
+	}
+
+	public static void SendJump(MemoryStream stream, uint len)
+	{
+		if (m_connector != null)
+		{
+			m_connector.SendMsg(stream, len);
+		}
+	}
+
+	public void Send(MemoryStream stream, uint len)
+	{
+		if (!IsConnect)
+		{
+			Debug.LogError("not connected, message dropped");
+			return;
+		}
+		m_connector.SendMsg(stream, len);
+	}
+
+	public void ConnectServer(string ip, int port, Action<bool> callBack)
+	{
+		if (Heart == null)
+		{
+			Heart = new HeartJump();
+			Heart.Start();
+		}
+		CloseConnect();
+		m_connector = new GameConnector();
+		m_connector.InitNetWork(0, 16384, EmsgFrom.EmsgFrom_Game);
+		m_connectCallBack = callBack;
+		m_connector.Connect(ip, port);
+	}
+
+	public void CloseConnect()
+	{
+		if (m_connector != null)
+		{
+			m_connector.Close(true);
+		}
+		IsConnect = false;
+		if (Heart != null)
+		{
+			Heart.IsConnect = false;
+		}
+	}
+
+	/// <summary>
+	/// Connects to line 1 of the chosen region and asks to enter the game; the server answers with
+	/// the create-role request or the role data.
+	/// </summary>
+	public void LoginSuccessEnterRegion()
+	{
+		MsgRegionInfoToClient region = Singleton<GameInfo>.Instance.user.regionMsg;
+		ConnectServer(region.serverIp1, region.serverPort1, OnEnterRegionConnect);
+	}
+
+	private void OnEnterRegionConnect(bool isSuccess)
+	{
+		if (!isSuccess)
+		{
+			MonoSingleton<UIManager>.Instance.HideUI("UI_Busy");
+			MonoSingleton<UIManager>.Instance.GetUI<UINotice>("UI_Notice").ShowNotice("连接服务器失败，请重试");
+			MonoSingleton<UIManager>.Instance.ShowUI<UINotice>("UI_Notice");
+			return;
+		}
+		MsgUserEnterGame msg = new MsgUserEnterGame();
+		msg.userid = Singleton<GameInfo>.Instance.user.userId;
+		msg.userName = Singleton<GameInfo>.Instance.user.userName;
+		Send(msg);
+	}
+
+	private bool OnServerClose(MsgUsn usn)
+	{
+		MonoSingleton<UIManager>.Instance.HideUI("UI_Busy");
+		MonoSingleton<UIManager>.Instance.GetUI<UIMessageBox>("UI_MessageBox").ShowMessageBox("提示", "与服务器断开连接，请重试或重新启动", "确定", MonoSingleton<MainGame>.Instance.BackToNetUI);
+		return true;
+	}
+
+	private bool OnCreateRole(MsgUsn usn)
+	{
+		MonoSingleton<UIManager>.Instance.HideUI("UI_Busy");
+		MonoSingleton<UIManager>.Instance.UnLoadUI("UI_MainMenu");
+		MonoSingleton<UIManager>.Instance.GetUI<UICreateRole>("UI_CreateRole").InitRoleCreate();
+		MonoSingleton<UIManager>.Instance.ShowUI<UICreateRole>("UI_CreateRole");
+		return true;
+	}
+
+	public void RequestCreateRole(int roleId, string nickName)
+	{
+		Msg_c2s_CreateRole msg = new Msg_c2s_CreateRole();
+		msg.RoleTemId = roleId;
+		msg.NickName = nickName;
+		Send(msg);
+	}
+
+	/// <summary>
+	/// The role data fills the player role and the systems that keep it, then the hall opens and
+	/// the first views (notices, login award, guide) follow.
+	/// </summary>
+	private bool OnRoleInfo(MsgUsn usn)
+	{
+		Msg_d2s_s2d_s2c_RoleInfo msg = new Msg_d2s_s2d_s2c_RoleInfo();
+		msg.Usn(usn);
+		RoleNew role = new RoleNew(msg.Pets);
+		role.RoleUid = msg.uid;
+		role.RoleId = msg.RoldId;
+		role.NickName = msg.NickName;
+		role.Gold = msg.Gold;
+		role.Diamond = msg.Stone;
+		role.CurrExp = msg.CurrExp;
+		role.CurrLevel = msg.Level;
+		role.Honor = msg.Honor;
+		role.Sign = msg.Signature;
+		role.HonorRank = msg.TotalRanking;
+		role.ContinueLogin = msg.ContinueLogin;
+		role.MonthTotalLogin = msg.MonthTotalLogin;
+		role.TargetPet = msg.currPetuid;
+		Singleton<GameInfo>.Instance.PlayerRole = role;
+		foreach (uint friend in msg.Friends)
+		{
+			role.AddFriend(friend);
+		}
+		role.PetMgr.AddPet(msg.Pets, role, true);
+		role.ItemSystem.InitItemFromServer(msg.Items, msg.FreeShopCount, msg.ShopCount, msg.ShopItemCd);
+		role.ItemSystem.QuickItemManager.InitQuickItemsFromServer(msg.QuickItem, role);
+		role.InitShopFromLocal();
+		GameInfo.Guid = new GuidManager(msg.NewGuideFinish);
+		MonoSingleton<TaskManager>.Instance.InitTask(msg.Tasks);
+		MonoSingleton<MessageManager>.Instance.initEmailMsg(msg.Emails);
+		MonoSingleton<MessageManager>.Instance.initComeMsg(msg.visitRecords);
+
+		// The friends' ranking is asked first, so it has arrived when the hall's global page is drawn.
+		Msg_c2s_RequstFriendRankingInfo friendRank = new Msg_c2s_RequstFriendRankingInfo();
+		friendRank.FriendList = msg.Friends;
+		Send(friendRank);
+
+		MonoSingleton<MainGame>.Instance.isInGame = true;
+		MonoSingleton<MainGame>.Instance.FirstGoInToHall = true;
+		MonoSingleton<UIManager>.Instance.UnLoadAll();
+		MonoSingleton<UIManager>.Instance.GetUI<UINetMain>("UI_NetMain").InitNetMain(role.Gold, role.Diamond);
+		MonoSingleton<UIManager>.Instance.ShowUI<UINetMain>("UI_NetMain");
+		MonoSingleton<UIManager>.Instance.GetUI<UIHall>("UI_Hall").InitHall();
+		MonoSingleton<UIManager>.Instance.ShowUI<UIHall>("UI_Hall");
+		MonoSingleton<SoundManager>.Instance.StopAllMusic();
+		MonoSingleton<SoundManager>.Instance.playMusic(MonoSingleton<MainGame>.Instance.gameObject, GameSoundNames.mainBackGround, true);
+
+		Send(new Msg_c2s_RequstNotice());
+		return true;
+	}
+
+	/// <summary>
+	/// The quick bar as the player left it; the server keeps it and does not answer.
+	/// </summary>
+	public void UpQuickItem(List<long> quickItems)
+	{
+		Msg_c2s_ChangeQuickItem msg = new Msg_c2s_ChangeQuickItem();
+		msg.quickItems = quickItems;
+		Send(msg);
+	}
+
+	private bool OnNotice(MsgUsn usn)
+	{
+		Msg_s2c_ResponseNotice msg = new Msg_s2c_ResponseNotice();
+		msg.Usn(usn);
+		if (msg.notices.Count == 0)
+		{
+			FirstViewControll(EFirstViewType.getDayAward, true);
+			return true;
+		}
+		MonoSingleton<UIManager>.Instance.GetUI<UINetNotice>("UI_NetNotice").InitNetNotice(msg.notices);
+		MonoSingleton<UIManager>.Instance.ShowUI<UINetNotice>("UI_NetNotice");
+		return true;
+	}
+
+	/// <summary>
+	/// The views shown one after another on entering: the login award after the notices, then the
+	/// guide after the award.
+	/// </summary>
+	public void FirstViewControll(EFirstViewType type, bool isView)
+	{
+		if (!isView)
+		{
+			return;
+		}
+		switch (type)
+		{
+			case EFirstViewType.getDayAward:
+				Send(new Msg_c2s_RequstLoginAward());
+				break;
+			case EFirstViewType.guide:
+				GameInfo.Guid.OnGuidEvent(ENewGuidEventType.ENewGuidEventType_EnterMainUI);
+				break;
+		}
+	}
+
+	private bool OnLoginAward(MsgUsn usn)
+	{
+		Msg_s2c_ResponseLoginAward msg = new Msg_s2c_ResponseLoginAward();
+		msg.Usn(usn);
+		if (!msg.isGet)
+		{
+			FirstViewControll(EFirstViewType.guide, true);
+			return true;
+		}
+		MonoSingleton<UIManager>.Instance.GetUI<UIDayAward>("UI_DayAward").InitDayAward(msg.continueAwards, msg.MonthTotalAwards);
+		MonoSingleton<UIManager>.Instance.ShowUI<UIDayAward>("UI_DayAward");
+		return true;
+	}
+
+	public void GetAward(int day, Action callBack)
+	{
+		m_awardCallBacks[day] = callBack;
+		Msg_c2s_RequstGetLoginAward msg = new Msg_c2s_RequstGetLoginAward();
+		msg.id = day;
+		Send(msg);
+	}
+
+	private bool OnGetLoginAwardRet(MsgUsn usn)
+	{
+		Msg_s2c_ResponseGetLoginAwardRet msg = new Msg_s2c_ResponseGetLoginAwardRet();
+		msg.Usn(usn);
+		Action callBack;
+		if (msg.isSuccess && m_awardCallBacks.TryGetValue(msg.id, out callBack))
+		{
+			m_awardCallBacks.Remove(msg.id);
+			callBack();
+		}
+		return true;
+	}
+
+	private bool OnUpdateGold(MsgUsn usn)
+	{
+		Msg_s2c_UpdateGold msg = new Msg_s2c_UpdateGold();
+		msg.Usn(usn);
+		Singleton<GameInfo>.Instance.PlayerRole.Gold = msg.Gold;
+		MonoSingleton<UIManager>.Instance.GetUI<UINetMain>("UI_NetMain").UpdateGoldAndDiamond();
+		return true;
+	}
+
+	private bool OnUpdateStone(MsgUsn usn)
+	{
+		Msg_s2c_UpdateStone msg = new Msg_s2c_UpdateStone();
+		msg.Usn(usn);
+		Singleton<GameInfo>.Instance.PlayerRole.Diamond = msg.Stone;
+		MonoSingleton<UIManager>.Instance.GetUI<UINetMain>("UI_NetMain").UpdateGoldAndDiamond();
+		return true;
+	}
+
+	/// <summary>
+	/// With no callback the reply redraws the hall's global page (paging up and down).
+	/// </summary>
+	public void GetGlobalRanking(int start, int end, Action callBack = null)
+	{
+		m_rankCallBack = callBack;
+		Msg_c2s_RequstGlobalRankingInfo msg = new Msg_c2s_RequstGlobalRankingInfo();
+		msg.section_start = start;
+		msg.section_end = end;
+		Send(msg);
+	}
+
+	private bool OnGlobalRanking(MsgUsn usn)
+	{
+		Msg_s2c_ResponseGolobalRankingInfo msg = new Msg_s2c_ResponseGolobalRankingInfo();
+		msg.Usn(usn);
+		Singleton<GameInfo>.Instance.PlayerRole.allRankList = msg.roleInfoList;
+		if (m_rankCallBack != null)
+		{
+			Action callBack = m_rankCallBack;
+			m_rankCallBack = null;
+			callBack();
+		}
+		else if (MonoSingleton<UIManager>.Instance.IsUiExist("UI_Hall"))
+		{
+			MonoSingleton<UIManager>.Instance.GetUI<UIHall>("UI_Hall").rankSystem.showAllRank(RankSystem.ERankTypeChangeType.update);
+		}
+		return true;
+	}
+
+	private bool OnFriendRanking(MsgUsn usn)
+	{
+		Msg_s2c_ResponseFriendRankingInfo msg = new Msg_s2c_ResponseFriendRankingInfo();
+		msg.Usn(usn);
+		Singleton<GameInfo>.Instance.PlayerRole.friendRankList = msg.FriendRankingInfo;
+		return true;
+	}
+
+	public void QueryMyRank(Action callBack)
+	{
+		m_myRankCallBack = callBack;
+		Send(new Msg_c2s_RequstGlobalRanking());
+	}
+
+	private bool OnMyRanking(MsgUsn usn)
+	{
+		Msg_s2c_UpdateGlobalRanking msg = new Msg_s2c_UpdateGlobalRanking();
+		msg.Usn(usn);
+		Singleton<GameInfo>.Instance.PlayerRole.HonorRank = msg.GlobalRanking;
+		if (m_myRankCallBack != null)
+		{
+			Action callBack = m_myRankCallBack;
+			m_myRankCallBack = null;
+			callBack();
+		}
+		return true;
+	}
+
+	public void GetCacheMsg(Action callBack)
+	{
+		m_cacheMsgCallBack = callBack;
+		Send(new Msg_c2s_RequstCacheChatMsg());
+	}
+
+	private bool OnCacheChatMsgs(MsgUsn usn)
+	{
+		Msg_s2c_WorldChatMsgs msg = new Msg_s2c_WorldChatMsgs();
+		msg.Usn(usn);
+		foreach (Struct_Chat chat in msg.chatMsgs)
+		{
+			MonoSingleton<MessageManager>.Instance.reciveChatMsg(chat);
+		}
+		if (m_cacheMsgCallBack != null)
+		{
+			Action callBack = m_cacheMsgCallBack;
+			m_cacheMsgCallBack = null;
+			callBack();
+		}
+		return true;
+	}
+
+
 	public void ReServerPaySuccess() { throw new System.NotImplementedException(); }
-	public void RequestCreateRole(int roleId, string nickName) { throw new System.NotImplementedException(); }
 	public void GetShopInfo(EShopMainType mainType, EShopShowType showType) { throw new System.NotImplementedException(); }
 	public void GetShopInfoFromPrePlay() { throw new System.NotImplementedException(); }
 	public void BuyItem(int shopId, int param, ItemBuySucceedMethod succeed, Action<uint> succeedWithCd) { throw new System.NotImplementedException(); }
 	public void UseItem(long itemUid, bool isQuick, int quickIndex, Action<Msg_s2c_UseItemRet> callBack, bool isNative) { throw new System.NotImplementedException(); }
-	public void UpQuickItem(List<long> quickItems) { throw new System.NotImplementedException(); }
 	public void UpRoleSkillLevel(int skillLevelTempId, Action callBack) { throw new System.NotImplementedException(); }
 	public void ModifySign(string sign) { throw new System.NotImplementedException(); }
-	public void GetAward(int day, Action callBack) { throw new System.NotImplementedException(); }
-	public void FirstViewControll(EFirstViewType type, bool isView) { throw new System.NotImplementedException(); }
 	public void GetTaskAward(int taskTempId) { throw new System.NotImplementedException(); }
 	public void GetEmailContent(long uid) { throw new System.NotImplementedException(); }
 	public void DeleteEmail(long uid) { throw new System.NotImplementedException(); }
@@ -56,9 +447,6 @@ public class MsgLoop : MonoSingleton<MsgLoop>
 	public void SearchPlayer(ESearchPlayerType type, uint userId, string nickName, Action<List<Struct_s2c_UserRankingInfo>> callBack) { throw new System.NotImplementedException(); }
 	public void GetOnlineFriendList() { throw new System.NotImplementedException(); }
 	public void GetOnLinePlayer(Action callBack) { throw new System.NotImplementedException(); }
-	public void GetGlobalRanking(int start, int end, Action callBack = null) { throw new System.NotImplementedException(); }
-	public void QueryMyRank(Action callBack) { throw new System.NotImplementedException(); }
-	public void GetCacheMsg(Action callBack) { throw new System.NotImplementedException(); }
 	public void SendMessageChat(EChatMsgType type, string content, uint recvUserId) { throw new System.NotImplementedException(); }
 	public void PlatformGiftBag(int platform, string giftId, Action callBack) { throw new System.NotImplementedException(); }
 	public void OnSuggestSend() { throw new System.NotImplementedException(); }

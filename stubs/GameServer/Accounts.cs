@@ -15,6 +15,7 @@ namespace GameServer
         public string PlatformId = "none";
         public int Sex;
         public string Email = "none";
+        public MsgDefine.Msg_d2s_s2d_s2c_RoleInfo Role; // null until the first entry creates one
     }
 
     public class Accounts
@@ -34,6 +35,11 @@ namespace GameServer
         {
             Account a;
             return byId.TryGetValue(id, out a) ? a : null;
+        }
+
+        public List<Account> All()
+        {
+            return new List<Account>(byId.Values);
         }
 
         /// <summary>The account a promotion platform's user id was registered with, or null.</summary>

@@ -17,7 +17,7 @@ namespace GameServer
             }
             Accounts accounts = new Accounts();
             new LoginServer(accounts, http, tcp).Start();
-            // The TCP game server (a later issue) starts here on 127.0.0.1:tcp with the same accounts.
+            new GameTcpServer(accounts, tcp).Start();
             Console.WriteLine("login server http://127.0.0.1:" + http + "/ tcp " + tcp);
             Thread.Sleep(Timeout.Infinite);
         }

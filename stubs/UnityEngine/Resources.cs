@@ -68,7 +68,7 @@ namespace UnityEngine
 			string ext = Path.GetExtension(file).ToLowerInvariant();
 			if (ext == ".json")
 			{
-				using (JsonDocument doc = JsonDocument.Parse(File.ReadAllBytes(file), new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip, AllowTrailingCommas = true }))
+				using (JsonDocument doc = Parse(file))
 				{
 					JsonElement e = doc.RootElement;
 					if (e.TryGetProperty("type", out JsonElement tn) && !e.TryGetProperty("components", out _))
@@ -102,11 +102,31 @@ namespace UnityEngine
 			return o;
 		}
 
+		static JsonDocument Parse(string file)
+		{
+			return JsonDocument.Parse(File.ReadAllBytes(file), new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip, AllowTrailingCommas = true });
+		}
+
 		// Builds the GameObject tree of a prefab; component fields are filled afterwards so "@path" can refer anywhere in it.
+		// A child { "prefab": "Prefab/UI/UIItem/x", "name": ... } is that prefab's root built in place, its "@path"s
+		// filled against that root; the child's other keys (name, active, position...) override the prefab's.
 		static GameObject Build(JsonElement e, Transform parent, List<KeyValuePair<Component, JsonElement>> fills)
 		{
-			var go = new GameObject(e.TryGetProperty("name", out JsonElement n) ? n.GetString() : "GameObject", true);
-			if (!(parent is null)) go.transform.SetParent(parent, false);
+			GameObject go;
+			bool named = e.TryGetProperty("name", out JsonElement n);
+			if (e.TryGetProperty("prefab", out JsonElement pf))
+				using (JsonDocument doc = Parse(Index[Key(pf.GetString())].First(f => f.EndsWith(".json", StringComparison.OrdinalIgnoreCase))))
+				{
+					var own = new List<KeyValuePair<Component, JsonElement>>();
+					go = Build(doc.RootElement, parent, own);
+					foreach (var f in own) JsonFill.Members(f.Key, f.Value, go, true);
+					go.name = named ? n.GetString() : Path.GetFileName(pf.GetString());
+				}
+			else
+			{
+				go = new GameObject(named ? n.GetString() : "GameObject", true);
+				if (!(parent is null)) go.transform.SetParent(parent, false);
+			}
 			foreach (JsonProperty p in e.EnumerateObject())
 				switch (p.Name)
 				{

@@ -32,7 +32,7 @@ public class AccountTests
             string screen = game.Do("wait 2");
             Assert.Contains("lab_c: 注册成功", screen);
             Assert.Contains(Info + "normalView/lab_accountType: 正式", screen);
-            Assert.Contains("[UI_Busy(Clone)]", screen); // login answered 2: busy until MsgLoop enters the region
+            Assert.Contains("[UI_CreateRole(Clone)]", screen); // login answered 2: MsgLoop entered the region, which asks the new account for a role
             Assert.Equal(Md5("secret1"), server.Accounts.Find("acctreg01").PasswordMd5);
         }
     }
@@ -89,7 +89,7 @@ public class AccountTests
             Boot(game);
             game.Do("click " + Menu + "btn_start");
             string screen = game.Do("wait 1");
-            Assert.Contains("[UI_Busy(Clone)]", screen); // login answered 2: busy until MsgLoop enters the region
+            Assert.Contains("[UI_CreateRole(Clone)]", screen); // login answered 2: MsgLoop entered the region, which asks the new account for a role
             Assert.DoesNotContain("[UI_Notice(Clone)]", screen);
         }
     }

@@ -5,19 +5,22 @@ using System.Text;
 using GameServer;
 using Xunit;
 
-/// <summary>The server stand-in on its default ports, shared by the tests that play the game.</summary>
+/// <summary>The server stand-in (login and game server) on its default ports, shared by the tests that play the game.</summary>
 public class ServerFixture : IDisposable
 {
     public readonly Accounts Accounts = new Accounts();
     readonly LoginServer login;
+    public GameTcpServer Game;
 
     public ServerFixture()
     {
         login = new LoginServer(Accounts, 18080, 18081);
         login.Start();
+        Game = new GameTcpServer(Accounts, 18081);
+        Game.Start();
     }
 
-    public void Dispose() { login.Stop(); }
+    public void Dispose() { login.Stop(); Game.Stop(); }
 }
 
 [CollectionDefinition("game")]

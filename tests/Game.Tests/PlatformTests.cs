@@ -38,7 +38,7 @@ public class PlatformTests
             Assert.NotNull(a);
             Assert.Equal(2, a.Platform);
             Assert.DoesNotContain("[UI_MainMenu(Clone)]", screen);
-            Assert.Contains("[UI_Busy(Clone)]", screen);
+            Assert.Contains("[UI_CreateRole(Clone)]", screen);
         }
     }
 

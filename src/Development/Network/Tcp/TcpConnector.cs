@@ -28,7 +28,8 @@ namespace Development.Network.Tcp
             try
             {
                 m_socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-                m_socket.ConnectAsync(conargs);
+                if (!m_socket.ConnectAsync(conargs))
+                    OnConnect(conargs);
             }
             catch (SocketException e)
             {

@@ -26,7 +26,7 @@ namespace Development.Network.Tcp
             {
                 if (m_recvWritePos + e.BytesTransferred > m_splitBuff.Length)
                 {
-                    m_recvWritePos = 0;
+                    Array.Resize(ref m_splitBuff, m_recvWritePos + e.BytesTransferred);
                 }
                 Array.Copy(e.Buffer, 0, m_splitBuff, m_recvWritePos, e.BytesTransferred);
                 m_recvWritePos += e.BytesTransferred;

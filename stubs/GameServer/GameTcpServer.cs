@@ -1,0 +1,247 @@
+// Stand-in for the game's servers (plain stand-in, not the real server): the TCP game server.
+// Each message has the 16-byte head (len, id, link, uid) and its body; replies go back on the same connection.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using Development.Network;
+using MsgDefine;
+using UnityEngine;
+
+namespace GameServer
+{
+    public class GameTcpServer
+    {
+        public class Session
+        {
+            public TcpClient Client;
+            public Account Account;
+
+            public void Send(MsgBase msg)
+            {
+                byte[] data = Wire.Encode(msg);
+                try { Client.GetStream().Write(data, 0, data.Length); }
+                catch (Exception) { } // the client went away
+            }
+        }
+
+        // The notices every player sees on entering, and the login awards (ids are the login day they need).
+        public static readonly string[][] Notices = { new[] { "欢迎", "欢迎来到本地服务器" }, new[] { "活动", "每天登录都有奖励" } };
+        static readonly int[] ContinueDays = { 1, 2, 3, 4, 5, 6, 7 };
+        static readonly int[] MonthDays = { 10, 15, 20, 28 };
+
+        readonly Accounts accounts;
+        readonly TcpListener listener;
+        readonly List<Session> sessions = new List<Session>();
+        readonly Dictionary<EMsgID, Action<Session, MsgUsn>> handlers = new Dictionary<EMsgID, Action<Session, MsgUsn>>();
+        readonly RoleTable roleTable = Table<RoleTable>("RoleTable");
+        readonly PetTable petTable = Table<PetTable>("PetTable");
+        readonly TaskTable taskTable = Table<TaskTable>("TaskTable");
+        long nextUid = 1;
+
+        public GameTcpServer(Accounts accounts, int port)
+        {
+            this.accounts = accounts;
+            listener = new TcpListener(IPAddress.Loopback, port);
+            handlers[EMsgID.EmsgID_UserEnterGame] = (s, usn) => EnterGame(s, Wire.Read<MsgUserEnterGame>(usn));
+            handlers[EMsgID.EmsgID_c2s_CreateRole] = (s, usn) => CreateRole(s, Wire.Read<Msg_c2s_CreateRole>(usn));
+            handlers[EMsgID.EmsgID_c2s_RequstGlobalRankingInfo] = (s, usn) => GlobalRanking(s, Wire.Read<Msg_c2s_RequstGlobalRankingInfo>(usn));
+            handlers[EMsgID.EmsgID_c2s_RequstFriendRankingInfo] = (s, usn) => FriendRanking(s, Wire.Read<Msg_c2s_RequstFriendRankingInfo>(usn));
+            handlers[EMsgID.EmsgID_c2s_RequstGlobalRanking] = (s, usn) => s.Send(new Msg_s2c_UpdateGlobalRanking { GlobalRanking = RankOf(s.Account) });
+            handlers[EMsgID.EmsgID_c2s_RequstCacheChatMsg] = (s, usn) => s.Send(new Msg_s2c_WorldChatMsgs());
+            handlers[EMsgID.EmsgID_c2s_RequstNotice] = (s, usn) => Notice(s);
+            handlers[EMsgID.EmsgID_c2s_RequstLoginAward] = (s, usn) => s.Send(LoginAwards(s.Account.Role));
+            handlers[EMsgID.EmsgID_c2s_RequstGetLoginAward] = (s, usn) => GetLoginAward(s, Wire.Read<Msg_c2s_RequstGetLoginAward>(usn));
+            handlers[EMsgID.EmsgID_c2s_FinishNewGuid] = (s, usn) => s.Account.Role.NewGuideFinish[Wire.Read<Msg_c2s_FinishNewGuid>(usn).ModuleType] = 1;
+            handlers[EMsgID.EmsgID_c2s_ChangeQuickItem] = (s, usn) => s.Account.Role.QuickItem = Wire.Read<Msg_c2s_ChangeQuickItem>(usn).quickItems;
+            handlers[EMsgID.EmsgID_c2s_HeartJump] = (s, usn) => { };
+        }
+
+        static T Table<T>(string name) where T : ScriptableObject
+        {
+            T table = Resources.Load<T>("Data/" + name);
+            table.GetType().GetMethod("Initialize").Invoke(table, null);
+            return table;
+        }
+
+        public void Start()
+        {
+            listener.Start();
+            new Thread(Accept) { IsBackground = true }.Start();
+        }
+
+        /// <summary>Stops listening and drops every connection (the clients see the server close).</summary>
+        public void Stop()
+        {
+            listener.Stop();
+            lock (sessions)
+            {
+                foreach (Session s in sessions) s.Client.Close();
+                sessions.Clear();
+            }
+        }
+
+        void Accept()
+        {
+            while (true)
+            {
+                TcpClient client;
+                try { client = listener.AcceptTcpClient(); }
+                catch (Exception) { return; } // listener stopped
+                Session s = new Session { Client = client };
+                lock (sessions) sessions.Add(s);
+                new Thread(() => Serve(s)) { IsBackground = true }.Start();
+            }
+        }
+
+        void Serve(Session s)
+        {
+            BinaryReader reader = new BinaryReader(s.Client.GetStream());
+            try
+            {
+                while (true)
+                {
+                    uint len = reader.ReadUInt32();
+                    uint id = reader.ReadUInt32();
+                    reader.ReadUInt32();
+                    reader.ReadUInt32();
+                    MsgUsn usn = new MsgUsn(new BinaryReader(new MemoryStream(reader.ReadBytes((int)len - 16))));
+                    Action<Session, MsgUsn> handler;
+                    if (!handlers.TryGetValue((EMsgID)id, out handler))
+                    {
+                        Console.Error.WriteLine("game server: no handler for message " + id);
+                        continue;
+                    }
+                    lock (accounts) handler(s, usn);
+                }
+            }
+            catch (Exception e) when (e is IOException || e is ObjectDisposedException || e is EndOfStreamException) { }
+            catch (Exception e) { Console.Error.WriteLine("game server: " + e); }
+            lock (sessions) sessions.Remove(s);
+            s.Client.Close();
+        }
+
+        void EnterGame(Session s, MsgUserEnterGame req)
+        {
+            s.Account = accounts.Get(req.userid);
+            if (s.Account == null) { s.Client.Close(); return; }
+            if (s.Account.Role == null)
+            {
+                s.Send(new Msg_s2c_CreateRole());
+                return;
+            }
+            CountLogin(s.Account.Role);
+            s.Send(s.Account.Role);
+        }
+
+        // A new role: the RoleTable row's gold, diamonds and level, its start pet and start items.
+        void CreateRole(Session s, Msg_c2s_CreateRole req)
+        {
+            RoleTemplate t = roleTable.Get(req.RoleTemId);
+            if (s.Account == null || s.Account.Role != null || t == null) return;
+            Msg_d2s_s2d_s2c_RoleInfo role = new Msg_d2s_s2d_s2c_RoleInfo
+            {
+                uid = nextUid++, RoldId = t.ID, NickName = req.NickName, Gold = t.Gold, Stone = t.Stone, Level = t.Level, Signature = ""
+            };
+            PetTemplate p = petTable.Get(t.InitPetId);
+            role.Pets.Add(new Struct_PetInfo
+            {
+                uid = nextUid++, petid = p.ID, level = p.Level, starLevel = p.StarLevel, hp = p.MinHp, mp = p.MinMp,
+                movespeed = p.MinMoveSpeed, drawspeed = p.MinDrawSpeed, mpSpeed = p.MinMpSpeed
+            });
+            role.currPetuid = role.Pets[0].uid;
+            string[] items = t.InitItems.Split('|'), counts = t.InitItemsCount.Split('|');
+            for (int i = 0; t.InitItems != "none" && i < items.Length; i++)
+                role.Items.Add(new Struct_Item { uid = nextUid++, tempid = int.Parse(items[i]), count = int.Parse(counts[i]) });
+            foreach (TaskTemplate task in taskTable.Datas) role.Tasks.Add(new Struct_Task { TempId = task.ID });
+            s.Account.Role = role;
+            CountLogin(role);
+            s.Send(role);
+        }
+
+        // One login a day counts: the next day continues the run, a later day starts it again; a new month restarts the month count.
+        static void CountLogin(Msg_d2s_s2d_s2c_RoleInfo role)
+        {
+            DateTime today = DateTime.Today, last;
+            bool known = DateTime.TryParse(role.LastLoginTime, out last);
+            if (known && last.Date == today) return;
+            if (known && last.Date == today.AddDays(-1)) role.ContinueLogin++;
+            else { role.ContinueLogin = 1; role.ContinueloginAwardInfo.Clear(); }
+            if (known && last.Year == today.Year && last.Month == today.Month) role.MonthTotalLogin++;
+            else { role.MonthTotalLogin = 1; role.MonthTotalloginAwardInfo.Clear(); }
+            role.LastLoginTime = today.ToString("yyyy-MM-dd");
+        }
+
+        void Notice(Session s)
+        {
+            Msg_s2c_ResponseNotice ret = new Msg_s2c_ResponseNotice();
+            for (int i = 0; i < Notices.Length; i++) ret.notices.Add(new Struct_Notice { id = i + 1, name = Notices[i][0], content = Notices[i][1] });
+            s.Send(ret);
+        }
+
+        // Continuous-login days give gold (day x 100), monthly totals give diamonds (day); isget: reached and not yet taken.
+        static Msg_s2c_ResponseLoginAward LoginAwards(Msg_d2s_s2d_s2c_RoleInfo role)
+        {
+            Msg_s2c_ResponseLoginAward ret = new Msg_s2c_ResponseLoginAward();
+            foreach (int day in ContinueDays)
+                ret.continueAwards.Add(new Struct_LoginAward { id = day, day_class = 0, name = "连续登录" + day + "天", gold = day * 100,
+                    isget = day <= role.ContinueLogin && !role.ContinueloginAwardInfo.ContainsKey(day) });
+            foreach (int day in MonthDays)
+                ret.MonthTotalAwards.Add(new Struct_LoginAward { id = day, day_class = 1, name = "累计登录" + day + "天", stone = day,
+                    isget = day <= role.MonthTotalLogin && !role.MonthTotalloginAwardInfo.ContainsKey(day) });
+            ret.isGet = ret.continueAwards.Exists(a => a.isget) || ret.MonthTotalAwards.Exists(a => a.isget);
+            return ret;
+        }
+
+        void GetLoginAward(Session s, Msg_c2s_RequstGetLoginAward req)
+        {
+            Msg_d2s_s2d_s2c_RoleInfo role = s.Account.Role;
+            Msg_s2c_ResponseLoginAward awards = LoginAwards(role);
+            Struct_LoginAward award = awards.continueAwards.Find(a => a.id == req.id && a.isget) ?? awards.MonthTotalAwards.Find(a => a.id == req.id && a.isget);
+            if (award != null)
+            {
+                (award.day_class == 0 ? role.ContinueloginAwardInfo : role.MonthTotalloginAwardInfo)[award.id] = 1;
+                role.Gold += award.gold;
+                role.Stone += award.stone;
+                if (award.gold != 0) s.Send(new Msg_s2c_UpdateGold { Gold = role.Gold });
+                if (award.stone != 0) s.Send(new Msg_s2c_UpdateStone { Stone = role.Stone });
+            }
+            s.Send(new Msg_s2c_ResponseGetLoginAwardRet { id = req.id, isSuccess = award != null });
+        }
+
+        // Every role by honor, highest first (equal honor: the older account first).
+        List<Struct_s2c_UserRankingInfo> Ranking()
+        {
+            List<Account> all = accounts.All().FindAll(a => a.Role != null);
+            all.Sort((a, b) => a.Role.Honor != b.Role.Honor ? b.Role.Honor.CompareTo(a.Role.Honor) : a.Id.CompareTo(b.Id));
+            return all.ConvertAll(a => new Struct_s2c_UserRankingInfo
+            {
+                userid = a.Id, roleid = a.Role.RoldId, honor = a.Role.Honor, level = a.Role.Level,
+                ranking = all.IndexOf(a) + 1, nickName = a.Role.NickName, feedPetCount = a.Role.Pets.Count
+            });
+        }
+
+        int RankOf(Account account)
+        {
+            return Ranking().FindIndex(r => r.userid == account.Id) + 1;
+        }
+
+        // The rows section_start..section_end (1-based, inclusive).
+        void GlobalRanking(Session s, Msg_c2s_RequstGlobalRankingInfo req)
+        {
+            Msg_s2c_ResponseGolobalRankingInfo ret = new Msg_s2c_ResponseGolobalRankingInfo();
+            ret.roleInfoList = Ranking().FindAll(r => r.ranking >= req.section_start && r.ranking <= req.section_end);
+            s.Send(ret);
+        }
+
+        // The player and the friends asked for.
+        void FriendRanking(Session s, Msg_c2s_RequstFriendRankingInfo req)
+        {
+            Msg_s2c_ResponseFriendRankingInfo ret = new Msg_s2c_ResponseFriendRankingInfo();
+            ret.FriendRankingInfo = Ranking().FindAll(r => r.userid == s.Account.Id || req.FriendList.Contains(r.userid));
+            s.Send(ret);
+        }
+    }
+}
