@@ -31,6 +31,12 @@ public class MsgLoop : MonoSingleton<MsgLoop>
 	private MsgSn smallMsgSn = new MsgSn(128);
 	public MsgSn SmallMsgSn { get { smallMsgSn.Reset(); return smallMsgSn; } }
 
+	private EShopMainType m_shopMainType;
+	private EShopShowType m_shopShowType;
+	private bool m_isShopForPrePlay;
+	private Dictionary<int, ItemBuySucceedMethod> m_buyCallBacks = new Dictionary<int, ItemBuySucceedMethod>();
+	private Dictionary<int, Action<uint>> m_buyCdCallBacks = new Dictionary<int, Action<uint>>();
+	private Action m_giftCallBack;
 	private Action m_rankCallBack;
 	private Action m_myRankCallBack;
 	private Action m_cacheMsgCallBack;
@@ -50,6 +56,17 @@ public class MsgLoop : MonoSingleton<MsgLoop>
 		m_procs.Add(EMsgID.EmsgID_s2c_WorldChatMsgs, OnCacheChatMsgs);
 		m_procs.Add(EMsgID.EmsgID_s2c_UpdateGold, OnUpdateGold);
 		m_procs.Add(EMsgID.EmsgID_s2c_UpdateStone, OnUpdateStone);
+		m_procs.Add(EMsgID.EmsgID_s2c_ShopInfo, OnShopInfo);
+		m_procs.Add(EMsgID.EmsgID_s2c_BuyResult, OnBuyResult);
+		m_procs.Add(EMsgID.EmsgID_s2c_AddItem, OnAddItem);
+		m_procs.Add(EMsgID.EmsgID_s2c_UpdateItemCount, OnUpdateItemCount);
+		m_procs.Add(EMsgID.EmsgID_s2c_RemoveItem, OnRemoveItem);
+		m_procs.Add(EMsgID.EmsgID_s2c_UpdateFreeBuyInfo, OnUpdateFreeBuyInfo);
+		m_procs.Add(EMsgID.EmsgID_s2c_UpdateAllBuyInfo, OnUpdateAllBuyInfo);
+		m_procs.Add(EMsgID.EmsgID_s2c_s2d_CreatePet, OnCreatePet);
+		m_procs.Add(EMsgID.EmsgID_s2c_ShowBoxItems, OnShowBoxItems);
+		m_procs.Add(EMsgID.EmsgID_PlatformGiftBagRetToClient, OnGiftBagRet);
+		m_procs.Add(EMsgID.EmsgID_s2c_PaySuccess, OnPaySuccess);
 	}
 
 	/// <summary>
@@ -345,6 +362,210 @@ public class MsgLoop : MonoSingleton<MsgLoop>
 	}
 
 	/// <summary>
+	/// The shop opens on the given tab once the server's prices, discounts and cooldowns arrive.
+	/// </summary>
+	public void GetShopInfo(EShopMainType mainType, EShopShowType showType)
+	{
+		m_shopMainType = mainType;
+		m_shopShowType = showType;
+		m_isShopForPrePlay = false;
+		Send(new Msg_c2s_RequstShopInfo());
+	}
+
+	public void GetShopInfoFromPrePlay()
+	{
+		m_isShopForPrePlay = true;
+		Send(new Msg_c2s_RequstShopInfo());
+	}
+
+	private bool OnShopInfo(MsgUsn usn)
+	{
+		Msg_s2c_ShopInfo msg = new Msg_s2c_ShopInfo();
+		msg.Usn(usn);
+		Singleton<GameInfo>.Instance.PlayerRole.InitShopFromServer(msg);
+		if (m_isShopForPrePlay)
+		{
+			MonoSingleton<UIManager>.Instance.GetUI<UIPreparePlay>("UI_PreparePlay").Init();
+			return true;
+		}
+		MonoSingleton<UIManager>.Instance.GetUI<UIShop>("UI_Shop").InitShop(m_shopMainType, m_shopShowType);
+		MonoSingleton<UIManager>.Instance.ShowUI<UIShop>("UI_Shop");
+		return true;
+	}
+
+	/// <summary>
+	/// param 0 buys at the shop price, 1 takes a free draw. The gold, diamond and item changes come
+	/// as their own messages before the result.
+	/// </summary>
+	public void BuyItem(int shopId, int param, ItemBuySucceedMethod succeed, Action<uint> succeedWithCd)
+	{
+		m_buyCallBacks[shopId] = succeed;
+		m_buyCdCallBacks[shopId] = succeedWithCd;
+		Msg_c2s_TryBuyItem msg = new Msg_c2s_TryBuyItem();
+		msg.ShopId = shopId;
+		msg.Param = param;
+		Send(msg);
+	}
+
+	/// <summary>
+	/// BuyResult: 0 bought, 1 not enough gold, 2 not enough diamonds, 3 not on sale or no free draw left.
+	/// </summary>
+	private bool OnBuyResult(MsgUsn usn)
+	{
+		Msg_s2c_BuyResult msg = new Msg_s2c_BuyResult();
+		msg.Usn(usn);
+		ItemBuySucceedMethod succeed;
+		Action<uint> succeedWithCd;
+		m_buyCallBacks.TryGetValue(msg.ShopId, out succeed);
+		m_buyCdCallBacks.TryGetValue(msg.ShopId, out succeedWithCd);
+		switch (msg.BuyResult)
+		{
+			case 0:
+				if (succeed != null)
+				{
+					succeed();
+				}
+				if (succeedWithCd != null)
+				{
+					succeedWithCd(msg.UpdateCD);
+				}
+				break;
+			case 1:
+				MonoSingleton<UIManager>.Instance.GetUI<UIMessageBox>("UI_MessageBox").ShowMessageBox("提示", "您的金币不足，是否前去购买金币？", "确定", MonoSingleton<UIManager>.Instance.GetUI<UINetMain>("UI_NetMain").OnBuyGoldClick, "取消", null);
+				break;
+			case 2:
+				MonoSingleton<UIManager>.Instance.GetUI<UIMessageBox>("UI_MessageBox").ShowMessageBox("提示", "您的钻石不足，是否前去购买钻石？", "确定", MonoSingleton<UIManager>.Instance.GetUI<UINetMain>("UI_NetMain").OnBuyDiamondClick, "取消", null);
+				break;
+			default:
+				MonoSingleton<UIManager>.Instance.GetUI<UIMessageBox>("UI_MessageBox").ShowMessageBox("提示", "购买失败", "确定", null);
+				break;
+		}
+		return true;
+	}
+
+	private bool OnAddItem(MsgUsn usn)
+	{
+		Msg_s2c_AddItem msg = new Msg_s2c_AddItem();
+		msg.Usn(usn);
+		Singleton<GameInfo>.Instance.PlayerRole.ItemSystem.AddItemFromServ(msg.itemUid, msg.itemTempId, msg.itemCount);
+		return true;
+	}
+
+	private bool OnUpdateItemCount(MsgUsn usn)
+	{
+		Msg_s2c_UpdateItemCount msg = new Msg_s2c_UpdateItemCount();
+		msg.Usn(usn);
+		Singleton<GameInfo>.Instance.PlayerRole.ItemSystem.UpdateItemFromServ(msg.itemUid, msg.itemTempId, msg.itemCount);
+		return true;
+	}
+
+	private bool OnRemoveItem(MsgUsn usn)
+	{
+		Msg_s2c_RemoveItem msg = new Msg_s2c_RemoveItem();
+		msg.Usn(usn);
+		Singleton<GameInfo>.Instance.PlayerRole.ItemSystem.DeleteItemFromServ(msg.itemUId);
+		return true;
+	}
+
+	private bool OnUpdateFreeBuyInfo(MsgUsn usn)
+	{
+		Msg_s2c_UpdateFreeBuyInfo msg = new Msg_s2c_UpdateFreeBuyInfo();
+		msg.Usn(usn);
+		Singleton<GameInfo>.Instance.PlayerRole.ItemSystem.UpdateEggDayCdCanBuyCount(msg.shopId, msg.info.count);
+		return true;
+	}
+
+	private bool OnUpdateAllBuyInfo(MsgUsn usn)
+	{
+		Msg_s2c_UpdateAllBuyInfo msg = new Msg_s2c_UpdateAllBuyInfo();
+		msg.Usn(usn);
+		Singleton<GameInfo>.Instance.PlayerRole.ItemSystem.UpdateItemBuyHistroyCount(msg.shopId, msg.count);
+		return true;
+	}
+
+	private bool OnCreatePet(MsgUsn usn)
+	{
+		Msg_s2c_s2d_CreatePet msg = new Msg_s2c_s2d_CreatePet();
+		msg.Usn(usn);
+		RoleNew role = Singleton<GameInfo>.Instance.PlayerRole;
+		role.PetMgr.AddPet(msg.pets, role, true);
+		MonoSingleton<UIManager>.Instance.GetUI<UIGetItem>("UI_GetItem").InitGetItem(msg);
+		MonoSingleton<UIManager>.Instance.ShowUI<UIGetItem>("UI_GetItem");
+		return true;
+	}
+
+	private bool OnShowBoxItems(MsgUsn usn)
+	{
+		Msg_s2c_ShowBoxItems msg = new Msg_s2c_ShowBoxItems();
+		msg.Usn(usn);
+		MonoSingleton<UIManager>.Instance.GetUI<UIGetItem>("UI_GetItem").InitGetItem(msg);
+		MonoSingleton<UIManager>.Instance.ShowUI<UIGetItem>("UI_GetItem");
+		return true;
+	}
+
+	public void PlatformGiftBag(int platform, string giftId, Action callBack)
+	{
+		m_giftCallBack = callBack;
+		MsgPlatformGiftBag msg = new MsgPlatformGiftBag();
+		msg.userid = Singleton<GameInfo>.Instance.user.userId;
+		msg.promotion_platform = platform;
+		msg.cdKey = giftId;
+		Send(msg);
+	}
+
+	/// <summary>
+	/// ret: 1 no such gift, 2 taken now (the gold, diamonds and items come as their own messages),
+	/// 3 already taken.
+	/// </summary>
+	private bool OnGiftBagRet(MsgUsn usn)
+	{
+		MsgPlatformGiftBagRetToClient msg = new MsgPlatformGiftBagRetToClient();
+		msg.Usn(usn);
+		UIMessageBox box = MonoSingleton<UIManager>.Instance.GetUI<UIMessageBox>("UI_MessageBox");
+		switch (msg.ret)
+		{
+			case 2:
+				box.ShowMessageBox(msg.giftName, msg.awardDescription, "确定", null);
+				if (m_giftCallBack != null)
+				{
+					m_giftCallBack();
+				}
+				break;
+			case 3:
+				box.ShowMessageBox("提示", "该礼包已经领取过了", "确定", null);
+				break;
+			default:
+				box.ShowMessageBox("提示", "领取失败，请检查领取码", "确定", null);
+				break;
+		}
+		m_giftCallBack = null;
+		return true;
+	}
+
+	/// <summary>
+	/// Asks the server to credit the orders the payment service has marked paid.
+	/// </summary>
+	public void ReServerPaySuccess()
+	{
+		Msg_c2s_PayOk msg = new Msg_c2s_PayOk();
+		msg.regionId = Singleton<GameInfo>.Instance.user.regionMsg.id;
+		msg.userId = Singleton<GameInfo>.Instance.user.userId;
+		msg.roleUid = Singleton<GameInfo>.Instance.PlayerRole.RoleUid;
+		Send(msg);
+	}
+
+	/// <summary>
+	/// The credited diamonds came as an UpdateStone before this; an empty list means nothing was paid.
+	/// </summary>
+	private bool OnPaySuccess(MsgUsn usn)
+	{
+		Msg_s2c_PaySuccess msg = new Msg_s2c_PaySuccess();
+		msg.Usn(usn);
+		MonoSingleton<UIManager>.Instance.HideUI("UI_Busy");
+		return true;
+	}
+
+	/// <summary>
 	/// With no callback the reply redraws the hall's global page (paging up and down).
 	/// </summary>
 	public void GetGlobalRanking(int start, int end, Action callBack = null)
@@ -426,10 +647,6 @@ public class MsgLoop : MonoSingleton<MsgLoop>
 	}
 
 
-	public void ReServerPaySuccess() { throw new System.NotImplementedException(); }
-	public void GetShopInfo(EShopMainType mainType, EShopShowType showType) { throw new System.NotImplementedException(); }
-	public void GetShopInfoFromPrePlay() { throw new System.NotImplementedException(); }
-	public void BuyItem(int shopId, int param, ItemBuySucceedMethod succeed, Action<uint> succeedWithCd) { throw new System.NotImplementedException(); }
 	public void UseItem(long itemUid, bool isQuick, int quickIndex, Action<Msg_s2c_UseItemRet> callBack, bool isNative) { throw new System.NotImplementedException(); }
 	public void UpRoleSkillLevel(int skillLevelTempId, Action callBack) { throw new System.NotImplementedException(); }
 	public void ModifySign(string sign) { throw new System.NotImplementedException(); }
@@ -448,7 +665,6 @@ public class MsgLoop : MonoSingleton<MsgLoop>
 	public void GetOnlineFriendList() { throw new System.NotImplementedException(); }
 	public void GetOnLinePlayer(Action callBack) { throw new System.NotImplementedException(); }
 	public void SendMessageChat(EChatMsgType type, string content, uint recvUserId) { throw new System.NotImplementedException(); }
-	public void PlatformGiftBag(int platform, string giftId, Action callBack) { throw new System.NotImplementedException(); }
 	public void OnSuggestSend() { throw new System.NotImplementedException(); }
 	public void FeedOnePet(long petUid, List<long> itemUids, uint userId, UpdatePetViewCallBack callBack, UpPetStarLevelCallBack celebrate) { throw new System.NotImplementedException(); }
 	public void AddPetStar(long petUid, UpdatePetViewCallBack callBack, UpPetStarLevelCallBack celebrate) { throw new System.NotImplementedException(); }

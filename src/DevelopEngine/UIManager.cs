@@ -297,10 +297,10 @@ namespace DevelopEngine
                     m_uis.Remove(uiName);
                     System.GC.Collect(); //强制回收
                 }
-                if (uiName == "UI_Shop" || uiName == "UI_PreparePlay")
-                {
-                    MonoSingleton<MsgLoop>.Instance.UpQuickItem(Singleton<GameInfo>.Instance.PlayerRole.ItemSystem.QuickItemManager.QuickItems);
-                }
+            }
+            if (uiName == "UI_Shop" || uiName == "UI_PreparePlay")
+            {
+                MonoSingleton<MsgLoop>.Instance.UpQuickItem(Singleton<GameInfo>.Instance.PlayerRole.ItemSystem.QuickItemManager.QuickItems);
             }
             // The pet model comes back once no counted screen covers the hall.
             if (m_uis.ContainsKey("UI_Hall") &&

@@ -39,11 +39,20 @@ namespace GameServer
         readonly RoleTable roleTable = Table<RoleTable>("RoleTable");
         readonly PetTable petTable = Table<PetTable>("PetTable");
         readonly TaskTable taskTable = Table<TaskTable>("TaskTable");
+        readonly ShopTable shopTable = Table<ShopTable>("ShopTable");
+        readonly ItemTable itemTable = Table<ItemTable>("ItemTable");
+        readonly System.Random random = new System.Random();
         long nextUid = 1;
 
-        public GameTcpServer(Accounts accounts, int port)
+        // Gift codes: name, description, gold, diamonds; each account takes each code once.
+        public static readonly Dictionary<string, object[]> GiftCodes = new Dictionary<string, object[]> { { "XINSHOU666", new object[] { "新手礼包", "获得500金币和10钻石", 500, 10 } } };
+        readonly HashSet<string> giftsTaken = new HashSet<string>();
+        public readonly Billing Billing;
+
+        public GameTcpServer(Accounts accounts, int port, Billing billing)
         {
             this.accounts = accounts;
+            Billing = billing;
             listener = new TcpListener(IPAddress.Loopback, port);
             handlers[EMsgID.EmsgID_UserEnterGame] = (s, usn) => EnterGame(s, Wire.Read<MsgUserEnterGame>(usn));
             handlers[EMsgID.EmsgID_c2s_CreateRole] = (s, usn) => CreateRole(s, Wire.Read<Msg_c2s_CreateRole>(usn));
@@ -56,10 +65,14 @@ namespace GameServer
             handlers[EMsgID.EmsgID_c2s_RequstGetLoginAward] = (s, usn) => GetLoginAward(s, Wire.Read<Msg_c2s_RequstGetLoginAward>(usn));
             handlers[EMsgID.EmsgID_c2s_FinishNewGuid] = (s, usn) => s.Account.Role.NewGuideFinish[Wire.Read<Msg_c2s_FinishNewGuid>(usn).ModuleType] = 1;
             handlers[EMsgID.EmsgID_c2s_ChangeQuickItem] = (s, usn) => s.Account.Role.QuickItem = Wire.Read<Msg_c2s_ChangeQuickItem>(usn).quickItems;
+            handlers[EMsgID.EmsgID_c2s_RequstShopInfo] = (s, usn) => s.Send(ShopInfo(s.Account.Role));
+            handlers[EMsgID.EmsgID_c2s_BuyItem] = (s, usn) => Buy(s, Wire.Read<Msg_c2s_TryBuyItem>(usn));
+            handlers[EMsgID.EmsgID_PlatformGiftBag] = (s, usn) => GiftBag(s, Wire.Read<MsgPlatformGiftBag>(usn));
+            handlers[EMsgID.EmsgID_c2s_PayOk] = (s, usn) => PayOk(s);
             handlers[EMsgID.EmsgID_c2s_HeartJump] = (s, usn) => { };
         }
 
-        static T Table<T>(string name) where T : ScriptableObject
+        public static T Table<T>(string name) where T : ScriptableObject
         {
             T table = Resources.Load<T>("Data/" + name);
             table.GetType().GetMethod("Initialize").Invoke(table, null);
@@ -145,13 +158,11 @@ namespace GameServer
             {
                 uid = nextUid++, RoldId = t.ID, NickName = req.NickName, Gold = t.Gold, Stone = t.Stone, Level = t.Level, Signature = ""
             };
-            PetTemplate p = petTable.Get(t.InitPetId);
-            role.Pets.Add(new Struct_PetInfo
-            {
-                uid = nextUid++, petid = p.ID, level = p.Level, starLevel = p.StarLevel, hp = p.MinHp, mp = p.MinMp,
-                movespeed = p.MinMoveSpeed, drawspeed = p.MinDrawSpeed, mpSpeed = p.MinMpSpeed
-            });
+            role.Pets.Add(NewPet(t.InitPetId));
             role.currPetuid = role.Pets[0].uid;
+            role.QuickItem.AddRange(new long[5]); // five empty quick slots
+            foreach (ShopTemplate shop in shopTable.Datas)
+                if (shop.FreeCount > 0) role.FreeShopCount[shop.ID] = new FreeBuyCountCd();
             string[] items = t.InitItems.Split('|'), counts = t.InitItemsCount.Split('|');
             for (int i = 0; t.InitItems != "none" && i < items.Length; i++)
                 role.Items.Add(new Struct_Item { uid = nextUid++, tempid = int.Parse(items[i]), count = int.Parse(counts[i]) });
@@ -161,12 +172,23 @@ namespace GameServer
             s.Send(role);
         }
 
+        Struct_PetInfo NewPet(int petId)
+        {
+            PetTemplate p = petTable.Get(petId);
+            return new Struct_PetInfo
+            {
+                uid = nextUid++, petid = p.ID, level = p.Level, starLevel = p.StarLevel, hp = p.MinHp, mp = p.MinMp,
+                movespeed = p.MinMoveSpeed, drawspeed = p.MinDrawSpeed, mpSpeed = p.MinMpSpeed
+            };
+        }
+
         // One login a day counts: the next day continues the run, a later day starts it again; a new month restarts the month count.
         static void CountLogin(Msg_d2s_s2d_s2c_RoleInfo role)
         {
             DateTime today = DateTime.Today, last;
             bool known = DateTime.TryParse(role.LastLoginTime, out last);
             if (known && last.Date == today) return;
+            foreach (FreeBuyCountCd free in role.FreeShopCount.Values) free.count = 0; // free draws are per day
             if (known && last.Date == today.AddDays(-1)) role.ContinueLogin++;
             else { role.ContinueLogin = 1; role.ContinueloginAwardInfo.Clear(); }
             if (known && last.Year == today.Year && last.Month == today.Month) role.MonthTotalLogin++;
@@ -241,6 +263,156 @@ namespace GameServer
         {
             Msg_s2c_ResponseFriendRankingInfo ret = new Msg_s2c_ResponseFriendRankingInfo();
             ret.FriendRankingInfo = Ranking().FindAll(r => r.userid == s.Account.Id || req.FriendList.Contains(r.userid));
+            s.Send(ret);
+        }
+    
+        static long Now { get { return DateTimeOffset.UtcNow.ToUnixTimeSeconds(); } }
+
+        // Seconds left of a shop row's cooldown, counted from the player's last free draw of it.
+        static uint CdLeft(Msg_d2s_s2d_s2c_RoleInfo role, ShopTemplate t)
+        {
+            long start, left = role.ShopItemCd.TryGetValue(t.ID, out start) ? start + t.Cd - Now : 0;
+            return left > 0 ? (uint)left : 0;
+        }
+
+        Msg_s2c_ShopInfo ShopInfo(Msg_d2s_s2d_s2c_RoleInfo role)
+        {
+            Msg_s2c_ShopInfo ret = new Msg_s2c_ShopInfo { CurrTime = Now };
+            List<StructShopItemInfo>[] tabs = { ret.Eggs, ret.Hots, ret.Gains, ret.Regains, ret.Golds, ret.Pays };
+            foreach (ShopTemplate t in shopTable.Datas)
+                tabs[t.ShowType].Add(new StructShopItemInfo { ShopId = t.ID, Price = t.Price, IsPutAway = t.IsPutAway == 1, Discount = t.Discount, CdTime = CdLeft(role, t) });
+            return ret;
+        }
+
+        // Param 1 is a free draw; otherwise the row's price (times its discount) in gold or diamonds. Money rows are paid through Billing.
+        void Buy(Session s, Msg_c2s_TryBuyItem req)
+        {
+            Msg_d2s_s2d_s2c_RoleInfo role = s.Account.Role;
+            ShopTemplate t = shopTable.Get(req.ShopId);
+            int result = Take(s, role, t, req.Param);
+            if (result == 0)
+            {
+                if (t.ShowType == (int)EShopShowType.BuyGold) AddGold(s, role, t.GiveCount);
+                else Give(s, role, itemTable.Get(t.ItemId), Math.Max(1, t.EveryBuyCount), t.ShowType == (int)EShopShowType.Egg || t.IsBuyUse == 1);
+                int count;
+                role.ShopCount.TryGetValue(t.ID, out count);
+                role.ShopCount[t.ID] = count + 1;
+                s.Send(new Msg_s2c_UpdateAllBuyInfo { shopId = t.ID, count = count + 1 });
+            }
+            s.Send(new Msg_s2c_BuyResult { ShopId = req.ShopId, BuyResult = result, UpdateCD = t == null ? 0 : CdLeft(role, t) });
+        }
+
+        // 0 paid, 1 not enough gold, 2 not enough diamonds, 3 not on sale or no free draw left.
+        int Take(Session s, Msg_d2s_s2d_s2c_RoleInfo role, ShopTemplate t, int param)
+        {
+            if (t == null || t.IsPutAway != 1 || t.PriceType == (int)EPriceType.EPriceType_RMB) return 3;
+            if (param == 1)
+            {
+                FreeBuyCountCd free;
+                if (!role.FreeShopCount.TryGetValue(t.ID, out free) || free.count >= t.FreeCount || CdLeft(role, t) > 0) return 3;
+                free.count++;
+                free.Startcd = role.ShopItemCd[t.ID] = Now;
+                s.Send(new Msg_s2c_UpdateFreeBuyInfo { shopId = t.ID, info = free });
+                return 0;
+            }
+            int price = (int)(t.Price * t.Discount);
+            if (t.PriceType == (int)EPriceType.EPriceType_Gold)
+            {
+                if (role.Gold < price) return 1;
+                AddGold(s, role, -price);
+            }
+            else
+            {
+                if (role.Stone < price) return 2;
+                AddStone(s, role, -price);
+            }
+            return 0;
+        }
+
+        static void AddGold(Session s, Msg_d2s_s2d_s2c_RoleInfo role, int gold)
+        {
+            role.Gold += gold;
+            s.Send(new Msg_s2c_UpdateGold { Gold = role.Gold });
+        }
+
+        static void AddStone(Session s, Msg_d2s_s2d_s2c_RoleInfo role, int stone)
+        {
+            role.Stone += stone;
+            s.Send(new Msg_s2c_UpdateStone { Stone = role.Stone });
+        }
+
+        // A bag item (main type 3) opened at once: a monster box (sub type 11) hatches BoxRandCount pets drawn from
+        // BoxItems, a gold box (10) gives EffectValue gold, any other box its BoxItems x BoxItemCounts. Else it goes to the bag.
+        void Give(Session s, Msg_d2s_s2d_s2c_RoleInfo role, ItemTemplate item, int count, bool open)
+        {
+            if (!open || item.ItemMainType != 3)
+            {
+                AddItem(s, role, item.ID, count);
+                return;
+            }
+            string[] ids = item.BoxItems.Split('|'), counts = item.BoxItemCounts.Split('|');
+            if (item.ItemSubType == 11)
+            {
+                Msg_s2c_s2d_CreatePet pets = new Msg_s2c_s2d_CreatePet();
+                for (int i = 0; i < Math.Max(1, item.BoxRandCount) * count; i++) pets.pets.Add(NewPet(int.Parse(ids[random.Next(ids.Length)])));
+                role.Pets.AddRange(pets.pets);
+                s.Send(pets);
+                return;
+            }
+            Msg_s2c_ShowBoxItems box = new Msg_s2c_ShowBoxItems();
+            if (item.ItemSubType == 10) AddGold(s, role, box.Gold = (int)item.EffectValue * count);
+            else
+                for (int i = 0; item.BoxItems != "none" && i < ids.Length; i++)
+                {
+                    box.items[int.Parse(ids[i])] = int.Parse(counts[i]) * count;
+                    AddItem(s, role, int.Parse(ids[i]), int.Parse(counts[i]) * count);
+                }
+            s.Send(box);
+        }
+
+        // One bag entry a template: a new uid the first time, a higher count after.
+        void AddItem(Session s, Msg_d2s_s2d_s2c_RoleInfo role, int tempId, int count)
+        {
+            Struct_Item item = role.Items.Find(i => i.tempid == tempId);
+            if (item == null)
+            {
+                role.Items.Add(item = new Struct_Item { uid = nextUid++, tempid = tempId, count = count });
+                s.Send(new Msg_s2c_AddItem { itemUid = item.uid, itemTempId = tempId, itemCount = count });
+                return;
+            }
+            item.count += count;
+            s.Send(new Msg_s2c_UpdateItemCount { itemUid = item.uid, itemTempId = tempId, itemCount = item.count });
+        }
+
+        // ret 1 no such code, 2 taken now, 3 taken before.
+        void GiftBag(Session s, MsgPlatformGiftBag req)
+        {
+            object[] gift;
+            MsgPlatformGiftBagRetToClient ret = new MsgPlatformGiftBagRetToClient { ret = 1 };
+            if (GiftCodes.TryGetValue(req.cdKey, out gift))
+            {
+                ret.ret = giftsTaken.Add(s.Account.Id + "/" + req.cdKey) ? 2 : 3;
+                ret.giftName = (string)gift[0];
+                ret.awardDescription = (string)gift[1];
+                if (ret.ret == 2)
+                {
+                    AddGold(s, s.Account.Role, ret.addGlod = (int)gift[2]);
+                    AddStone(s, s.Account.Role, ret.addStone = (int)gift[3]);
+                }
+            }
+            s.Send(ret);
+        }
+
+        // Credits the diamonds of the player's orders that the payment service marked paid, once each.
+        void PayOk(Session s)
+        {
+            Msg_s2c_PaySuccess ret = new Msg_s2c_PaySuccess();
+            foreach (Billing.Order order in Billing.TakePaid(s.Account.Id))
+            {
+                ShopTemplate t = shopTable.Get(order.ShopId);
+                AddStone(s, s.Account.Role, t.GiveCount);
+                ret.payNeedOkInfo[t.ID] = t.GiveCount.ToString();
+            }
             s.Send(ret);
         }
     }

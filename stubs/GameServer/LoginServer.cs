@@ -2,6 +2,9 @@
 // One binary message per POST body, one reply message per response body (LoginMsgLoop.SubmitRecord).
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.Text;
+using System.Web;
 using System.IO;
 using System.Net;
 using System.Threading;
@@ -13,14 +16,17 @@ namespace GameServer
     public class LoginServer
     {
         readonly Accounts accounts;
+        readonly Billing billing;
+        readonly ShopTable shopTable = GameTcpServer.Table<ShopTable>("ShopTable");
         readonly int tcpPort;
         readonly HttpListener listener = new HttpListener();
         // request id -> handler returning the reply; ids are those LoginMsgLoop sends
         readonly Dictionary<EMsgID, Func<MsgUsn, MsgBase>> handlers = new Dictionary<EMsgID, Func<MsgUsn, MsgBase>>();
 
-        public LoginServer(Accounts accounts, int httpPort, int tcpPort)
+        public LoginServer(Accounts accounts, Billing billing, int httpPort, int tcpPort)
         {
             this.accounts = accounts;
+            this.billing = billing;
             this.tcpPort = tcpPort;
             listener.Prefixes.Add("http://127.0.0.1:" + httpPort + "/");
             handlers[EMsgID.EmsgID_c2s_ClientRegions] = usn => RegionList(Wire.Read<Msg_c2s_ClientRegions>(usn));
@@ -54,13 +60,27 @@ namespace GameServer
                 {
                     MemoryStream body = new MemoryStream();
                     ctx.Request.InputStream.CopyTo(body);
-                    reply = Handle(body.ToArray());
+                    string path = ctx.Request.Url.AbsolutePath;
+                    reply = path == "/order" ? Order(Encoding.UTF8.GetString(body.ToArray()))
+                        : path == "/pay" ? Encoding.UTF8.GetBytes(billing.IsPaid(Encoding.UTF8.GetString(body.ToArray())) ? "paid" : "unpaid")
+                        : Handle(body.ToArray());
                 }
                 catch (Exception e) { Console.Error.WriteLine("login server: " + e); }
                 ctx.Response.ContentLength64 = reply.Length;
                 ctx.Response.OutputStream.Write(reply, 0, reply.Length);
                 ctx.Response.Close();
             }
+        }
+
+        // The payment order (BuyStone.Onbuy): form itemId (the shop row) and identityid "region-roleUid-userId";
+        // the JSON reply has quoted values, as JsonForNet reads them.
+        byte[] Order(string form)
+        {
+            NameValueCollection fields = HttpUtility.ParseQueryString(form);
+            ShopTemplate row = shopTable.Get(int.Parse(fields["itemId"]));
+            string[] identity = fields["identityid"].Split('-');
+            Billing.Order order = billing.Create(uint.Parse(identity[identity.Length - 1]), row.ID);
+            return Encoding.UTF8.GetBytes("{\"status\":\"0\",\"orderid\":\"" + order.Id + "\",\"price\":\"" + row.Price / 100 + "\"}");
         }
 
         /// <summary>The reply bytes for one request message; empty when its id has no handler.</summary>

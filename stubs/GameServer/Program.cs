@@ -16,8 +16,9 @@ namespace GameServer
                 else if (args[i] == "--tcp") tcp = int.Parse(args[++i]);
             }
             Accounts accounts = new Accounts();
-            new LoginServer(accounts, http, tcp).Start();
-            new GameTcpServer(accounts, tcp).Start();
+            Billing billing = new Billing();
+            new LoginServer(accounts, billing, http, tcp).Start();
+            new GameTcpServer(accounts, tcp, billing).Start();
             Console.WriteLine("login server http://127.0.0.1:" + http + "/ tcp " + tcp);
             Thread.Sleep(Timeout.Infinite);
         }

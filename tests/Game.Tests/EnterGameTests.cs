@@ -13,26 +13,9 @@ public class EnterGameTests
     readonly ServerFixture server;
     public EnterGameTests(ServerFixture server) { this.server = server; }
 
-    /// <summary>Boots, starts and returns the server's account of the saved guest.</summary>
-    Account Start(GameRun game)
-    {
-        string screen = game.Do("wait 5");
-        string name = screen.Substring(screen.IndexOf("labUser: ") + 9).Split('\n')[0].Trim();
-        game.Do("click " + Menu + "btn_start");
-        game.Do("wait 2");
-        return server.Accounts.Find(name);
-    }
+    Account Start(GameRun game) { return Play.Start(server, game); }
 
-    /// <summary>A new account's first entry as role 1 named nick, up to the hall under the first notice.</summary>
-    Account EnterNew(GameRun game, string nick)
-    {
-        Account account = Start(game);
-        game.Do("click " + Create + "obj_roles/role1");
-        game.Do("type " + Create + "input_roleNickName " + nick);
-        game.Do("click " + Create + "btn_submit");
-        game.Do("wait 2");
-        return account;
-    }
+    Account EnterNew(GameRun game, string nick) { return Play.EnterNew(server, game, nick); }
 
     static string LogOut(GameRun game)
     {
@@ -190,7 +173,7 @@ public class EnterGameTests
         {
             EnterNew(game, "duankai1");
             server.Game.Stop();
-            server.Game = new GameTcpServer(server.Accounts, 18081);
+            server.Game = new GameTcpServer(server.Accounts, 18081, server.Billing);
             string screen = game.Do("wait 1");
             server.Game.Start();
             Assert.Contains("lab_message: 与服务器断开连接，请重试或重新启动", screen);

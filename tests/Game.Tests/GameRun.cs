@@ -9,14 +9,15 @@ using Xunit;
 public class ServerFixture : IDisposable
 {
     public readonly Accounts Accounts = new Accounts();
+    public readonly Billing Billing = new Billing();
     readonly LoginServer login;
     public GameTcpServer Game;
 
     public ServerFixture()
     {
-        login = new LoginServer(Accounts, 18080, 18081);
+        login = new LoginServer(Accounts, Billing, 18080, 18081);
         login.Start();
-        Game = new GameTcpServer(Accounts, 18081);
+        Game = new GameTcpServer(Accounts, 18081, Billing);
         Game.Start();
     }
 
@@ -63,5 +64,30 @@ public sealed class GameRun : IDisposable
     public void Dispose()
     {
         if (!process.HasExited) { process.StandardInput.Close(); if (!process.WaitForExit(10000)) process.Kill(); }
+    }
+}
+
+/// <summary>The steps most game tests begin with.</summary>
+public static class Play
+{
+    /// <summary>Boots, starts and returns the server's account of the saved guest.</summary>
+    public static Account Start(ServerFixture server, GameRun game)
+    {
+        string screen = game.Do("wait 5");
+        string name = screen.Substring(screen.IndexOf("labUser: ") + 9).Split('\n')[0].Trim();
+        game.Do("click UIRoot/UI_MainMenu(Clone)/btn_start");
+        game.Do("wait 2");
+        return server.Accounts.Find(name);
+    }
+
+    /// <summary>A new account's first entry as role 1 named nick, up to the hall under the first notice.</summary>
+    public static Account EnterNew(ServerFixture server, GameRun game, string nick)
+    {
+        Account account = Start(server, game);
+        game.Do("click UIRoot/UI_CreateRole(Clone)/obj_roles/role1");
+        game.Do("type UIRoot/UI_CreateRole(Clone)/input_roleNickName " + nick);
+        game.Do("click UIRoot/UI_CreateRole(Clone)/btn_submit");
+        game.Do("wait 2");
+        return account;
     }
 }
