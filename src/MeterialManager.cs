@@ -106,9 +106,8 @@ public class MeterialManager : MonoBehaviour
             isUpstarFeed = false;
             setMeterialPanelFeed(this.panel, meterialId, meterialStar);
         }
-        // In the upstar branch meterialId keeps whatever earlier value it had, so the exp passed
-        // here comes from that id.
-        changeTargetCallback(this.index, meterialId,meterialItemId,isUpstarFeed, meterialCount, meterialStar, (int)Singleton<GameInfo>.Instance.PlayerRole.ItemSystem.GetItemtemplate(meterialId,meterialStar).EffectValue);
+        // A star-up gives no exp, so only the feed branch reads its material's exp.
+        changeTargetCallback(this.index, meterialId,meterialItemId,isUpstarFeed, meterialCount, meterialStar, isUpstarFeed ? 0 : (int)Singleton<GameInfo>.Instance.PlayerRole.ItemSystem.GetItemtemplate(meterialId,meterialStar).EffectValue);
     }
 
     private void setMeterialPanelFeed(UIPanel panel, int meterialId,int meteriaStarLevel)

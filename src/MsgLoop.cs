@@ -37,6 +37,11 @@ public class MsgLoop : MonoSingleton<MsgLoop>
 	private Dictionary<int, ItemBuySucceedMethod> m_buyCallBacks = new Dictionary<int, ItemBuySucceedMethod>();
 	private Dictionary<int, Action<uint>> m_buyCdCallBacks = new Dictionary<int, Action<uint>>();
 	private Action m_giftCallBack;
+	private UpdatePetViewCallBack m_petViewCallBack;
+	private UpPetStarLevelCallBack m_starUpCallBack;
+	private DegraceCdRes m_degraceCdSucceed;
+	private DegraceCdRes m_degraceCdFail;
+	private Action<int> m_thankCallBack;
 	private Action m_rankCallBack;
 	private Action m_myRankCallBack;
 	private Action m_cacheMsgCallBack;
@@ -67,6 +72,15 @@ public class MsgLoop : MonoSingleton<MsgLoop>
 		m_procs.Add(EMsgID.EmsgID_s2c_ShowBoxItems, OnShowBoxItems);
 		m_procs.Add(EMsgID.EmsgID_PlatformGiftBagRetToClient, OnGiftBagRet);
 		m_procs.Add(EMsgID.EmsgID_s2c_PaySuccess, OnPaySuccess);
+		m_procs.Add(EMsgID.EmsgID_s2c_ResponseFeedPetRet, OnFeedPetRet);
+		m_procs.Add(EMsgID.EmsgID_s2c_ResponseStarUpRet, OnStarUpRet);
+		m_procs.Add(EMsgID.EmsgID_s2c_ClearPetFeedCdRet, OnClearPetFeedCdRet);
+		m_procs.Add(EMsgID.EmsgID_s2c_Change_Pet, OnChangePet);
+		m_procs.Add(EMsgID.EmsgID_s2c_RemovePet, OnRemovePet);
+		m_procs.Add(EMsgID.EmsgID_s2c_ResponseResolvePetRet, OnPetsGone);
+		m_procs.Add(EMsgID.EmsgID_s2c_ResponseSellPetRet, OnPetsGone);
+		m_procs.Add(EMsgID.EmsgID_s2c_ThankFriendRet, OnThankFriendRet);
+		m_procs.Add(EMsgID.EmsgID_s2c_RemoveVisitRecord, OnRemoveVisitRecord);
 	}
 
 	/// <summary>
@@ -566,6 +580,222 @@ public class MsgLoop : MonoSingleton<MsgLoop>
 	}
 
 	/// <summary>
+	/// Feeds a pet of the player's or of the friend userId with two materials; the server takes them
+	/// (and the gold) and answers the pet's new level, exp, feed count and feed time.
+	/// </summary>
+	public void FeedOnePet(long petUid, List<long> itemUids, uint userId, UpdatePetViewCallBack callBack, UpPetStarLevelCallBack celebrate)
+	{
+		m_petViewCallBack = callBack;
+		Msg_c2s_RequstFeedPet msg = new Msg_c2s_RequstFeedPet();
+		msg.targetid = userId;
+		msg.petinstanceid = petUid;
+		msg.items = itemUids;
+		Send(msg);
+	}
+
+	/// <summary>
+	/// The player's pet or the friend's pet shown, by uid.
+	/// </summary>
+	private PetInfo FindPet(long petUid)
+	{
+		RoleNew role = Singleton<GameInfo>.Instance.PlayerRole;
+		return role.Pet_fight.Find(p => p.uid == petUid) ?? role.Pet_meterial.Find(p => p.uid == petUid)
+			?? role.Friend_pet_fight.Find(p => p.uid == petUid) ?? role.Friend_pet_meterial.Find(p => p.uid == petUid);
+	}
+
+	/// <summary>
+	/// Ret 1 fed; anything else changes nothing.
+	/// </summary>
+	private bool OnFeedPetRet(MsgUsn usn)
+	{
+		Msg_s2c_ResponseFeedPetRet msg = new Msg_s2c_ResponseFeedPetRet();
+		msg.Usn(usn);
+		PetInfo pet = FindPet(msg.PetUid);
+		if (msg.Ret != 1 || pet == null)
+		{
+			return true;
+		}
+		pet.level = msg.PetLevel;
+		pet.exp = msg.PetExp;
+		pet.LastFeedTime = msg.lastfeedTime;
+		pet.FeedCount = msg.dayFeedCount;
+		pet.CDTimeSecond = ToolsBasic.GetCDSecondRemain(pet.LastFeedTime, pet.DayFeedCd);
+		if (m_petViewCallBack != null)
+		{
+			m_petViewCallBack();
+		}
+		return true;
+	}
+
+	public void AddPetStar(long petUid, UpdatePetViewCallBack callBack, UpPetStarLevelCallBack celebrate)
+	{
+		m_petViewCallBack = callBack;
+		m_starUpCallBack = celebrate;
+		Msg_c2s_RequstPetStarUp msg = new Msg_c2s_RequstPetStarUp();
+		msg.petUid = petUid;
+		Send(msg);
+	}
+
+	/// <summary>
+	/// Ret 1 the star is up: the pet's cap follows its new star and the celebration shows.
+	/// </summary>
+	private bool OnStarUpRet(MsgUsn usn)
+	{
+		Msg_s2c_ResponseStarUpRet msg = new Msg_s2c_ResponseStarUpRet();
+		msg.Usn(usn);
+		PetInfo pet = FindPet(msg.PetUid);
+		if (msg.Ret != 1 || pet == null)
+		{
+			return true;
+		}
+		pet.StarLevel = msg.StarLevel;
+		pet.MaxLevel = GameTables.petStarTable.Get(msg.StarLevel).MaxLevel;
+		if (m_petViewCallBack != null)
+		{
+			m_petViewCallBack();
+		}
+		if (m_starUpCallBack != null)
+		{
+			m_starUpCallBack(UICelebrate.ECelebrateType.petStarUp);
+		}
+		return true;
+	}
+
+	public void DegraceCd(long petUid, uint userId, DegraceCdRes succeed, DegraceCdRes fail)
+	{
+		m_degraceCdSucceed = succeed;
+		m_degraceCdFail = fail;
+		Msg_c2s_ClearPetFeedCd msg = new Msg_c2s_ClearPetFeedCd();
+		msg.targetid = userId;
+		msg.petUid = petUid;
+		Send(msg);
+	}
+
+	/// <summary>
+	/// ret 1 cleared (the diamonds come as an UpdateStone); anything else failed.
+	/// </summary>
+	private bool OnClearPetFeedCdRet(MsgUsn usn)
+	{
+		Msg_s2c_ClearPetFeedCdRet msg = new Msg_s2c_ClearPetFeedCdRet();
+		msg.Usn(usn);
+		PetInfo pet = FindPet(msg.petUid);
+		if (msg.ret == 1 && pet != null)
+		{
+			pet.LastFeedTime = 0;
+			pet.CDTimeSecond = msg.surplusCd;
+			if (m_degraceCdSucceed != null)
+			{
+				m_degraceCdSucceed();
+			}
+		}
+		else if (m_degraceCdFail != null)
+		{
+			m_degraceCdFail();
+		}
+		return true;
+	}
+
+	/// <summary>
+	/// Makes the pet the battle pet.
+	/// </summary>
+	public void ChangePet(long petUid)
+	{
+		Msg_c2s_Change_Pet msg = new Msg_c2s_Change_Pet();
+		msg.petuid = petUid;
+		Send(msg);
+	}
+
+	private bool OnChangePet(MsgUsn usn)
+	{
+		Msg_s2c_Change_Pet msg = new Msg_s2c_Change_Pet();
+		msg.Usn(usn);
+		Singleton<GameInfo>.Instance.PlayerRole.TargetPet = msg.petuid;
+		if (MonoSingleton<UIManager>.Instance.IsUiExist("UI_PetMain"))
+		{
+			MonoSingleton<UIManager>.Instance.GetUI<UIPetMain>("UI_PetMain").UpdatePet();
+		}
+		return true;
+	}
+
+	/// <summary>
+	/// Resolves pets into materials (the materials come as item messages).
+	/// </summary>
+	public void ResolvePets(List<long> petUids)
+	{
+		Msg_c2s_RequstResolvePet msg = new Msg_c2s_RequstResolvePet();
+		msg.petUIds = petUids;
+		Send(msg);
+	}
+
+	/// <summary>
+	/// Sells pets for diamonds (they come as an UpdateStone).
+	/// </summary>
+	public void SellPets(List<long> petUids)
+	{
+		Msg_c2s_RequstSellPet msg = new Msg_c2s_RequstSellPet();
+		msg.PetUIds = petUids;
+		Send(msg);
+	}
+
+	private bool OnRemovePet(MsgUsn usn)
+	{
+		Msg_s2c_RemovePet msg = new Msg_s2c_RemovePet();
+		msg.Usn(usn);
+		Singleton<GameInfo>.Instance.PlayerRole.PetMgr.DeletePet(msg.petuids);
+		return true;
+	}
+
+	/// <summary>
+	/// The answer to a resolve or a sale, after the pets were removed: the pet screen shows what is left.
+	/// </summary>
+	private bool OnPetsGone(MsgUsn usn)
+	{
+		if (MonoSingleton<UIManager>.Instance.IsUiExist("UI_PetMain"))
+		{
+			UIPetMain petMain = MonoSingleton<UIManager>.Instance.GetUI<UIPetMain>("UI_PetMain");
+			petMain.UpdatePet();
+			petMain.UpdatePetCount();
+			petMain.petPageMgr.InitPageNum(petMain.currentTabType == UIPetMain.ETabType.meterial ? EPetCombatType.EPetCombat_Material : EPetCombatType.EPetCombat_Combat, 1, 15);
+		}
+		return true;
+	}
+
+	public void ThankFriend(long visitRecordUid, int thankType, Action<int> callBack)
+	{
+		m_thankCallBack = callBack;
+		Msg_c2s_ThankFriend msg = new Msg_c2s_ThankFriend();
+		msg.visitRecordUid = visitRecordUid;
+		msg.thankType = thankType;
+		Send(msg);
+	}
+
+	private bool OnThankFriendRet(MsgUsn usn)
+	{
+		Msg_s2c_ThankFriendRet msg = new Msg_s2c_ThankFriendRet();
+		msg.Usn(usn);
+		if (m_thankCallBack != null)
+		{
+			m_thankCallBack(msg.Ret);
+		}
+		return true;
+	}
+
+	public void DeleteComeRecord(long visitRecordUid)
+	{
+		Msg_c2s_RemoveVisitRecord msg = new Msg_c2s_RemoveVisitRecord();
+		msg.visitRecordUid = visitRecordUid;
+		Send(msg);
+	}
+
+	private bool OnRemoveVisitRecord(MsgUsn usn)
+	{
+		Msg_s2c_RemoveVisitRecord msg = new Msg_s2c_RemoveVisitRecord();
+		msg.Usn(usn);
+		MonoSingleton<MessageManager>.Instance.DeleteComeMsg(msg.uids);
+		return true;
+	}
+
+	/// <summary>
 	/// With no callback the reply redraws the hall's global page (paging up and down).
 	/// </summary>
 	public void GetGlobalRanking(int start, int end, Action callBack = null)
@@ -653,8 +883,6 @@ public class MsgLoop : MonoSingleton<MsgLoop>
 	public void GetTaskAward(int taskTempId) { throw new System.NotImplementedException(); }
 	public void GetEmailContent(long uid) { throw new System.NotImplementedException(); }
 	public void DeleteEmail(long uid) { throw new System.NotImplementedException(); }
-	public void DeleteComeRecord(long uid) { throw new System.NotImplementedException(); }
-	public void ThankFriend(long visitRecordUid, int thankType, Action<int> callBack) { throw new System.NotImplementedException(); }
 	public void AddFriend(uint userId) { throw new System.NotImplementedException(); }
 	public void AddFriend(DItem_inHall item) { throw new System.NotImplementedException(); }
 	public void AddFriendById(uint userId) { throw new System.NotImplementedException(); }
@@ -666,9 +894,6 @@ public class MsgLoop : MonoSingleton<MsgLoop>
 	public void GetOnLinePlayer(Action callBack) { throw new System.NotImplementedException(); }
 	public void SendMessageChat(EChatMsgType type, string content, uint recvUserId) { throw new System.NotImplementedException(); }
 	public void OnSuggestSend() { throw new System.NotImplementedException(); }
-	public void FeedOnePet(long petUid, List<long> itemUids, uint userId, UpdatePetViewCallBack callBack, UpPetStarLevelCallBack celebrate) { throw new System.NotImplementedException(); }
-	public void AddPetStar(long petUid, UpdatePetViewCallBack callBack, UpPetStarLevelCallBack celebrate) { throw new System.NotImplementedException(); }
-	public void DegraceCd(long petUid, uint userId, DegraceCdRes succeed, DegraceCdRes fail) { throw new System.NotImplementedException(); }
 	public void ClientRequestMapping() { throw new System.NotImplementedException(); }
 	public void ClientCancelMapping() { throw new System.NotImplementedException(); }
 	public void ClientRequstChallenge(uint userId) { throw new System.NotImplementedException(); }

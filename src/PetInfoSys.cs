@@ -28,7 +28,7 @@ public class PetInfoSys : MonoSingleton<PetInfoSys>
             }
         }
     }
-	void Upata ()
+	void Update ()
     {
         if (StartCount)
         {
@@ -38,6 +38,7 @@ public class PetInfoSys : MonoSingleton<PetInfoSys>
             if (nowTime >= 1)
             {               
                 nowTime--;
+                TimeChange();
             }
         }
 	}

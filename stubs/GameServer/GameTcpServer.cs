@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
@@ -41,6 +42,12 @@ namespace GameServer
         readonly TaskTable taskTable = Table<TaskTable>("TaskTable");
         readonly ShopTable shopTable = Table<ShopTable>("ShopTable");
         readonly ItemTable itemTable = Table<ItemTable>("ItemTable");
+        readonly PetStarTable petStarTable = Table<PetStarTable>("PetStarTable");
+        readonly PetStarUpTable petStarUpTable = Table<PetStarUpTable>("PetStarUpTable");
+        readonly PetResolveTable petResolveTable = Table<PetResolveTable>("PetResolveTable");
+        readonly PetSkillTable petSkillTable = Table<PetSkillTable>("PetSkillTable");
+        // The game's [Param] values the server shares: the cooldown's diamond price per minute, the thanks' gold and diamonds.
+        readonly float timePrice = Param("TimePrice"), thankGold = Param("Gold"), thankDiamond = Param("Diamond");
         readonly System.Random random = new System.Random();
         long nextUid = 1;
 
@@ -69,7 +76,22 @@ namespace GameServer
             handlers[EMsgID.EmsgID_c2s_BuyItem] = (s, usn) => Buy(s, Wire.Read<Msg_c2s_TryBuyItem>(usn));
             handlers[EMsgID.EmsgID_PlatformGiftBag] = (s, usn) => GiftBag(s, Wire.Read<MsgPlatformGiftBag>(usn));
             handlers[EMsgID.EmsgID_c2s_PayOk] = (s, usn) => PayOk(s);
+            handlers[EMsgID.EmsgID_c2s_RequstFeedPet] = (s, usn) => FeedPet(s, Wire.Read<Msg_c2s_RequstFeedPet>(usn));
+            handlers[EMsgID.EmsgID_c2s_RequstPetStarUp] = (s, usn) => StarUp(s, Wire.Read<Msg_c2s_RequstPetStarUp>(usn).petUid);
+            handlers[EMsgID.EmsgID_c2s_ClearPetFeedCd] = (s, usn) => ClearFeedCd(s, Wire.Read<Msg_c2s_ClearPetFeedCd>(usn));
+            handlers[EMsgID.EmsgID_c2s_Change_Pet] = (s, usn) => ChangePet(s, Wire.Read<Msg_c2s_Change_Pet>(usn).petuid);
+            handlers[EMsgID.EmsgID_c2s_RequstResolvePet] = (s, usn) => RemovePets(s, Wire.Read<Msg_c2s_RequstResolvePet>(usn).petUIds, false);
+            handlers[EMsgID.EmsgID_c2s_RequstSellPet] = (s, usn) => RemovePets(s, Wire.Read<Msg_c2s_RequstSellPet>(usn).PetUIds, true);
+            handlers[EMsgID.EmsgID_c2s_ThankFriend] = (s, usn) => Thank(s, Wire.Read<Msg_c2s_ThankFriend>(usn));
+            handlers[EMsgID.EmsgID_c2s_RemoveVisitRecord] = (s, usn) => RemoveVisitRecord(s, Wire.Read<Msg_c2s_RemoveVisitRecord>(usn).visitRecordUid);
             handlers[EMsgID.EmsgID_c2s_HeartJump] = (s, usn) => { };
+        }
+
+        static float Param(string key)
+        {
+            foreach (string line in ((TextAsset)Resources.Load("Config/GameConfig")).text.Split('\n'))
+                if (line.StartsWith(key + "=")) return float.Parse(line.Substring(key.Length + 1).Split(' ')[0].Trim());
+            return 0;
         }
 
         public static T Table<T>(string name) where T : ScriptableObject
@@ -175,11 +197,18 @@ namespace GameServer
         Struct_PetInfo NewPet(int petId)
         {
             PetTemplate p = petTable.Get(petId);
-            return new Struct_PetInfo
+            Struct_PetInfo pet = new Struct_PetInfo
             {
                 uid = nextUid++, petid = p.ID, level = p.Level, starLevel = p.StarLevel, hp = p.MinHp, mp = p.MinMp,
                 movespeed = p.MinMoveSpeed, drawspeed = p.MinDrawSpeed, mpSpeed = p.MinMpSpeed
             };
+            // SkillCount skills of PetSkillTable from the row of the pet's type on, at their lowest value.
+            for (int i = 0; i < p.SkillCount; i++)
+            {
+                PetSkillTemplate skill = petSkillTable.Get(p.PetType + i);
+                if (skill != null) pet.skills[skill.ID] = skill.MinValue;
+            }
+            return pet;
         }
 
         // One login a day counts: the next day continues the run, a later day starts it again; a new month restarts the month count.
@@ -414,6 +443,160 @@ namespace GameServer
                 ret.payNeedOkInfo[t.ID] = t.GiveCount.ToString();
             }
             s.Send(ret);
+        }
+    
+        // Takes count of the item with this uid; false when there are not enough.
+        bool TakeItem(Session s, Msg_d2s_s2d_s2c_RoleInfo role, long uid, int count)
+        {
+            Struct_Item item = role.Items.Find(i => i.uid == uid);
+            if (item == null || item.count < count) return false;
+            item.count -= count;
+            if (item.count > 0) s.Send(new Msg_s2c_UpdateItemCount { itemUid = uid, itemTempId = item.tempid, itemCount = item.count });
+            else
+            {
+                role.Items.Remove(item);
+                s.Send(new Msg_s2c_RemoveItem { itemUId = uid });
+            }
+            return true;
+        }
+
+        static long Ticks { get { return DateTime.Now.Ticks; } } // the clock PetInfo.LastFeedTime is read with
+
+        // A feed: off cooldown, under the day's count, the two materials (PetTemplate.FeedMaterialCount each) and the
+        // PetResolveTable row's FeedGold; the materials' EffectValue is the exp, which levels the pet up to its star's cap.
+        // A friend's pet gets the feed and a visit record of who fed it. Ret 1 fed, 0 refused.
+        void FeedPet(Session s, Msg_c2s_RequstFeedPet req)
+        {
+            Msg_d2s_s2d_s2c_RoleInfo role = s.Account.Role;
+            Account owner = req.targetid == s.Account.Id ? s.Account : accounts.Get(req.targetid);
+            Struct_PetInfo pet = owner == null || owner.Role == null ? null : owner.Role.Pets.Find(p => p.uid == req.petinstanceid);
+            Msg_s2c_ResponseFeedPetRet ret = new Msg_s2c_ResponseFeedPetRet { IsSelf = owner == s.Account, TargetUserid = req.targetid, PetUid = req.petinstanceid };
+            PetTemplate t = pet == null ? null : petTable.Get(pet.petid);
+            PetResolveTemplate cost = pet == null ? null : petResolveTable.Get(ToolsBasic.GetTemplateId(pet.level, pet.starLevel));
+            string[] counts = t == null ? null : t.FeedMaterialCount.Split(',');
+            List<Struct_Item> items = req.items.ConvertAll(uid => role.Items.Find(i => i.uid == uid));
+            bool can = pet != null && cost != null && req.items.Count == counts.Length && pet.FeedCount < t.DayFeedCount
+                && ToolsBasic.GetCDSecondRemain(pet.LastFeedTime, t.DayFeedCd) == 0 && role.Gold >= cost.FeedGold;
+            for (int i = 0; can && i < items.Count; i++) // both slots may take from one stack
+                can = items[i] != null && items[i].count >= counts.Where((c, j) => req.items[j] == req.items[i]).Sum(int.Parse);
+            if (can)
+            {
+                int exp = 0;
+                for (int i = 0; i < items.Count; i++)
+                {
+                    exp += (int)itemTable.Get(items[i].tempid).EffectValue;
+                    TakeItem(s, role, items[i].uid, int.Parse(counts[i]));
+                }
+                AddGold(s, role, -cost.FeedGold);
+                int maxLevel = petStarTable.Get(pet.starLevel).MaxLevel;
+                for (pet.exp += exp; pet.level < maxLevel && pet.exp >= Formula.MaxLevelExp(pet.level); pet.level++) pet.exp -= Formula.MaxLevelExp(pet.level);
+                pet.FeedCount++;
+                pet.LastFeedTime = Ticks;
+                if (owner != s.Account)
+                    owner.Role.visitRecords.Add(new Struct_VisitRecord { uid = nextUid++, sourcUserid = s.Account.Id, nickName = role.NickName, petName = t.Name, time = Ticks, exp = exp });
+                ret.Ret = 1;
+            }
+            if (pet != null)
+            {
+                ret.PetLevel = pet.level;
+                ret.PetExp = pet.exp;
+                ret.lastfeedTime = pet.LastFeedTime;
+                ret.dayFeedCount = pet.FeedCount;
+            }
+            s.Send(ret);
+        }
+
+        // At its star's level cap: the PetStarUpTable row's materials (by the pet type and star) and the PetStarTable row's gold.
+        void StarUp(Session s, long petUid)
+        {
+            Msg_d2s_s2d_s2c_RoleInfo role = s.Account.Role;
+            Struct_PetInfo pet = role.Pets.Find(p => p.uid == petUid);
+            Msg_s2c_ResponseStarUpRet ret = new Msg_s2c_ResponseStarUpRet { PetUid = petUid };
+            PetTemplate t = pet == null ? null : petTable.Get(pet.petid);
+            PetStarUpTemplate up = t == null ? null : petStarUpTable.Get((t.PetType << 16) + pet.starLevel);
+            int gold = pet == null ? 0 : petStarTable.Get(pet.starLevel).UpStarGold;
+            bool can = up != null && pet.starLevel < t.MaxStarLevel && pet.level >= petStarTable.Get(pet.starLevel).MaxLevel && role.Gold >= gold;
+            string[] ids = can ? up.UpStarMaterial.Split(',') : new string[0], counts = can ? up.UpStarMaterialCount.Split(',') : null;
+            for (int i = 0; i < ids.Length; i++)
+            {
+                Struct_Item item = role.Items.Find(it => it.tempid == int.Parse(ids[i]));
+                can &= item != null && item.count >= int.Parse(counts[i]);
+            }
+            if (can)
+            {
+                for (int i = 0; i < ids.Length; i++) TakeItem(s, role, role.Items.Find(it => it.tempid == int.Parse(ids[i])).uid, int.Parse(counts[i]));
+                AddGold(s, role, -gold);
+                pet.starLevel++;
+                ret.Ret = 1;
+            }
+            ret.StarLevel = pet == null ? 0 : pet.starLevel;
+            s.Send(ret);
+        }
+
+        // Ends the feed cooldown for Formula's diamonds (the minutes left over the config's TimePrice, plus one). ret 1 cleared.
+        void ClearFeedCd(Session s, Msg_c2s_ClearPetFeedCd req)
+        {
+            Msg_d2s_s2d_s2c_RoleInfo role = s.Account.Role;
+            Account owner = req.targetid == s.Account.Id ? s.Account : accounts.Get(req.targetid);
+            Struct_PetInfo pet = owner == null || owner.Role == null ? null : owner.Role.Pets.Find(p => p.uid == req.petUid);
+            Msg_s2c_ClearPetFeedCdRet ret = new Msg_s2c_ClearPetFeedCdRet { isSelf = owner == s.Account, targetid = req.targetid, petUid = req.petUid };
+            uint left = pet == null ? 0 : ToolsBasic.GetCDSecondRemain(pet.LastFeedTime, petTable.Get(pet.petid).DayFeedCd);
+            int price = (int)(left / 60f / timePrice + 1f);
+            if (left > 0 && role.Stone >= price)
+            {
+                AddStone(s, role, -price);
+                pet.LastFeedTime = 0;
+                ret.ret = 1;
+            }
+            s.Send(ret);
+        }
+
+        void ChangePet(Session s, long petUid)
+        {
+            if (!s.Account.Role.Pets.Exists(p => p.uid == petUid)) return;
+            s.Account.Role.currPetuid = petUid;
+            s.Send(new Msg_s2c_Change_Pet { petuid = petUid });
+        }
+
+        // Resolving gives the PetResolveTable row's (by level and star) ResolveMaterialCount of the pet's first feed
+        // material at its star; selling gives the PetStarTable row's SellStone. The battle pet stays.
+        void RemovePets(Session s, List<long> petUids, bool sell)
+        {
+            Msg_d2s_s2d_s2c_RoleInfo role = s.Account.Role;
+            List<Struct_PetInfo> pets = role.Pets.FindAll(p => petUids.Contains(p.uid) && p.uid != role.currPetuid && (sell || Material(p) != null));
+            foreach (Struct_PetInfo pet in pets)
+            {
+                role.Pets.Remove(pet);
+                if (sell) AddStone(s, role, petStarTable.Get(pet.starLevel).SellStone);
+                else AddItem(s, role, Material(pet).ID, int.Parse(petResolveTable.Get(ToolsBasic.GetTemplateId(pet.level, pet.starLevel)).ResolveMaterialCount));
+            }
+            List<long> gone = pets.ConvertAll(p => p.uid);
+            s.Send(new Msg_s2c_RemovePet { petuids = gone });
+            if (sell) s.Send(new Msg_s2c_ResponseSellPetRet { PetUIds = gone });
+            else s.Send(new Msg_s2c_ResponseResolveRet { petUIds = gone });
+        }
+
+        // What resolving the pet gives: its first feed material at the pet's star (none above the materials' stars).
+        ItemTemplate Material(Struct_PetInfo pet)
+        {
+            int material = int.Parse(petTable.Get(pet.petid).FeedMaterial.Split(',')[0]);
+            return Array.Find(itemTable.Datas, i => i.ItemMainType == 1 && i.ItemSubType == material && i.StarLevel == pet.starLevel);
+        }
+
+        // Thanks a visitor with the config's gold (type 0) or diamonds (1). Ret 2 thanked, 0 short of gold, 1 short of diamonds.
+        void Thank(Session s, Msg_c2s_ThankFriend req)
+        {
+            Msg_d2s_s2d_s2c_RoleInfo role = s.Account.Role;
+            Msg_s2c_ThankFriendRet ret = new Msg_s2c_ThankFriendRet { visitRecordUid = req.visitRecordUid, Ret = req.thankType };
+            if (req.thankType == 0 && role.Gold >= thankGold) { AddGold(s, role, -(int)thankGold); ret.Ret = 2; }
+            if (req.thankType == 1 && role.Stone >= thankDiamond) { AddStone(s, role, -(int)thankDiamond); ret.Ret = 2; }
+            s.Send(ret);
+        }
+
+        void RemoveVisitRecord(Session s, long uid)
+        {
+            s.Account.Role.visitRecords.RemoveAll(r => r.uid == uid);
+            s.Send(new Msg_s2c_RemoveVisitRecord { uids = new List<long> { uid } });
         }
     }
 }
