@@ -42,6 +42,13 @@ public class MsgLoop : MonoSingleton<MsgLoop>
 	private DegraceCdRes m_degraceCdSucceed;
 	private DegraceCdRes m_degraceCdFail;
 	private Action<int> m_thankCallBack;
+	private List<uint> m_friends = new List<uint>();
+	private uint m_addingFriend;
+	private DItem_inHall m_addingFriendItem;
+	private Action<List<Struct_s2c_UserRankingInfo>> m_searchCallBack;
+	private Action<int> m_deleteFriendCallBack;
+	private uint m_deletingFriend;
+	private Action m_roleSkillCallBack;
 	private Action m_rankCallBack;
 	private Action m_myRankCallBack;
 	private Action m_cacheMsgCallBack;
@@ -81,6 +88,24 @@ public class MsgLoop : MonoSingleton<MsgLoop>
 		m_procs.Add(EMsgID.EmsgID_s2c_ResponseSellPetRet, OnPetsGone);
 		m_procs.Add(EMsgID.EmsgID_s2c_ThankFriendRet, OnThankFriendRet);
 		m_procs.Add(EMsgID.EmsgID_s2c_RemoveVisitRecord, OnRemoveVisitRecord);
+		m_procs.Add(EMsgID.EmsgID_s2c_ResponseAddFriendRet, OnAddFriendRet);
+		m_procs.Add(EMsgID.EmsgID_s2c_SearchPlayerRet, OnSearchPlayerRet);
+		m_procs.Add(EMsgID.EmsgID_s2c_ResponseFriendInfo, OnFriendInfo);
+		m_procs.Add(EMsgID.EmsgID_s2c_ResponseRemoveFriend, OnRemoveFriendRet);
+		m_procs.Add(EMsgID.EmsgID_s2c_ResponseFeedPetList, OnFriendPetList);
+		m_procs.Add(EMsgID.EmsgID_s2c_AddEmail, OnAddEmail);
+		m_procs.Add(EMsgID.EmsgID_s2c_ReadEmail, OnReadEmail);
+		m_procs.Add(EMsgID.EmsgID_s2c_RemoveEmail, OnRemoveEmail);
+		m_procs.Add(EMsgID.EmsgID_c2s_s2c_Chat, OnChat);
+		m_procs.Add(EMsgID.EmsgID_s2c_UpdateSignature, OnUpdateSignature);
+		m_procs.Add(EMsgID.EmsgID_s2c_ResponseIntensifyRoleSkillRet, OnRoleSkillRet);
+		m_procs.Add(EMsgID.EmsgID_s2c_ResetDayTask, OnResetDayTask);
+		m_procs.Add(EMsgID.EmsgID_s2c_UpdateDayTaskProccess, OnUpdateTask);
+		m_procs.Add(EMsgID.EmsgID_s2c_CompleteTask, OnCompleteTask);
+		m_procs.Add(EMsgID.EmsgID_s2c_GetTaskAwardRet, OnGetTaskAwardRet);
+		m_procs.Add(EMsgID.EmsgID_s2c_UpdateExp, OnUpdateExp);
+		m_procs.Add(EMsgID.EmsgID_s2c_UpdateLevel, OnUpdateLevel);
+		m_procs.Add(EMsgID.EmsgID_s2c_UpdateHonor, OnUpdateHonor);
 	}
 
 	/// <summary>
@@ -245,10 +270,12 @@ public class MsgLoop : MonoSingleton<MsgLoop>
 		role.MonthTotalLogin = msg.MonthTotalLogin;
 		role.TargetPet = msg.currPetuid;
 		Singleton<GameInfo>.Instance.PlayerRole = role;
+		m_friends = msg.Friends;
 		foreach (uint friend in msg.Friends)
 		{
 			role.AddFriend(friend);
 		}
+		role.RoleSkillsMgr.InitRoleSkills(msg.RoleAtrr, role);
 		role.PetMgr.AddPet(msg.Pets, role, true);
 		role.ItemSystem.InitItemFromServer(msg.Items, msg.FreeShopCount, msg.ShopCount, msg.ShopItemCd);
 		role.ItemSystem.QuickItemManager.InitQuickItemsFromServer(msg.QuickItem, role);
@@ -259,9 +286,7 @@ public class MsgLoop : MonoSingleton<MsgLoop>
 		MonoSingleton<MessageManager>.Instance.initComeMsg(msg.visitRecords);
 
 		// The friends' ranking is asked first, so it has arrived when the hall's global page is drawn.
-		Msg_c2s_RequstFriendRankingInfo friendRank = new Msg_c2s_RequstFriendRankingInfo();
-		friendRank.FriendList = msg.Friends;
-		Send(friendRank);
+		RequestFriendRanking();
 
 		MonoSingleton<MainGame>.Instance.isInGame = true;
 		MonoSingleton<MainGame>.Instance.FirstGoInToHall = true;
@@ -795,6 +820,349 @@ public class MsgLoop : MonoSingleton<MsgLoop>
 		return true;
 	}
 
+	private void RequestFriendRanking()
+	{
+		Msg_c2s_RequstFriendRankingInfo msg = new Msg_c2s_RequstFriendRankingInfo();
+		msg.FriendList = m_friends;
+		Send(msg);
+	}
+
+	public void AddFriend(uint userId)
+	{
+		AddFriendById(userId);
+	}
+
+	/// <summary>
+	/// From a rank row: the row turns into a friend's row once the server agrees.
+	/// </summary>
+	public void AddFriend(DItem_inHall item)
+	{
+		AddFriendById(item.uid);
+		m_addingFriendItem = item;
+	}
+
+	public void AddFriendById(uint userId)
+	{
+		m_addingFriend = userId;
+		m_addingFriendItem = null;
+		Msg_c2s_RequstAddFrind msg = new Msg_c2s_RequstAddFrind();
+		msg.target = userId;
+		Send(msg);
+	}
+
+	/// <summary>
+	/// addFriendRet 1 added; 0 refused (no such player, already a friend, or the friend limit).
+	/// </summary>
+	private bool OnAddFriendRet(MsgUsn usn)
+	{
+		Msg_s2c_ResponseAddFriendRet msg = new Msg_s2c_ResponseAddFriendRet();
+		msg.Usn(usn);
+		if (msg.addFriendRet != 1)
+		{
+			MonoSingleton<UIManager>.Instance.GetUI<UINotice>("UI_Notice").ShowNotice("添加好友失败");
+			return true;
+		}
+		Singleton<GameInfo>.Instance.PlayerRole.AddFriend(m_addingFriend);
+		m_friends.Add(m_addingFriend);
+		if (m_addingFriendItem != null)
+		{
+			m_addingFriendItem.setToFriend();
+		}
+		RequestFriendRanking();
+		MonoSingleton<UIManager>.Instance.GetUI<UINotice>("UI_Notice").ShowNotice("添加好友成功");
+		return true;
+	}
+
+	public void SearchPlayer(ESearchPlayerType type, uint userId, string nickName, Action<List<Struct_s2c_UserRankingInfo>> callBack)
+	{
+		m_searchCallBack = callBack;
+		Msg_c2s_SearchPalyer msg = new Msg_c2s_SearchPalyer();
+		msg.SearchType = (int)type;
+		msg.UserId = userId;
+		msg.NickName = nickName;
+		Send(msg);
+	}
+
+	private bool OnSearchPlayerRet(MsgUsn usn)
+	{
+		Msg_s2c_SearchPlayerRet msg = new Msg_s2c_SearchPlayerRet();
+		msg.Usn(usn);
+		if (m_searchCallBack != null)
+		{
+			m_searchCallBack(msg.userInfos);
+		}
+		return true;
+	}
+
+	public void ScanFriend(uint userId)
+	{
+		Msg_c2s_RequstFriendInfo msg = new Msg_c2s_RequstFriendInfo();
+		msg.targetid = userId;
+		Send(msg);
+	}
+
+	private bool OnFriendInfo(MsgUsn usn)
+	{
+		Msg_s2c_ResponseFriendInfo msg = new Msg_s2c_ResponseFriendInfo();
+		msg.Usn(usn);
+		MonoSingleton<UIManager>.Instance.GetUI<UIScanFriend>("UI_ScanFriend").InitScanFriend(msg.userid, msg.roleid, msg.nickName, msg.level, msg.friendCount, msg.threeStarPetCount, msg.ranking, msg.signature);
+		MonoSingleton<UIManager>.Instance.ShowUI<UIScanFriend>("UI_ScanFriend");
+		return true;
+	}
+
+	public void DeleteFriend(uint userId, Action<int> callBack)
+	{
+		m_deleteFriendCallBack = callBack;
+		m_deletingFriend = userId;
+		Msg_c2s_RequstRemoveFriend msg = new Msg_c2s_RequstRemoveFriend();
+		msg.targetid = userId;
+		Send(msg);
+	}
+
+	/// <summary>
+	/// RemoveFriendRet 1 removed, 0 failed.
+	/// </summary>
+	private bool OnRemoveFriendRet(MsgUsn usn)
+	{
+		Msg_s2c_ResponseRemoveFriend msg = new Msg_s2c_ResponseRemoveFriend();
+		msg.Usn(usn);
+		if (msg.RemoveFriendRet == 1)
+		{
+			m_friends.Remove(m_deletingFriend);
+		}
+		if (m_deleteFriendCallBack != null)
+		{
+			m_deleteFriendCallBack(msg.RemoveFriendRet);
+		}
+		return true;
+	}
+
+	public void RequestFriendPetList(uint userId)
+	{
+		Msg_c2s_RequstFeedPetList msg = new Msg_c2s_RequstFeedPetList();
+		msg.targetid = userId;
+		Send(msg);
+	}
+
+	/// <summary>
+	/// The friend's pets open in the pet screen's friend mode, where feeding goes to the friend.
+	/// </summary>
+	private bool OnFriendPetList(MsgUsn usn)
+	{
+		Msg_s2c_ResponseFeedPetList msg = new Msg_s2c_ResponseFeedPetList();
+		msg.Usn(usn);
+		RoleNew role = Singleton<GameInfo>.Instance.PlayerRole;
+		MonoSingleton<MainGame>.Instance.nowFeedFriendUid = msg.targetId;
+		role.PetMgr.AddPet(msg.pets, role, false);
+		MonoSingleton<UIManager>.Instance.UnLoadUI("UI_ScanFriend");
+		MonoSingleton<UIManager>.Instance.GetUI<UIPetMain>("UI_PetMain").InitPetMain(UIPetMain.EUIPtemainType.friend);
+		MonoSingleton<UIManager>.Instance.ShowUI<UIPetMain>("UI_PetMain");
+		MonoSingleton<UIManager>.Instance.UnLoadUI("UI_Hall");
+		return true;
+	}
+
+	private bool OnAddEmail(MsgUsn usn)
+	{
+		Msg_s2c_AddEmail msg = new Msg_s2c_AddEmail();
+		msg.Usn(usn);
+		MonoSingleton<MessageManager>.Instance.reciveEmail(msg.email);
+		return true;
+	}
+
+	/// <summary>
+	/// Reads a mail and takes its attachment: the gold, diamonds and items come as their own messages.
+	/// </summary>
+	public void GetEmailContent(long uid)
+	{
+		Msg_c2s_ReadEmail msg = new Msg_c2s_ReadEmail();
+		msg.uid = uid;
+		Send(msg);
+	}
+
+	private bool OnReadEmail(MsgUsn usn)
+	{
+		Msg_s2c_ReadEmail msg = new Msg_s2c_ReadEmail();
+		msg.Usn(usn);
+		MessageManager messages = MonoSingleton<MessageManager>.Instance;
+		EmailMSG email = messages.EmailSysList.Find(e => e.uid == msg.uid) ?? messages.EmailFriList.Find(e => e.uid == msg.uid);
+		if (email != null)
+		{
+			email.IsRead = msg.isRead;
+			email.canRead = false;
+			if (messages.updateEmailSysView != null)
+			{
+				messages.updateEmailSysView();
+			}
+			if (messages.updateEmailFriView != null)
+			{
+				messages.updateEmailFriView();
+			}
+		}
+		return true;
+	}
+
+	public void DeleteEmail(long uid)
+	{
+		Msg_c2s_RemoveEmail msg = new Msg_c2s_RemoveEmail();
+		msg.uid = uid;
+		Send(msg);
+	}
+
+	private bool OnRemoveEmail(MsgUsn usn)
+	{
+		Msg_s2c_RemoveEmail msg = new Msg_s2c_RemoveEmail();
+		msg.Usn(usn);
+		foreach (long uid in msg.uids)
+		{
+			MonoSingleton<MessageManager>.Instance.DeleteEmail(uid);
+		}
+		return true;
+	}
+
+	/// <summary>
+	/// The server sends every line back, the player's own included, so the lists show what it relayed.
+	/// </summary>
+	public void SendMessageChat(EChatMsgType type, string content, uint recvUserId)
+	{
+		Msg_c2s_s2c_Chat msg = new Msg_c2s_s2c_Chat();
+		msg.NormalChat.MsgType = (int)type;
+		msg.NormalChat.SendUserId = Singleton<GameInfo>.Instance.user.userId;
+		msg.NormalChat.SendNickName = Singleton<GameInfo>.Instance.PlayerRole.NickName;
+		msg.NormalChat.RecvUserId = recvUserId;
+		msg.NormalChat.Message = content;
+		Send(msg);
+	}
+
+	private bool OnChat(MsgUsn usn)
+	{
+		Msg_c2s_s2c_Chat msg = new Msg_c2s_s2c_Chat();
+		msg.Usn(usn);
+		MonoSingleton<MessageManager>.Instance.reciveChatMsg(msg.NormalChat);
+		return true;
+	}
+
+	public void ModifySign(string sign)
+	{
+		Msg_c2s_ModifySignature msg = new Msg_c2s_ModifySignature();
+		msg.Signature = sign;
+		Send(msg);
+	}
+
+	private bool OnUpdateSignature(MsgUsn usn)
+	{
+		Msg_s2c_UpdateSignature msg = new Msg_s2c_UpdateSignature();
+		msg.Usn(usn);
+		Singleton<GameInfo>.Instance.PlayerRole.Sign = msg.Signature;
+		return true;
+	}
+
+	public void UpRoleSkillLevel(int skillLevelTempId, Action callBack)
+	{
+		m_roleSkillCallBack = callBack;
+		Msg_c2s_RequstIntensifyRoleSkill msg = new Msg_c2s_RequstIntensifyRoleSkill();
+		msg.skillId = skillLevelTempId;
+		Send(msg);
+	}
+
+	/// <summary>
+	/// Result 1 upgraded (the gold comes as an UpdateGold); anything else changes nothing.
+	/// </summary>
+	private bool OnRoleSkillRet(MsgUsn usn)
+	{
+		Msg_s2c_ResponseIntensifyRoleSkillRet msg = new Msg_s2c_ResponseIntensifyRoleSkillRet();
+		msg.Usn(usn);
+		if (msg.Result == 1)
+		{
+			Singleton<GameInfo>.Instance.PlayerRole.RoleSkillsMgr.SetRoleSkillLevel(msg.SkillId, msg.SkillLevel);
+			if (m_roleSkillCallBack != null)
+			{
+				m_roleSkillCallBack();
+			}
+		}
+		return true;
+	}
+
+	public void GetTaskAward(int taskTempId)
+	{
+		Msg_c2s_GetTaskAward msg = new Msg_c2s_GetTaskAward();
+		msg.TaskTempID = taskTempId;
+		Send(msg);
+	}
+
+	private bool OnResetDayTask(MsgUsn usn)
+	{
+		MonoSingleton<TaskManager>.Instance.ResetDailyTask();
+		return true;
+	}
+
+	private bool OnUpdateTask(MsgUsn usn)
+	{
+		Msg_s2c_UpdateDayTaskProccess msg = new Msg_s2c_UpdateDayTaskProccess();
+		msg.Usn(usn);
+		MonoSingleton<TaskManager>.Instance.UndateTask(msg);
+		return true;
+	}
+
+	private bool OnCompleteTask(MsgUsn usn)
+	{
+		Msg_s2c_CompleteTask msg = new Msg_s2c_CompleteTask();
+		msg.Usn(usn);
+		MonoSingleton<TaskManager>.Instance.CompleteTask(msg);
+		return true;
+	}
+
+	/// <summary>
+	/// GetTaskRet 1 taken (the award comes as its own messages): the task is marked and the badge drops.
+	/// </summary>
+	private bool OnGetTaskAwardRet(MsgUsn usn)
+	{
+		Msg_s2c_GetTaskAwardRet msg = new Msg_s2c_GetTaskAwardRet();
+		msg.Usn(usn);
+		TaskLocal task = MonoSingleton<TaskManager>.Instance.GetLocalTask(msg.TaskTempID);
+		if (msg.GetTaskRet == 1 && task != null)
+		{
+			task.AwardType = TaskLocal.EAwardType.awarded;
+			if (MonoSingleton<TaskManager>.Instance.updateView != null)
+			{
+				MonoSingleton<TaskManager>.Instance.updateView();
+			}
+			MonoSingleton<TaskManager>.Instance.UpdateTaskCountInNetMain();
+		}
+		return true;
+	}
+
+	private bool OnUpdateExp(MsgUsn usn)
+	{
+		Msg_s2c_UpdateExp msg = new Msg_s2c_UpdateExp();
+		msg.Usn(usn);
+		Singleton<GameInfo>.Instance.PlayerRole.CurrExp = msg.Exp;
+		return true;
+	}
+
+	private bool OnUpdateLevel(MsgUsn usn)
+	{
+		Msg_s2c_UpdateLevel msg = new Msg_s2c_UpdateLevel();
+		msg.Usn(usn);
+		Singleton<GameInfo>.Instance.PlayerRole.CurrLevel = msg.Level;
+		return true;
+	}
+
+	private bool OnUpdateHonor(MsgUsn usn)
+	{
+		Msg_s2c_UpdateHonor msg = new Msg_s2c_UpdateHonor();
+		msg.Usn(usn);
+		Singleton<GameInfo>.Instance.PlayerRole.Honor = msg.Honor;
+		return true;
+	}
+
+	/// <summary>
+	/// A suggestion was sent: the server counts it for the feedback task.
+	/// </summary>
+	public void OnSuggestSend()
+	{
+		Send(new Msg_c2s_InfoBack());
+	}
+
 	/// <summary>
 	/// With no callback the reply redraws the hall's global page (paging up and down).
 	/// </summary>
@@ -878,22 +1246,8 @@ public class MsgLoop : MonoSingleton<MsgLoop>
 
 
 	public void UseItem(long itemUid, bool isQuick, int quickIndex, Action<Msg_s2c_UseItemRet> callBack, bool isNative) { throw new System.NotImplementedException(); }
-	public void UpRoleSkillLevel(int skillLevelTempId, Action callBack) { throw new System.NotImplementedException(); }
-	public void ModifySign(string sign) { throw new System.NotImplementedException(); }
-	public void GetTaskAward(int taskTempId) { throw new System.NotImplementedException(); }
-	public void GetEmailContent(long uid) { throw new System.NotImplementedException(); }
-	public void DeleteEmail(long uid) { throw new System.NotImplementedException(); }
-	public void AddFriend(uint userId) { throw new System.NotImplementedException(); }
-	public void AddFriend(DItem_inHall item) { throw new System.NotImplementedException(); }
-	public void AddFriendById(uint userId) { throw new System.NotImplementedException(); }
-	public void DeleteFriend(uint userId, Action<int> callBack) { throw new System.NotImplementedException(); }
-	public void ScanFriend(uint userId) { throw new System.NotImplementedException(); }
-	public void RequestFriendPetList(uint userId) { throw new System.NotImplementedException(); }
-	public void SearchPlayer(ESearchPlayerType type, uint userId, string nickName, Action<List<Struct_s2c_UserRankingInfo>> callBack) { throw new System.NotImplementedException(); }
 	public void GetOnlineFriendList() { throw new System.NotImplementedException(); }
 	public void GetOnLinePlayer(Action callBack) { throw new System.NotImplementedException(); }
-	public void SendMessageChat(EChatMsgType type, string content, uint recvUserId) { throw new System.NotImplementedException(); }
-	public void OnSuggestSend() { throw new System.NotImplementedException(); }
 	public void ClientRequestMapping() { throw new System.NotImplementedException(); }
 	public void ClientCancelMapping() { throw new System.NotImplementedException(); }
 	public void ClientRequstChallenge(uint userId) { throw new System.NotImplementedException(); }

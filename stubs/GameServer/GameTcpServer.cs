@@ -46,6 +46,11 @@ namespace GameServer
         readonly PetStarUpTable petStarUpTable = Table<PetStarUpTable>("PetStarUpTable");
         readonly PetResolveTable petResolveTable = Table<PetResolveTable>("PetResolveTable");
         readonly PetSkillTable petSkillTable = Table<PetSkillTable>("PetSkillTable");
+        readonly RoleLevelTable roleLevelTable = Table<RoleLevelTable>("RoleLevelTable");
+        readonly RoleSkillTable roleSkillTable = Table<RoleSkillTable>("RoleSkillTable");
+        readonly RoleSkillLevelTable roleSkillLevelTable = Table<RoleSkillLevelTable>("RoleSkillLevelTable");
+        readonly EmailTable emailTable = Table<EmailTable>("EmailTable");
+        readonly List<Struct_Chat> worldChat = new List<Struct_Chat>(); // the last world lines, for players entering
         // The game's [Param] values the server shares: the cooldown's diamond price per minute, the thanks' gold and diamonds.
         readonly float timePrice = Param("TimePrice"), thankGold = Param("Gold"), thankDiamond = Param("Diamond");
         readonly System.Random random = new System.Random();
@@ -66,7 +71,7 @@ namespace GameServer
             handlers[EMsgID.EmsgID_c2s_RequstGlobalRankingInfo] = (s, usn) => GlobalRanking(s, Wire.Read<Msg_c2s_RequstGlobalRankingInfo>(usn));
             handlers[EMsgID.EmsgID_c2s_RequstFriendRankingInfo] = (s, usn) => FriendRanking(s, Wire.Read<Msg_c2s_RequstFriendRankingInfo>(usn));
             handlers[EMsgID.EmsgID_c2s_RequstGlobalRanking] = (s, usn) => s.Send(new Msg_s2c_UpdateGlobalRanking { GlobalRanking = RankOf(s.Account) });
-            handlers[EMsgID.EmsgID_c2s_RequstCacheChatMsg] = (s, usn) => s.Send(new Msg_s2c_WorldChatMsgs());
+            handlers[EMsgID.EmsgID_c2s_RequstCacheChatMsg] = (s, usn) => s.Send(new Msg_s2c_WorldChatMsgs { chatMsgs = new List<Struct_Chat>(worldChat) });
             handlers[EMsgID.EmsgID_c2s_RequstNotice] = (s, usn) => Notice(s);
             handlers[EMsgID.EmsgID_c2s_RequstLoginAward] = (s, usn) => s.Send(LoginAwards(s.Account.Role));
             handlers[EMsgID.EmsgID_c2s_RequstGetLoginAward] = (s, usn) => GetLoginAward(s, Wire.Read<Msg_c2s_RequstGetLoginAward>(usn));
@@ -84,6 +89,19 @@ namespace GameServer
             handlers[EMsgID.EmsgID_c2s_RequstSellPet] = (s, usn) => RemovePets(s, Wire.Read<Msg_c2s_RequstSellPet>(usn).PetUIds, true);
             handlers[EMsgID.EmsgID_c2s_ThankFriend] = (s, usn) => Thank(s, Wire.Read<Msg_c2s_ThankFriend>(usn));
             handlers[EMsgID.EmsgID_c2s_RemoveVisitRecord] = (s, usn) => RemoveVisitRecord(s, Wire.Read<Msg_c2s_RemoveVisitRecord>(usn).visitRecordUid);
+            handlers[EMsgID.EmsgID_c2s_RequstAddFrind] = (s, usn) => AddFriend(s, Wire.Read<Msg_c2s_RequstAddFrind>(usn).target);
+            handlers[EMsgID.EmsgID_c2s_SearchPlayer] = (s, usn) => Search(s, Wire.Read<Msg_c2s_SearchPalyer>(usn));
+            handlers[EMsgID.EmsgID_c2s_RequstFriendInfo] = (s, usn) => FriendInfo(s, Wire.Read<Msg_c2s_RequstFriendInfo>(usn).targetid);
+            handlers[EMsgID.EmsgID_c2s_RequstRemoveFriend] = (s, usn) => RemoveFriend(s, Wire.Read<Msg_c2s_RequstRemoveFriend>(usn).targetid);
+            handlers[EMsgID.EmsgID_c2s_RequstFeedPetList] = (s, usn) => FriendPets(s, Wire.Read<Msg_c2s_RequstFeedPetList>(usn).targetid);
+            handlers[EMsgID.EmsgID_c2s_ReadEmail] = (s, usn) => ReadEmail(s, Wire.Read<Msg_c2s_ReadEmail>(usn).uid);
+            handlers[EMsgID.EmsgID_c2s_RemoveEmail] = (s, usn) => RemoveEmail(s, Wire.Read<Msg_c2s_RemoveEmail>(usn).uid);
+            handlers[EMsgID.EmsgID_c2s_s2c_Chat] = (s, usn) => Chat(s, Wire.Read<Msg_c2s_s2c_Chat>(usn).NormalChat);
+            handlers[EMsgID.EmsgID_c2s_ModifySignature] = (s, usn) =>
+                s.Send(new Msg_s2c_UpdateSignature { Signature = s.Account.Role.Signature = Wire.Read<Msg_c2s_ModifySignature>(usn).Signature });
+            handlers[EMsgID.EmsgID_c2s_GetTaskAward] = (s, usn) => TaskAward(s, Wire.Read<Msg_c2s_GetTaskAward>(usn).TaskTempID);
+            handlers[EMsgID.EmsgID_c2s_InfoBack] = (s, usn) => Progress(s, s.Account.Role, TaskTable.ETaskConditionType.ETaskConditionType_InfoBack, 1);
+            handlers[EMsgID.EmsgID_c2s_RequstIntensifyRoleSkill] = (s, usn) => RoleSkillUp(s, Wire.Read<Msg_c2s_RequstIntensifyRoleSkill>(usn).skillId);
             handlers[EMsgID.EmsgID_c2s_HeartJump] = (s, usn) => { };
         }
 
@@ -189,6 +207,7 @@ namespace GameServer
             for (int i = 0; t.InitItems != "none" && i < items.Length; i++)
                 role.Items.Add(new Struct_Item { uid = nextUid++, tempid = int.Parse(items[i]), count = int.Parse(counts[i]) });
             foreach (TaskTemplate task in taskTable.Datas) role.Tasks.Add(new Struct_Task { TempId = task.ID });
+            foreach (RoleSkillTemplate skill in roleSkillTable.Datas) role.RoleAtrr[skill.ID] = skill.Level; // role skill -> its level
             s.Account.Role = role;
             CountLogin(role);
             s.Send(role);
@@ -327,6 +346,7 @@ namespace GameServer
                 role.ShopCount.TryGetValue(t.ID, out count);
                 role.ShopCount[t.ID] = count + 1;
                 s.Send(new Msg_s2c_UpdateAllBuyInfo { shopId = t.ID, count = count + 1 });
+                Progress(s, role, TaskTable.ETaskConditionType.ETaskConditionType_BuyItem, 1);
             }
             s.Send(new Msg_s2c_BuyResult { ShopId = req.ShopId, BuyResult = result, UpdateCD = t == null ? 0 : CdLeft(role, t) });
         }
@@ -495,6 +515,7 @@ namespace GameServer
                 if (owner != s.Account)
                     owner.Role.visitRecords.Add(new Struct_VisitRecord { uid = nextUid++, sourcUserid = s.Account.Id, nickName = role.NickName, petName = t.Name, time = Ticks, exp = exp });
                 ret.Ret = 1;
+                Progress(s, role, TaskTable.ETaskConditionType.ETaskConditionType_FeedPet, 1);
             }
             if (pet != null)
             {
@@ -597,6 +618,169 @@ namespace GameServer
         {
             s.Account.Role.visitRecords.RemoveAll(r => r.uid == uid);
             s.Send(new Msg_s2c_RemoveVisitRecord { uids = new List<long> { uid } });
+        }
+    
+        // The role's tasks of this condition go on by value (or to value when set); reaching the condition's value completes them.
+        void Progress(Session s, Msg_d2s_s2d_s2c_RoleInfo role, TaskTable.ETaskConditionType condition, int value, bool set = false)
+        {
+            foreach (Struct_Task task in role.Tasks)
+            {
+                TaskTemplate t = taskTable.Get(task.TempId);
+                if (t.TaskCondition != (int)condition || task.IsComplete == 1) continue;
+                task.Process = set ? value : task.Process + value;
+                if (task.Process >= t.TaskConditionValue)
+                {
+                    task.IsComplete = 1;
+                    s.Send(new Msg_s2c_CompleteTask { TaskTempID = task.TempId });
+                }
+                else s.Send(new Msg_s2c_UpdateDayTaskProccess { TaskTempID = task.TempId, TaskProccess = task.Process });
+            }
+        }
+
+        // A completed task's award, once: gold, diamonds, exp, honor or the item (AwardRandIds, AwardValue of it). GetTaskRet 1 taken.
+        void TaskAward(Session s, int tempId)
+        {
+            Msg_d2s_s2d_s2c_RoleInfo role = s.Account.Role;
+            Struct_Task task = role.Tasks.Find(t => t.TempId == tempId);
+            TaskTemplate t = taskTable.Get(tempId);
+            bool can = task != null && task.IsComplete == 1 && task.IsGetAward == 0;
+            if (can)
+            {
+                task.IsGetAward = 1;
+                switch ((EAwardType)t.AwardType)
+                {
+                    case EAwardType.EAwardType_Gold: AddGold(s, role, t.AwardValue); break;
+                    case EAwardType.EAwardType_Stone: AddStone(s, role, t.AwardValue); break;
+                    case EAwardType.EAwardType_Exp: s.Send(new Msg_s2c_UpdateExp { Exp = role.CurrExp += t.AwardValue }); break;
+                    case EAwardType.EAwardType_Honor: s.Send(new Msg_s2c_UpdateHonor { Honor = role.Honor += t.AwardValue }); break;
+                    case EAwardType.EAwardType_Item: AddItem(s, role, int.Parse(t.AwardRandIds.Split('|')[0]), t.AwardValue); break;
+                }
+            }
+            s.Send(new Msg_s2c_GetTaskAwardRet { TaskTempID = tempId, GetTaskRet = can ? 1 : 0 });
+        }
+
+        Session Online(uint userId)
+        {
+            lock (sessions) return sessions.Find(x => x.Account != null && x.Account.Id == userId);
+        }
+
+        // Both become friends, within the friend limit of the asker's level (RoleLevelTable); the other gets a friend mail.
+        void AddFriend(Session s, uint target)
+        {
+            Msg_d2s_s2d_s2c_RoleInfo role = s.Account.Role;
+            Account other = accounts.Get(target);
+            bool can = other != null && other.Role != null && other != s.Account && !role.Friends.Contains(target)
+                && role.Friends.Count < roleLevelTable.Get(role.Level).FriendCount;
+            if (can)
+            {
+                role.Friends.Add(target);
+                if (!other.Role.Friends.Contains(s.Account.Id)) other.Role.Friends.Add(s.Account.Id);
+                EmailTemplate t = emailTable.Get(2);
+                Struct_Email mail = new Struct_Email { uid = nextUid++, emailType = (int)EMailMsgType.friend, tempId = t.ID, name = role.NickName,
+                    content = role.NickName + t.Content, createTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") };
+                other.Role.Emails.Add(mail);
+                Session online = Online(target);
+                if (online != null) online.Send(new Msg_s2c_AddEmail { email = mail });
+                Progress(s, role, TaskTable.ETaskConditionType.ETaskConditionType_HaveFriend, role.Friends.Count, true);
+            }
+            s.Send(new Msg_s2c_ResponseAddFriendRet { addFriendRet = can ? 1 : 0 });
+        }
+
+        // By id (SearchType 0) or else by nickname.
+        void Search(Session s, Msg_c2s_SearchPalyer req)
+        {
+            Msg_s2c_SearchPlayerRet ret = new Msg_s2c_SearchPlayerRet();
+            ret.userInfos = Ranking().FindAll(r => req.SearchType == 0 ? r.userid == req.UserId : r.nickName == req.NickName);
+            s.Send(ret);
+        }
+
+        void FriendInfo(Session s, uint target)
+        {
+            Account other = accounts.Get(target);
+            if (other == null || other.Role == null) return;
+            s.Send(new Msg_s2c_ResponseFriendInfo
+            {
+                userid = target, roleid = other.Role.RoldId, nickName = other.Role.NickName, level = other.Role.Level, friendCount = other.Role.Friends.Count,
+                threeStarPetCount = other.Role.Pets.FindAll(p => p.starLevel >= 3).Count, ranking = RankOf(other), signature = other.Role.Signature
+            });
+        }
+
+        // RemoveFriendRet 1 removed (from both lists), 0 not a friend.
+        void RemoveFriend(Session s, uint target)
+        {
+            bool was = s.Account.Role.Friends.Remove(target);
+            Account other = accounts.Get(target);
+            if (was && other != null) other.Role.Friends.Remove(s.Account.Id);
+            s.Send(new Msg_s2c_ResponseRemoveFriend { RemoveFriendRet = was ? 1 : 0 });
+        }
+
+        void FriendPets(Session s, uint target)
+        {
+            Account other = accounts.Get(target);
+            if (other == null || other.Role == null) return;
+            s.Send(new Msg_s2c_ResponseFeedPetList { targetId = target, pets = other.Role.Pets });
+        }
+
+        // Reading takes the attachment of the mail's EmailTable row (gold, diamonds, item) once.
+        void ReadEmail(Session s, long uid)
+        {
+            Msg_d2s_s2d_s2c_RoleInfo role = s.Account.Role;
+            Struct_Email mail = role.Emails.Find(m => m.uid == uid);
+            if (mail == null) return;
+            EmailTemplate t = emailTable.Get(mail.tempId);
+            if (mail.canRead && t != null)
+            {
+                if (t.Glod != 0) AddGold(s, role, t.Glod);
+                if (t.Stone != 0) AddStone(s, role, t.Stone);
+                if (t.ItemId != 0) AddItem(s, role, t.ItemId, t.ItemCount);
+            }
+            mail.canRead = false;
+            mail.IsRead = 1;
+            s.Send(new Msg_s2c_ReadEmail { uid = uid, isRead = 1 });
+        }
+
+        void RemoveEmail(Session s, long uid)
+        {
+            s.Account.Role.Emails.RemoveAll(m => m.uid == uid);
+            s.Send(new Msg_s2c_RemoveEmail { uids = new List<long> { uid } });
+        }
+
+        // A world line goes to every player in the game (and into the cache of the last 20); a private one to its receiver and back to the sender (whose screen shows what the server relayed), an in-match one to the opponent.
+        void Chat(Session s, Struct_Chat chat)
+        {
+            chat.SendUserId = s.Account.Id;
+            chat.SendNickName = s.Account.Role.NickName;
+            chat.Time = DateTime.Now.Ticks;
+            List<Session> to;
+            lock (sessions) to = sessions.FindAll(x => x.Account != null && x.Account.Role != null
+                && (chat.MsgType == (int)EChatMsgType.EChatMsgType_World || x.Account.Id == chat.RecvUserId
+                    || (x == s && chat.MsgType == (int)EChatMsgType.EChatMsgType_Private)));
+            if (chat.MsgType == (int)EChatMsgType.EChatMsgType_World)
+            {
+                worldChat.Add(chat);
+                if (worldChat.Count > 20) worldChat.RemoveAt(0);
+            }
+            foreach (Session x in to) x.Send(new Msg_c2s_s2c_Chat { NormalChat = chat });
+        }
+    
+        // A role skill (RoleSkillTable id) one level up, below its MaxLevel, for the RoleSkillLevelTable row's LevelUpGold
+        // (key: skill type << 16 + level). Result 1 upgraded, 0 refused.
+        void RoleSkillUp(Session s, int skillId)
+        {
+            Msg_d2s_s2d_s2c_RoleInfo role = s.Account.Role;
+            RoleSkillTemplate t = roleSkillTable.Get(skillId);
+            int level = 0;
+            bool can = t != null && role.RoleAtrr.TryGetValue(skillId, out level) && level < t.MaxLevel;
+            int gold = can ? roleSkillLevelTable.Get((t.SkillType << 16) + level).LevelUpGold : 0;
+            Msg_s2c_ResponseIntensifyRoleSkillRet ret = new Msg_s2c_ResponseIntensifyRoleSkillRet { SkillId = skillId };
+            if (can && role.Gold >= gold)
+            {
+                AddGold(s, role, -gold);
+                ret.SkillLevel = role.RoleAtrr[skillId] = level + 1;
+                ret.Result = 1;
+                Progress(s, role, TaskTable.ETaskConditionType.ETaskConditionType_RoleIntensify, 1);
+            }
+            s.Send(ret);
         }
     }
 }

@@ -19,6 +19,7 @@ namespace GameServer
         readonly Billing billing;
         readonly ShopTable shopTable = GameTcpServer.Table<ShopTable>("ShopTable");
         readonly int tcpPort;
+        public readonly List<string> Suggestions = new List<string>(); // the players' suggestions (UISuggest's form), newest last
         readonly HttpListener listener = new HttpListener();
         // request id -> handler returning the reply; ids are those LoginMsgLoop sends
         readonly Dictionary<EMsgID, Func<MsgUsn, MsgBase>> handlers = new Dictionary<EMsgID, Func<MsgUsn, MsgBase>>();
@@ -62,6 +63,7 @@ namespace GameServer
                     ctx.Request.InputStream.CopyTo(body);
                     string path = ctx.Request.Url.AbsolutePath;
                     reply = path == "/order" ? Order(Encoding.UTF8.GetString(body.ToArray()))
+                        : path == "/suggest" ? Suggest(Encoding.UTF8.GetString(body.ToArray()))
                         : path == "/pay" ? Encoding.UTF8.GetBytes(billing.IsPaid(Encoding.UTF8.GetString(body.ToArray())) ? "paid" : "unpaid")
                         : Handle(body.ToArray());
                 }
@@ -81,6 +83,13 @@ namespace GameServer
             string[] identity = fields["identityid"].Split('-');
             Billing.Order order = billing.Create(uint.Parse(identity[identity.Length - 1]), row.ID);
             return Encoding.UTF8.GetBytes("{\"status\":\"0\",\"orderid\":\"" + order.Id + "\",\"price\":\"" + row.Price / 100 + "\"}");
+        }
+
+        byte[] Suggest(string form)
+        {
+            NameValueCollection fields = HttpUtility.ParseQueryString(form);
+            lock (Suggestions) Suggestions.Add(fields["report.username"] + ": " + fields["report.content"]);
+            return Encoding.UTF8.GetBytes("ok");
         }
 
         /// <summary>The reply bytes for one request message; empty when its id has no handler.</summary>

@@ -111,7 +111,7 @@ public class EnterGameTests
         Account friend = null;
         for (int i = 0; i < 25; i++)
         {
-            Account a = Seed("高手" + (i + 10), 900000 - i); // ranks 1..25, above every other player
+            Account a = Seed("高手" + (i + 10), 5000000 - i); // ranks 1..25, above every other player
             if (i == 3) friend = a;
         }
         using (GameRun game = new GameRun())
@@ -133,7 +133,7 @@ public class EnterGameTests
             lock (server.Accounts)
             {
                 account.Role.Friends.Add(friend.Id);
-                account.Role.Honor = 850000; // 26th
+                account.Role.Honor = 4000000; // 26th
                 for (int m = 1; m < 4; m++) account.Role.NewGuideFinish[m] = 1; // the guide is done, so the role button asks no guide step
             }
             LogOut(game);

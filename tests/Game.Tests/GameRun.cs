@@ -10,18 +10,18 @@ public class ServerFixture : IDisposable
 {
     public readonly Accounts Accounts = new Accounts();
     public readonly Billing Billing = new Billing();
-    readonly LoginServer login;
+    public readonly LoginServer Login;
     public GameTcpServer Game;
 
     public ServerFixture()
     {
-        login = new LoginServer(Accounts, Billing, 18080, 18081);
-        login.Start();
+        Login = new LoginServer(Accounts, Billing, 18080, 18081);
+        Login.Start();
         Game = new GameTcpServer(Accounts, 18081, Billing);
         Game.Start();
     }
 
-    public void Dispose() { login.Stop(); Game.Stop(); }
+    public void Dispose() { Login.Stop(); Game.Stop(); }
 }
 
 [CollectionDefinition("game")]
@@ -89,5 +89,25 @@ public static class Play
         game.Do("click UIRoot/UI_CreateRole(Clone)/btn_submit");
         game.Do("wait 2");
         return account;
+    }
+
+    /// <summary>Closes the notices and the login award that follow an entry.</summary>
+    public static void FirstViews(GameRun game)
+    {
+        game.Do("click UIRoot/UI_NetNotice(Clone)/btn_close");
+        game.Do("click UIRoot/UI_NetNotice(Clone)/btn_close");
+        game.Do("wait 1");
+        game.Do("click UIRoot/UI_DayAward(Clone)/btn_close");
+    }
+
+    /// <summary>From the hall: logs out, lets the server change the role (seed), logs in again and closes the first views.</summary>
+    public static void Reenter(ServerFixture server, GameRun game, Account account, Action<MsgDefine.Msg_d2s_s2d_s2c_RoleInfo> seed)
+    {
+        game.Do("click UIRoot/UI_Hall(Clone)/btn_settingInGame");
+        game.Do("click UIRoot/UI_Setting(Clone)/btn_exit");
+        lock (server.Accounts) seed(account.Role);
+        game.Do("click UIRoot/UI_MainMenu(Clone)/btn_start");
+        game.Do("wait 2");
+        FirstViews(game);
     }
 }

@@ -12,28 +12,12 @@ public class PetTests
     readonly ServerFixture server;
     public PetTests(ServerFixture server) { this.server = server; }
 
-    static void FirstViews(GameRun game)
-    {
-        game.Do("click UIRoot/UI_NetNotice(Clone)/btn_close");
-        game.Do("click UIRoot/UI_NetNotice(Clone)/btn_close");
-        game.Do("wait 1");
-        game.Do("click UIRoot/UI_DayAward(Clone)/btn_close");
-    }
-
     /// <summary>A new player whose role the server then changes (seed), entering again, on the pet screen.</summary>
     Account OpenPets(GameRun game, string nick, Action<Msg_d2s_s2d_s2c_RoleInfo> seed = null)
     {
         Account account = Play.EnterNew(server, game, nick);
-        FirstViews(game);
-        if (seed != null)
-        {
-            game.Do("click UIRoot/UI_Hall(Clone)/btn_settingInGame");
-            game.Do("click UIRoot/UI_Setting(Clone)/btn_exit");
-            lock (server.Accounts) seed(account.Role);
-            game.Do("click UIRoot/UI_MainMenu(Clone)/btn_start");
-            game.Do("wait 2");
-            FirstViews(game);
-        }
+        Play.FirstViews(game);
+        if (seed != null) Play.Reenter(server, game, account, seed);
         game.Do("click UIRoot/UI_Hall(Clone)/btn_pet");
         game.Do("wait 1");
         return account;
