@@ -49,6 +49,7 @@ public class MsgLoop : MonoSingleton<MsgLoop>
 	private Action<int> m_deleteFriendCallBack;
 	private uint m_deletingFriend;
 	private Action m_roleSkillCallBack;
+	private Action<Msg_s2c_UseItemRet> m_useItemCallBack;
 	private Action m_rankCallBack;
 	private Action m_myRankCallBack;
 	private Action m_cacheMsgCallBack;
@@ -103,6 +104,7 @@ public class MsgLoop : MonoSingleton<MsgLoop>
 		m_procs.Add(EMsgID.EmsgID_s2c_UpdateDayTaskProccess, OnUpdateTask);
 		m_procs.Add(EMsgID.EmsgID_s2c_CompleteTask, OnCompleteTask);
 		m_procs.Add(EMsgID.EmsgID_s2c_GetTaskAwardRet, OnGetTaskAwardRet);
+		m_procs.Add(EMsgID.EmsgID_s2c_UseItemRet, OnUseItemRet);
 		m_procs.Add(EMsgID.EmsgID_s2c_UpdateExp, OnUpdateExp);
 		m_procs.Add(EMsgID.EmsgID_s2c_UpdateLevel, OnUpdateLevel);
 		m_procs.Add(EMsgID.EmsgID_s2c_UpdateHonor, OnUpdateHonor);
@@ -1131,6 +1133,42 @@ public class MsgLoop : MonoSingleton<MsgLoop>
 		return true;
 	}
 
+	/// <summary>
+	/// Spends one of the item: in a local battle (isNative) after the battle applied it, in a match the
+	/// server applies it. The reply tells whether it was used.
+	/// </summary>
+	public void UseItem(long itemUid, bool isQuick, int quickIndex, Action<Msg_s2c_UseItemRet> callBack, bool isNative)
+	{
+		m_useItemCallBack = callBack;
+		if (isNative)
+		{
+			Msg_c2s_NativeUseItem msg = new Msg_c2s_NativeUseItem();
+			msg.itemUId = itemUid;
+			msg.isQuick = isQuick;
+			msg.quickIndex = quickIndex;
+			Send(msg);
+		}
+		else
+		{
+			Msg_c2s_UseItem msg = new Msg_c2s_UseItem();
+			msg.itemUId = itemUid;
+			msg.isQuick = isQuick;
+			msg.quickIndex = quickIndex;
+			Send(msg);
+		}
+	}
+
+	private bool OnUseItemRet(MsgUsn usn)
+	{
+		Msg_s2c_UseItemRet msg = new Msg_s2c_UseItemRet();
+		msg.Usn(usn);
+		if (m_useItemCallBack != null)
+		{
+			m_useItemCallBack(msg);
+		}
+		return true;
+	}
+
 	private bool OnUpdateExp(MsgUsn usn)
 	{
 		Msg_s2c_UpdateExp msg = new Msg_s2c_UpdateExp();
@@ -1245,7 +1283,6 @@ public class MsgLoop : MonoSingleton<MsgLoop>
 	}
 
 
-	public void UseItem(long itemUid, bool isQuick, int quickIndex, Action<Msg_s2c_UseItemRet> callBack, bool isNative) { throw new System.NotImplementedException(); }
 	public void GetOnlineFriendList() { throw new System.NotImplementedException(); }
 	public void GetOnLinePlayer(Action callBack) { throw new System.NotImplementedException(); }
 	public void ClientRequestMapping() { throw new System.NotImplementedException(); }

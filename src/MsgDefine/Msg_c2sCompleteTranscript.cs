@@ -37,6 +37,8 @@ namespace MsgDefine
 		{
 		    WriteHead(sn)
 				.Write(LevelId)
+				.Write(buildingCount)
+				.Write(buildingTotalCount)
 				.Write(npcCount)
 				.Write(npcTotalCount)
 				.Write(magicCount)
@@ -59,6 +61,8 @@ namespace MsgDefine
 		public override void Usn(MsgUsn usn)
 		{
 		    usn.Read(ref LevelId)
+                .Read(ref buildingCount)
+                .Read(ref buildingTotalCount)
                 .Read(ref npcCount)
                 .Read(ref npcTotalCount)
                 .Read(ref magicCount)

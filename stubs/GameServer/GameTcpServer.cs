@@ -102,6 +102,8 @@ namespace GameServer
             handlers[EMsgID.EmsgID_c2s_GetTaskAward] = (s, usn) => TaskAward(s, Wire.Read<Msg_c2s_GetTaskAward>(usn).TaskTempID);
             handlers[EMsgID.EmsgID_c2s_InfoBack] = (s, usn) => Progress(s, s.Account.Role, TaskTable.ETaskConditionType.ETaskConditionType_InfoBack, 1);
             handlers[EMsgID.EmsgID_c2s_RequstIntensifyRoleSkill] = (s, usn) => RoleSkillUp(s, Wire.Read<Msg_c2s_RequstIntensifyRoleSkill>(usn).skillId);
+            handlers[EMsgID.EmsgID_c2s_UseItem] = (s, usn) => { Msg_c2s_UseItem m = Wire.Read<Msg_c2s_UseItem>(usn); UseItem(s, m.itemUId, m.isQuick, m.quickIndex); };
+            handlers[EMsgID.EmsgID_c2s_NativeUseItem] = (s, usn) => { Msg_c2s_NativeUseItem m = Wire.Read<Msg_c2s_NativeUseItem>(usn); UseItem(s, m.itemUId, m.isQuick, m.quickIndex); };
             handlers[EMsgID.EmsgID_c2s_HeartJump] = (s, usn) => { };
         }
 
@@ -781,6 +783,14 @@ namespace GameServer
                 Progress(s, role, TaskTable.ETaskConditionType.ETaskConditionType_RoleIntensify, 1);
             }
             s.Send(ret);
+        }
+    
+        // One of the item is spent (UseRet 0); with none left, 2 (ECommaonMsgTyoe).
+        void UseItem(Session s, long uid, bool isQuick, int quickIndex)
+        {
+            bool used = TakeItem(s, s.Account.Role, uid, 1);
+            s.Send(new Msg_s2c_UseItemRet { itemUid = uid, isQuickItem = isQuick, quickIndex = quickIndex,
+                UseRet = (int)(used ? ECommaonMsgTyoe.ECT_UseSucceed : ECommaonMsgTyoe.ECT_ExpendLimit) });
         }
     }
 }

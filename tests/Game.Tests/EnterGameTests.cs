@@ -83,7 +83,7 @@ public class EnterGameTests
                 account.Role.Tasks[0].IsComplete = 1; // its award not taken
             }
             game.Do("click " + Menu + "btn_start");
-            string screen = game.Do("wait 2");
+            string screen = game.WaitFor("[UI_NetNotice(Clone)]");
             Assert.Contains(Hall + "btn_email/obj_emailCount/lab_emailCount: 1", screen);
             Assert.Contains("lab_taskCount: 1", screen);
             Assert.Contains(Notice + "lab_title: 欢迎", screen);
@@ -138,7 +138,7 @@ public class EnterGameTests
             }
             LogOut(game);
             game.Do("click " + Menu + "btn_start");
-            game.Do("wait 2");
+            game.WaitFor("[UI_NetNotice(Clone)]");
             screen = game.Do("click " + Hall + "obj_rankTabs/cb_friendRank");
             Assert.Contains(Hall + "obj_rankTabs/cb_friendRank [x]", screen);
             Assert.Contains(Rows + "item11/lab_nickName: 高手13", screen);
@@ -160,7 +160,7 @@ public class EnterGameTests
             Assert.Contains(Menu + "btn_start", screen);
             Assert.DoesNotContain("[UI_Hall(Clone)]", screen);
             game.Do("click " + Menu + "btn_start");
-            screen = game.Do("wait 2");
+            screen = game.WaitFor("[UI_NetNotice(Clone)]");
             Assert.Contains(Hall + "lab_petName: tuichu01", screen);
             Assert.DoesNotContain("[UI_CreateRole(Clone)]", screen);
         }

@@ -61,6 +61,14 @@ public sealed class GameRun : IDisposable
         return screen.ToString();
     }
 
+    /// <summary>Runs frames until the screen shows one of the texts (at most about 15 s) and returns it.</summary>
+    public string WaitFor(params string[] texts)
+    {
+        string screen = Do("show");
+        for (int i = 0; i < 60 && !Array.Exists(texts, screen.Contains); i++) screen = Do("wait 0.25");
+        return screen;
+    }
+
     public void Dispose()
     {
         if (!process.HasExited) { process.StandardInput.Close(); if (!process.WaitForExit(10000)) process.Kill(); }
@@ -73,10 +81,10 @@ public static class Play
     /// <summary>Boots, starts and returns the server's account of the saved guest.</summary>
     public static Account Start(ServerFixture server, GameRun game)
     {
-        string screen = game.Do("wait 5");
+        string screen = game.WaitFor("labUser: guest"); // the guest account and the region list have arrived
         string name = screen.Substring(screen.IndexOf("labUser: ") + 9).Split('\n')[0].Trim();
         game.Do("click UIRoot/UI_MainMenu(Clone)/btn_start");
-        game.Do("wait 2");
+        game.WaitFor("[UI_CreateRole(Clone)]", "[UI_Hall(Clone)]");
         return server.Accounts.Find(name);
     }
 
@@ -87,13 +95,14 @@ public static class Play
         game.Do("click UIRoot/UI_CreateRole(Clone)/obj_roles/role1");
         game.Do("type UIRoot/UI_CreateRole(Clone)/input_roleNickName " + nick);
         game.Do("click UIRoot/UI_CreateRole(Clone)/btn_submit");
-        game.Do("wait 2");
+        game.WaitFor("[UI_NetNotice(Clone)]");
         return account;
     }
 
     /// <summary>Closes the notices and the login award that follow an entry.</summary>
     public static void FirstViews(GameRun game)
     {
+        game.WaitFor("[UI_NetNotice(Clone)]");
         game.Do("click UIRoot/UI_NetNotice(Clone)/btn_close");
         game.Do("click UIRoot/UI_NetNotice(Clone)/btn_close");
         game.Do("wait 1");
@@ -107,7 +116,6 @@ public static class Play
         game.Do("click UIRoot/UI_Setting(Clone)/btn_exit");
         lock (server.Accounts) seed(account.Role);
         game.Do("click UIRoot/UI_MainMenu(Clone)/btn_start");
-        game.Do("wait 2");
         FirstViews(game);
     }
 }

@@ -115,7 +115,7 @@ public class ShopTests
             game.Do("click UIRoot/UI_Hall(Clone)/btn_settingInGame");
             game.Do("click UIRoot/UI_Setting(Clone)/btn_exit");
             game.Do("click UIRoot/UI_MainMenu(Clone)/btn_start");
-            game.Do("wait 2");
+            game.WaitFor("[UI_NetNotice(Clone)]");
             game.Do("click UIRoot/UI_NetNotice(Clone)/btn_close");
             game.Do("click UIRoot/UI_NetNotice(Clone)/btn_close");
             game.Do("click " + Top + "btn_shop");
