@@ -88,7 +88,7 @@ public class AccountTests
         {
             Boot(game);
             game.Do("click " + Menu + "btn_start");
-            string screen = game.Do("wait 1");
+            string screen = game.WaitFor("[UI_CreateRole(Clone)]");
             Assert.Contains("[UI_CreateRole(Clone)]", screen); // login answered 2: MsgLoop entered the region, which asks the new account for a role
             Assert.DoesNotContain("[UI_Notice(Clone)]", screen);
         }

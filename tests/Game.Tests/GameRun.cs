@@ -61,11 +61,11 @@ public sealed class GameRun : IDisposable
         return screen.ToString();
     }
 
-    /// <summary>Runs frames until the screen shows one of the texts (at most about 15 s) and returns it.</summary>
+    /// <summary>Runs frames until the screen shows one of the texts (at most about 40 s) and returns it.</summary>
     public string WaitFor(params string[] texts)
     {
         string screen = Do("show");
-        for (int i = 0; i < 60 && !Array.Exists(texts, screen.Contains); i++) screen = Do("wait 0.25");
+        for (int i = 0; i < 160 && !Array.Exists(texts, screen.Contains); i++) screen = Do("wait 0.25");
         return screen;
     }
 

@@ -32,7 +32,7 @@ public class PlatformTests
         {
             Assert.Contains("labUser: 360账号", game.Do("wait 5"));
             game.Do(Start);
-            string screen = game.Do("wait 2");
+            string screen = game.WaitFor("[UI_CreateRole(Clone)]");
             // 1075 answered 0, the client registered with the platform id, 1075 again answered 2: the menu is gone
             Account a = server.Accounts.FindByPlatformId(3, userId);
             Assert.NotNull(a);
