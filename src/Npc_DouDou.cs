@@ -7,11 +7,11 @@ using UnityEngine;
 /// </summary>
 public class Npc_DouDou : Npc_Animal
 {
-    private const string AnimSpecialName = "doudou_Special";
+    protected virtual string AnimSpecialName { get { return "doudou_Special"; } }
 
-    private FreedomMove m_freedomMove;
-    private float m_stopTime = 5f;
-    private float m_stopDeltaTime;
+    protected FreedomMove m_freedomMove;
+    protected float m_stopTime = 5f;
+    protected float m_stopDeltaTime;
     private bool m_isStopMove = true;
 
     public override void Init(uint uid, NpcTemplate template, int skillLevel, ECAMP camp, Npc_Manager manger)
@@ -38,31 +38,7 @@ public class Npc_DouDou : Npc_Animal
         {
             return;
         }
-        Vector3 targetPos = target.transform.position;
-        float distance = Vector3.Distance(transform.position, targetPos);
-
-        if (m_skill != null && distance <= m_skill.Template.ReleaseDistance)
-        {
-            m_freedomMove.StopMove();
-            m_freedomMove.IsCanTarck = true;
-            transform.LookAt(new Vector3(targetPos.x, transform.position.y, targetPos.z));
-            if (m_skill.CD <= 0 && m_skill.ReleaseSkill())
-            {
-                if (m_anim != null)
-                {
-                    m_anim.CrossFade(AnimSpecialName, 0.1f);
-                }
-                PlayAttackSound();
-            }
-        }
-        else if (distance <= m_template.WarArea)
-        {
-            if (m_freedomMove.IsCanTarck)
-            {
-                m_freedomMove.FollowToTrack(targetPos, m_template.FollowSpeed);
-            }
-        }
-        else
+        if (!ChaseOrCast(target.transform.position))
         {
             // Nobody near: alternates standing and wandering, each phase m_stopTime seconds.
             m_stopDeltaTime += dt;
@@ -87,7 +63,40 @@ public class Npc_DouDou : Npc_Animal
         }
     }
 
-    private PetControlBase GetTargetPet()
+    /// <summary>
+    /// Stops and casts once the pet is within the skill's ReleaseDistance, follows it within
+    /// WarArea; false when the pet is farther away.
+    /// </summary>
+    protected bool ChaseOrCast(Vector3 targetPos)
+    {
+        float distance = Vector3.Distance(transform.position, targetPos);
+        if (m_skill != null && distance <= m_skill.Template.ReleaseDistance)
+        {
+            m_freedomMove.StopMove();
+            m_freedomMove.IsCanTarck = true;
+            transform.LookAt(new Vector3(targetPos.x, transform.position.y, targetPos.z));
+            if (m_skill.CD <= 0 && m_skill.ReleaseSkill())
+            {
+                if (m_anim != null)
+                {
+                    m_anim.CrossFade(AnimSpecialName, 0.1f);
+                }
+                PlayAttackSound();
+            }
+            return true;
+        }
+        if (distance <= m_template.WarArea)
+        {
+            if (m_freedomMove.IsCanTarck)
+            {
+                m_freedomMove.FollowToTrack(targetPos, m_template.FollowSpeed);
+            }
+            return true;
+        }
+        return false;
+    }
+
+    protected PetControlBase GetTargetPet()
     {
         Fighter fighter = FighterManager.CurrFighter;
         if (fighter == null)

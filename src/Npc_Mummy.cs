@@ -7,24 +7,17 @@ using UnityEngine;
 /// map, chases the opposing pet within WarArea and casts its skill, centred on itself, once the pet
 /// is within the skill's ReleaseDistance.
 /// </summary>
-public class Npc_Mummy : Npc_Animal
+public class Npc_Mummy : Npc_DouDou
 {
-    private const string AnimSpecialName = "xiaolvlong_Special";
+    protected override string AnimSpecialName { get { return "xiaolvlong_Special"; } }
 
-    private FreedomMove m_freedomMove;
-    private float m_stopTime = 5f;
-    private float m_stopDeltaTime;
     private bool m_isInCombat;
 
     public override void Init(uint uid, NpcTemplate template, int skillLevel, ECAMP camp, Npc_Manager manger)
     {
         base.Init(uid, template, skillLevel, camp, manger);
 
-        m_anim = GetComponentInChildren<Animation>();
-        m_freedomMove = gameObject.AddComponent<FreedomMove>();
-        m_freedomMove.Init(m_uid, m_template.Speed, 2);
         m_freedomMove.IsFindPathInShape = true;
-        m_freedomMove.StopMove();
 
         // Runs from the start, where Npc_Animal waits for the capture.
         m_isRun = true;
@@ -60,36 +53,8 @@ public class Npc_Mummy : Npc_Animal
             m_skill.Loop(dt);
         }
 
-        PetControlBase target = m_camp == ECAMP.ECAMP_BLUE ? (PetControlBase)fighter.OtherCtl : fighter.MainCtl;
-        if (target == null)
-        {
-            return;
-        }
-        Vector3 targetPos = target.transform.position;
-        float distance = Vector3.Distance(transform.position, targetPos);
-
-        if (m_skill != null && distance <= m_skill.Template.ReleaseDistance)
-        {
-            m_freedomMove.StopMove();
-            m_freedomMove.IsCanTarck = true;
-            transform.LookAt(new Vector3(targetPos.x, transform.position.y, targetPos.z));
-            if (m_skill.CD <= 0 && m_skill.ReleaseSkill())
-            {
-                if (m_anim != null)
-                {
-                    m_anim.CrossFade(AnimSpecialName, 0.1f);
-                }
-                PlayAttackSound();
-            }
-        }
-        else if (distance <= m_template.WarArea)
-        {
-            if (m_freedomMove.IsCanTarck)
-            {
-                m_freedomMove.FollowToTrack(targetPos, m_template.FollowSpeed);
-            }
-        }
-        else
+        PetControlBase target = GetTargetPet();
+        if (target != null && !ChaseOrCast(target.transform.position))
         {
             Wander(dt);
         }
