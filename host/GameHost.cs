@@ -41,6 +41,13 @@ public class GameHost
 		game.AddComponent<GameConfig>().Config = configFile != null ? new TextAsset(File.ReadAllText(configFile)) : Resources.Load("Config/GameConfig") as TextAsset;
 		game.AddComponent<ResouceManager>().Datas.AddRange(Resources.LoadAll("Data"));
 		game.AddComponent<LoginMsgLoop>();
+		// The game server's loop and the managers holding the role's shop, pet, task and mail state live as long as
+		// the game, as the scene's objects did: a level's scene load would destroy them if made on first use.
+		game.AddComponent<MsgLoop>();
+		game.AddComponent<ShopTableInifoSys>();
+		game.AddComponent<PetInfoSys>();
+		game.AddComponent<TaskManager>();
+		game.AddComponent<MessageManager>();
 		game.AddComponent<MainGame>().userBasic = Resources.Load("Config/UserBasic") as TextAsset;
 		Qihu360Sdk.Install();
 	}

@@ -221,11 +221,11 @@ public class NativeFighter : Fighter
     }
 
     /// <summary>
-    /// Score = area fraction x 1000 + 10 per npc/building/magic/item held + collected gold
-    /// + 100 x the fraction of own hp left. The level is passed when the own pet is alive and
-    /// either the opponent died or the score reaches GameConfig.FewestScores. A pass earns
-    /// (score / One + Two) x the EvaluateTable row's param for exp, honor and gold, plus
-    /// ItemRandCount random ids of the row's ItemIds; a loss earns nothing and rates D.
+    /// The level's report (Msg_c2sCompleteTranscript) is built first; the score, the pass, the
+    /// rewards and the task come from it (Score, GetEvaluate, Reward, IsTaskFinished), as the
+    /// server works them out again to credit them. The level is passed when the own pet is alive
+    /// and either the opponent died or the score reaches GameConfig.FewestScores. A pass earns
+    /// ItemRandCount random ids of the EvaluateTable row's ItemIds; a loss earns nothing and rates D.
     /// </summary>
     protected IEnumerator LevelOver()
     {
@@ -234,36 +234,38 @@ public class NativeFighter : Fighter
         // place.
         yield return null;
         GameConfig config = MonoSingleton<GameConfig>.Instance;
-        float selfHp = MainCtl.CurrHp;
-        float otherHp = OtherCtl.CurrHp;
+        Msg_c2sCompleteTranscript msg = new Msg_c2sCompleteTranscript();
+        msg.LevelId = m_template.ID;
+        msg.buildingCount = m_npcManager_nav.CalAroundBuildingCount(ECAMP.ECAMP_BLUE);
+        msg.buildingTotalCount = m_npcManager_nav.BuildingTotalCount;
+        msg.npcCount = m_npcManager_nav.CalAroundNpcCount(ECAMP.ECAMP_BLUE);
+        msg.npcTotalCount = m_npcManager_nav.NpcTotalCount;
+        msg.magicCount = m_npcManager_nav.CalAroundMagicCount(ECAMP.ECAMP_BLUE);
+        msg.magicTotalCount = m_npcManager_nav.MagicCount;
+        msg.itemCount = m_npcManager_nav.CalAroundItemCount(ECAMP.ECAMP_BLUE);
+        msg.itemTotalCount = m_npcManager_nav.ItemTotalCount;
+        msg.selfHp = MainCtl.CurrHp;
+        msg.oppentHp = OtherCtl.CurrHp;
+        msg.area = m_shape.GetShapeArea();
+        msg.totalArea = m_totalArea;
+        msg.collectionGold = m_collectionGold;
+        msg.time = Time.time - m_startTime;
         float selfMaxHp = m_mainCombatPet.PetAttr.hp;
-        int damage = (int)(m_otherCombatPet.PetAttr.hp - otherHp);
-        float areaPersent = AreaPersent();
-        float time = Time.time - m_startTime;
-
-        int npcCount = m_npcManager_nav.CalAroundNpcCount(ECAMP.ECAMP_BLUE);
-        int buildingCount = m_npcManager_nav.CalAroundBuildingCount(ECAMP.ECAMP_BLUE);
-        int magicCount = m_npcManager_nav.CalAroundMagicCount(ECAMP.ECAMP_BLUE);
-        int itemCount = m_npcManager_nav.CalAroundItemCount(ECAMP.ECAMP_BLUE);
-
-        float score = areaPersent * 1000f + 10f * (npcCount + buildingCount + magicCount + itemCount) + m_collectionGold;
-        if (selfMaxHp > 0)
-        {
-            score += 100f * selfHp / selfMaxHp;
-        }
-        bool success = selfHp > 0 && (otherHp <= 0 || score >= config.FewestScores);
+        float otherMaxHp = m_otherCombatPet.PetAttr.hp;
+        float score = Score(msg, selfMaxHp);
+        msg.isSuccess = msg.selfHp > 0 && (msg.oppentHp <= 0 || score >= config.FewestScores);
 
         int exp = 0;
         int honor = 0;
         int gold = 0;
         int levelStar = 1;
         Dictionary<int, int> items = new Dictionary<int, int>();
-        EvaluateTemplate evaluate = GetEvaluate((int)score);
-        if (success && evaluate != null)
+        EvaluateTemplate evaluate = GetEvaluate(GameTables.evaluateTable, (int)score);
+        if (msg.isSuccess && evaluate != null)
         {
-            exp = (int)((score / config.ExpOne + config.ExpTwo) * evaluate.ExpParam);
-            honor = (int)((score / config.HonorOne + config.HonorTwo) * evaluate.HonorParam);
-            gold = (int)((score / config.GoldOne + config.GoldTwo) * evaluate.GoldParam);
+            exp = Reward(score, config.ExpOne, config.ExpTwo, evaluate.ExpParam);
+            honor = Reward(score, config.HonorOne, config.HonorTwo, evaluate.HonorParam);
+            gold = Reward(score, config.GoldOne, config.GoldTwo, evaluate.GoldParam);
             levelStar = StarOfEvaluate(evaluate.Name);
             List<int> itemIds = GameGlobal.StringToInts(evaluate.ItemIds);
             for (int i = 0; i < evaluate.ItemRandCount && itemIds.Count > 0; i++)
@@ -275,31 +277,15 @@ public class NativeFighter : Fighter
             }
         }
 
-        bool taskResult = success && IsTaskFinished(score, honor, selfHp, selfMaxHp, damage, areaPersent, time);
+        LevelTaskTemplate task = m_template.taskId == 0 || GameTables.levelTaskTable == null ? null : GameTables.levelTaskTable.Get(m_template.taskId);
+        bool taskResult = msg.isSuccess && IsTaskFinished(task, msg, score, honor, selfMaxHp, otherMaxHp);
 
-        Msg_c2sCompleteTranscript msg = new Msg_c2sCompleteTranscript();
-        msg.LevelId = m_template.ID;
-        msg.buildingCount = buildingCount;
-        msg.buildingTotalCount = m_npcManager_nav.BuildingTotalCount;
-        msg.npcCount = npcCount;
-        msg.npcTotalCount = m_npcManager_nav.NpcTotalCount;
-        msg.magicCount = magicCount;
-        msg.magicTotalCount = m_npcManager_nav.MagicCount;
-        msg.itemCount = itemCount;
-        msg.itemTotalCount = m_npcManager_nav.ItemTotalCount;
-        msg.selfHp = selfHp;
-        msg.oppentHp = otherHp;
-        msg.area = m_shape.GetShapeArea();
-        msg.totalArea = m_totalArea;
-        msg.collectionGold = m_collectionGold;
-        msg.time = time;
-        msg.isSuccess = success;
         MsgSn msgSn = MonoSingleton<MsgLoop>.Instance.SmallMsgSn;
         msg.Sn(msgSn);
         MonoSingleton<MsgLoop>.Instance.Send(msgSn.GetMsg(), msgSn.CalcLen());
 
         MonoSingleton<UIManager>.Instance.UnLoadUI("UI_Account");
-        MonoSingleton<UIManager>.Instance.GetUI<UIAccount>("UI_Account").InitUIAccount(success, taskResult, levelStar, (int)selfHp, damage, areaPersent, (int)time, m_collectionGold, npcCount, buildingCount, magicCount, items, exp, gold, honor, 0, UIAccount.EAccountType.inSinglePlay, m_template.ID);
+        MonoSingleton<UIManager>.Instance.GetUI<UIAccount>("UI_Account").InitUIAccount(msg.isSuccess, taskResult, levelStar, (int)msg.selfHp, (int)(otherMaxHp - msg.oppentHp), AreaPersent(), (int)msg.time, m_collectionGold, msg.npcCount, msg.buildingCount, msg.magicCount, items, exp, gold, honor, 0, UIAccount.EAccountType.inSinglePlay, m_template.ID);
         MonoSingleton<UIManager>.Instance.ShowUI<UIAccount>("UI_Account");
         FighterManager.CurrFighter = null;
         GlobalDefine.PlayGame();
@@ -309,13 +295,37 @@ public class NativeFighter : Fighter
         MonoSingleton<MainGame>.Instance.ToUI();
     }
 
-    protected EvaluateTemplate GetEvaluate(int score)
+    /// <summary>
+    /// Area fraction x 1000 + 10 per npc/building/magic/item held + collected gold + 100 x the
+    /// fraction of own hp left.
+    /// </summary>
+    public static float Score(Msg_c2sCompleteTranscript msg, float selfMaxHp)
     {
-        if (GameTables.evaluateTable == null)
+        float score = (msg.totalArea > 0 ? Mathf.Clamp01(msg.area / msg.totalArea) : 0) * 1000f
+            + 10f * (msg.npcCount + msg.buildingCount + msg.magicCount + msg.itemCount) + msg.collectionGold;
+        if (selfMaxHp > 0)
+        {
+            score += 100f * msg.selfHp / selfMaxHp;
+        }
+        return score;
+    }
+
+    /// <summary>
+    /// Exp, honor or gold of a pass: (score / One + Two) x the EvaluateTable row's param, with the
+    /// config's ExpOne/ExpTwo, HonorOne/HonorTwo or GoldOne/GoldTwo.
+    /// </summary>
+    public static int Reward(float score, float one, float two, float param)
+    {
+        return (int)((score / one + two) * param);
+    }
+
+    public static EvaluateTemplate GetEvaluate(EvaluateTable table, int score)
+    {
+        if (table == null)
         {
             return null;
         }
-        foreach (EvaluateTemplate tem in GameTables.evaluateTable.Datas)
+        foreach (EvaluateTemplate tem in table.Datas)
         {
             if (score >= tem.MinSocre && score <= tem.MaxSocre)
             {
@@ -347,13 +357,8 @@ public class NativeFighter : Fighter
     /// FinishCondition (hp and area as fractions, time as at most that many seconds). A level
     /// without a task has none to finish.
     /// </summary>
-    protected bool IsTaskFinished(float score, int honor, float selfHp, float selfMaxHp, int damage, float areaPersent, float time)
+    public static bool IsTaskFinished(LevelTaskTemplate task, Msg_c2sCompleteTranscript msg, float score, int honor, float selfMaxHp, float otherMaxHp)
     {
-        if (m_template.taskId == 0 || GameTables.levelTaskTable == null)
-        {
-            return false;
-        }
-        LevelTaskTemplate task = GameTables.levelTaskTable.Get(m_template.taskId);
         if (task == null)
         {
             return false;
@@ -362,36 +367,35 @@ public class NativeFighter : Fighter
         switch ((ELevelTaskMainType)task.LevelTaskMainType)
         {
             case ELevelTaskMainType.ELevelTaskMainType_Collection_Gold:
-                return m_collectionGold >= condition;
+                return msg.collectionGold >= condition;
             case ELevelTaskMainType.ELevelTaskMainType_Evaluate:
                 return score >= condition;
             case ELevelTaskMainType.ELevelTaskMainType_Honor:
                 return honor >= condition;
             case ELevelTaskMainType.ELevelTaskMainType_Hp:
-                return selfMaxHp > 0 && selfHp / selfMaxHp >= condition;
+                return selfMaxHp > 0 && msg.selfHp / selfMaxHp >= condition;
             case ELevelTaskMainType.ELevelTaskMainType_OpponentHarm:
-                return damage >= condition;
+                return otherMaxHp - msg.oppentHp >= condition;
             case ELevelTaskMainType.ELevelTaskMainType_NpcTotalCount:
-                return m_npcManager_nav.CalAroundNpcCount(ECAMP.ECAMP_BLUE) + m_npcManager_nav.CalAroundBuildingCount(ECAMP.ECAMP_BLUE)
-                    + m_npcManager_nav.CalAroundMagicCount(ECAMP.ECAMP_BLUE) + m_npcManager_nav.CalAroundItemCount(ECAMP.ECAMP_BLUE) >= condition;
+                return msg.npcCount + msg.buildingCount + msg.magicCount + msg.itemCount >= condition;
             case ELevelTaskMainType.ELevelTaskMainType_NpcTypeCount:
-                return CountOfType((ENpcType)task.LevelTaskSubType) >= condition;
+                return CountOfType((ENpcType)task.LevelTaskSubType, msg) >= condition;
             case ELevelTaskMainType.ELevelTaskMainType_AreaProportion:
-                return areaPersent >= condition;
+                return msg.totalArea > 0 && msg.area / msg.totalArea >= condition;
             case ELevelTaskMainType.ELevelTaskMainType_Time:
-                return time <= condition;
+                return msg.time <= condition;
         }
         return false;
     }
 
-    protected int CountOfType(ENpcType type)
+    protected static int CountOfType(ENpcType type, Msg_c2sCompleteTranscript msg)
     {
         switch (type)
         {
-            case ENpcType.ENpcType_Animal: return m_npcManager_nav.CalAroundNpcCount(ECAMP.ECAMP_BLUE);
-            case ENpcType.ENpcType_Builidng: return m_npcManager_nav.CalAroundBuildingCount(ECAMP.ECAMP_BLUE);
-            case ENpcType.ENpcType_Magic: return m_npcManager_nav.CalAroundMagicCount(ECAMP.ECAMP_BLUE);
-            case ENpcType.ENpcType_Item: return m_npcManager_nav.CalAroundItemCount(ECAMP.ECAMP_BLUE);
+            case ENpcType.ENpcType_Animal: return msg.npcCount;
+            case ENpcType.ENpcType_Builidng: return msg.buildingCount;
+            case ENpcType.ENpcType_Magic: return msg.magicCount;
+            case ENpcType.ENpcType_Item: return msg.itemCount;
         }
         return 0;
     }

@@ -50,6 +50,9 @@ namespace GameServer
         readonly RoleSkillTable roleSkillTable = Table<RoleSkillTable>("RoleSkillTable");
         readonly RoleSkillLevelTable roleSkillLevelTable = Table<RoleSkillLevelTable>("RoleSkillLevelTable");
         readonly EmailTable emailTable = Table<EmailTable>("EmailTable");
+        readonly LevelTable levelTable = Table<LevelTable>("LevelTable");
+        readonly LevelTaskTable levelTaskTable = Table<LevelTaskTable>("LevelTaskTable");
+        readonly EvaluateTable evaluateTable = Table<EvaluateTable>("EvaluateTable");
         readonly List<Struct_Chat> worldChat = new List<Struct_Chat>(); // the last world lines, for players entering
         // The game's [Param] values the server shares: the cooldown's diamond price per minute, the thanks' gold and diamonds.
         readonly float timePrice = Param("TimePrice"), thankGold = Param("Gold"), thankDiamond = Param("Diamond");
@@ -104,6 +107,7 @@ namespace GameServer
             handlers[EMsgID.EmsgID_c2s_RequstIntensifyRoleSkill] = (s, usn) => RoleSkillUp(s, Wire.Read<Msg_c2s_RequstIntensifyRoleSkill>(usn).skillId);
             handlers[EMsgID.EmsgID_c2s_UseItem] = (s, usn) => { Msg_c2s_UseItem m = Wire.Read<Msg_c2s_UseItem>(usn); UseItem(s, m.itemUId, m.isQuick, m.quickIndex); };
             handlers[EMsgID.EmsgID_c2s_NativeUseItem] = (s, usn) => { Msg_c2s_NativeUseItem m = Wire.Read<Msg_c2s_NativeUseItem>(usn); UseItem(s, m.itemUId, m.isQuick, m.quickIndex); };
+            handlers[EMsgID.EmsgID_c2s_CompleteTranscript] = (s, usn) => CompleteTranscript(s, Wire.Read<Msg_c2sCompleteTranscript>(usn));
             handlers[EMsgID.EmsgID_c2s_HeartJump] = (s, usn) => { };
         }
 
@@ -649,16 +653,58 @@ namespace GameServer
             if (can)
             {
                 task.IsGetAward = 1;
-                switch ((EAwardType)t.AwardType)
-                {
-                    case EAwardType.EAwardType_Gold: AddGold(s, role, t.AwardValue); break;
-                    case EAwardType.EAwardType_Stone: AddStone(s, role, t.AwardValue); break;
-                    case EAwardType.EAwardType_Exp: s.Send(new Msg_s2c_UpdateExp { Exp = role.CurrExp += t.AwardValue }); break;
-                    case EAwardType.EAwardType_Honor: s.Send(new Msg_s2c_UpdateHonor { Honor = role.Honor += t.AwardValue }); break;
-                    case EAwardType.EAwardType_Item: AddItem(s, role, int.Parse(t.AwardRandIds.Split('|')[0]), t.AwardValue); break;
-                }
+                Award(s, role, (EAwardType)t.AwardType, t.AwardValue, t.AwardType == (int)EAwardType.EAwardType_Item ? int.Parse(t.AwardRandIds.Split('|')[0]) : 0);
             }
             s.Send(new Msg_s2c_GetTaskAwardRet { TaskTempID = tempId, GetTaskRet = can ? 1 : 0 });
+        }
+
+        void Award(Session s, Msg_d2s_s2d_s2c_RoleInfo role, EAwardType type, int value, int itemId)
+        {
+            switch (type)
+            {
+                case EAwardType.EAwardType_Gold: AddGold(s, role, value); break;
+                case EAwardType.EAwardType_Stone: AddStone(s, role, value); break;
+                case EAwardType.EAwardType_Exp: AddExp(s, role, value); break;
+                case EAwardType.EAwardType_Honor: s.Send(new Msg_s2c_UpdateHonor { Honor = role.Honor += value }); break;
+                case EAwardType.EAwardType_Item: AddItem(s, role, itemId, value); break;
+            }
+        }
+
+        // Exp past the RoleLevelTable row's Exp is the next level's.
+        void AddExp(Session s, Msg_d2s_s2d_s2c_RoleInfo role, int exp)
+        {
+            int level = role.Level;
+            role.CurrExp += exp;
+            for (RoleLevelTemplate t = roleLevelTable.Get(role.Level); t != null && role.CurrExp >= t.Exp && roleLevelTable.Get(role.Level + 1) != null; t = roleLevelTable.Get(role.Level))
+            {
+                role.CurrExp -= t.Exp;
+                role.Level++;
+            }
+            if (role.Level != level) s.Send(new Msg_s2c_UpdateLevel { Level = role.Level });
+            s.Send(new Msg_s2c_UpdateExp { Exp = role.CurrExp });
+        }
+
+        // A passed level (the client's report): the rewards NativeFighter showed, worked out again from the report with
+        // the battle pet's hp (the AI opponent has 300 more), the config's reward params and the EvaluateTable; the
+        // level task's award when the report meets it.
+        void CompleteTranscript(Session s, Msg_c2sCompleteTranscript msg)
+        {
+            Msg_d2s_s2d_s2c_RoleInfo role = s.Account.Role;
+            Struct_PetInfo pet = role.Pets.Find(p => p.uid == role.currPetuid);
+            LevelTemplate level = levelTable.Get(msg.LevelId);
+            if (!msg.isSuccess || pet == null || level == null) return;
+            float score = NativeFighter.Score(msg, pet.hp);
+            EvaluateTemplate e = NativeFighter.GetEvaluate(evaluateTable, (int)score);
+            if (e == null) return;
+            int honor = NativeFighter.Reward(score, Param("HonorOne"), Param("HonorTwo"), e.HonorParam);
+            AddExp(s, role, NativeFighter.Reward(score, Param("ExpOne"), Param("ExpTwo"), e.ExpParam));
+            AddGold(s, role, NativeFighter.Reward(score, Param("GoldOne"), Param("GoldTwo"), e.GoldParam));
+            s.Send(new Msg_s2c_UpdateHonor { Honor = role.Honor += honor });
+            List<int> ids = GameGlobal.StringToInts(e.ItemIds);
+            for (int i = 0; i < e.ItemRandCount && ids.Count > 0; i++) AddItem(s, role, ids[random.Next(ids.Count)], 1);
+            LevelTaskTemplate task = levelTaskTable.Get(level.taskId);
+            if (NativeFighter.IsTaskFinished(task, msg, score, honor, pet.hp, pet.hp + 300))
+                Award(s, role, (EAwardType)task.AwardType, task.AwardValue, task.AwardRandIds);
         }
 
         Session Online(uint userId)
