@@ -108,6 +108,8 @@ public class MsgLoop : MonoSingleton<MsgLoop>
 		m_procs.Add(EMsgID.EmsgID_s2c_UpdateExp, OnUpdateExp);
 		m_procs.Add(EMsgID.EmsgID_s2c_UpdateLevel, OnUpdateLevel);
 		m_procs.Add(EMsgID.EmsgID_s2c_UpdateHonor, OnUpdateHonor);
+		m_procs.Add(EMsgID.EmsgID_s2c_CombatInfo, OnCombatInfo);
+		m_procs.Add(EMsgID.EmsgID_s2c_Account, OnAccount);
 	}
 
 	/// <summary>
@@ -1285,9 +1287,57 @@ public class MsgLoop : MonoSingleton<MsgLoop>
 
 	public void GetOnlineFriendList() { throw new System.NotImplementedException(); }
 	public void GetOnLinePlayer(Action callBack) { throw new System.NotImplementedException(); }
-	public void ClientRequestMapping() { throw new System.NotImplementedException(); }
-	public void ClientCancelMapping() { throw new System.NotImplementedException(); }
 	public void ClientRequstChallenge(uint userId) { throw new System.NotImplementedException(); }
 	public void ClientResponeChallengeResult(uint challengeId, uint userId, string nickName, int result) { throw new System.NotImplementedException(); }
 	public void ClientRequstChallengePrepareFinish(uint challengeId) { throw new System.NotImplementedException(); }
+
+	/// <summary>
+	/// Asks the server for an opponent; UIPreparePlay.StartGame has put up the wait screen.
+	/// </summary>
+	public void ClientRequestMapping()
+	{
+		Send(new Msg_c2s_RequstMapping());
+	}
+
+	public void ClientCancelMapping()
+	{
+		Send(new Msg_c2s_RequstCancelMapping());
+	}
+
+	/// <summary>
+	/// Paired: the match's fighter is made, the wait screen shows the opponent and the match task,
+	/// and its start countdown runs (at its end the fighter reports it is prepared).
+	/// </summary>
+	private bool OnCombatInfo(MsgUsn usn)
+	{
+		Msg_s2c_CombatInfo msg = new Msg_s2c_CombatInfo();
+		msg.Usn(usn);
+		FighterManager.CreateFighter(EFighterType.EFighterType_Rival, msg.LevelId, msg);
+		UIAutoMatchPlayer ui = MonoSingleton<UIManager>.Instance.GetUI<UIAutoMatchPlayer>("UI_waitPlayer");
+		ui.ShowOhterRoleInfo(msg.opponentUserNickName, msg.opponentPetId, msg.opponentRoleTempId, msg.opponentUserid);
+		ui.ShowTaskInfo(msg.taskid, msg.LevelId);
+		FighterManager.IsCountdown = true;
+		return true;
+	}
+
+	/// <summary>
+	/// The match is over (or the opponent left it): the server's result goes on the result screen and
+	/// the battle is left as a level is.
+	/// </summary>
+	private bool OnAccount(MsgUsn usn)
+	{
+		Msg_s2c_Account msg = new Msg_s2c_Account();
+		msg.Usn(usn);
+		// The opponent may have left during the start countdown.
+		FighterManager.IsCountdown = false;
+		MonoSingleton<UIManager>.Instance.UnLoadUI("UI_waitPlayer");
+		MonoSingleton<UIManager>.Instance.UnLoadUI("UI_Account");
+		MonoSingleton<UIManager>.Instance.GetUI<UIAccount>("UI_Account").InitUIAccount(msg.IsSucces, msg.IsFinishTask, msg.LevelStar, msg.Hp, msg.Harm, msg.AreaPersent, msg.CombatTime, msg.CollectionGold, msg.AnimailCount, msg.BuildingCount, msg.MagicCount, msg.Items, msg.Exp, msg.GoldTotal, msg.Honor, msg.StoneTotal);
+		MonoSingleton<UIManager>.Instance.ShowUI<UIAccount>("UI_Account");
+		FighterManager.CurrFighter = null;
+		GlobalDefine.PlayGame();
+		MonoSingleton<UIManager>.Instance.UnLoadUI("UI_InGame");
+		MonoSingleton<MainGame>.Instance.ToUI();
+		return true;
+	}
 }

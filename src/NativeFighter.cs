@@ -338,7 +338,7 @@ public class NativeFighter : Fighter
     /// <summary>
     /// The EvaluateTable row's Name is its letter grade; RateControl shows 7..1 as SSS..D.
     /// </summary>
-    protected int StarOfEvaluate(string name)
+    public static int StarOfEvaluate(string name)
     {
         switch (name)
         {

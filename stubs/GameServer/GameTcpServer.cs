@@ -63,6 +63,7 @@ namespace GameServer
         public static readonly Dictionary<string, object[]> GiftCodes = new Dictionary<string, object[]> { { "XINSHOU666", new object[] { "新手礼包", "获得500金币和10钻石", 500, 10 } } };
         readonly HashSet<string> giftsTaken = new HashSet<string>();
         public readonly Billing Billing;
+        readonly Matches matches;
 
         public GameTcpServer(Accounts accounts, int port, Billing billing)
         {
@@ -109,9 +110,27 @@ namespace GameServer
             handlers[EMsgID.EmsgID_c2s_NativeUseItem] = (s, usn) => { Msg_c2s_NativeUseItem m = Wire.Read<Msg_c2s_NativeUseItem>(usn); UseItem(s, m.itemUId, m.isQuick, m.quickIndex); };
             handlers[EMsgID.EmsgID_c2s_CompleteTranscript] = (s, usn) => CompleteTranscript(s, Wire.Read<Msg_c2sCompleteTranscript>(usn));
             handlers[EMsgID.EmsgID_c2s_HeartJump] = (s, usn) => { };
+            // The online match (Match.cs).
+            matches = new Matches(this, accounts);
+            handlers[EMsgID.EmsgID_c2s_RequstMapping] = (s, usn) => matches.Request(s);
+            handlers[EMsgID.EmsgID_c2s_RequstCancelMapping] = (s, usn) => matches.Leave(s, false);
+            handlers[EMsgID.EmsgID_c2s_FighterPrepareFinish] = (s, usn) => matches.Prepared(s);
+            handlers[EMsgID.EmsgID_c2s_LoadingResourceFinish] = (s, usn) => matches.Loaded(s);
+            handlers[EMsgID.EmsgID_c2s_s2c_StartMove] = (s, usn) => matches.Relay(s, Wire.Read<Msg_c2s_s2c_StartMove>(usn));
+            handlers[EMsgID.EmsgID_c2s_s2c_StopMove] = (s, usn) => matches.Stop(s, Wire.Read<Msg_c2s_s2c_StopMove>(usn));
+            handlers[EMsgID.EmsgID_SynRoleNewLine] = (s, usn) => matches.Relay(s, Wire.Read<MsgSynNewLine>(usn));
+            handlers[EMsgID.EmsgID_SynRoleRemoveLine] = (s, usn) => matches.Relay(s, new MsgSynRemoveLine());
+            handlers[EMsgID.EmsgID_SynRoleClearLine] = (s, usn) => matches.Relay(s, new MsgSynClearLine());
+            handlers[EMsgID.EmsgID_c2s_s2c_NpcIsRest] = (s, usn) => matches.Relay(s, Wire.Read<Msg_c2s_s2c_NpcIsRest>(usn));
+            handlers[EMsgID.EmsgID_CalNewShape] = (s, usn) => matches.Claim(s, Wire.Read<MsgCalNewShape>(usn).Lines);
+            handlers[EMsgID.EmsgID_c2s_ReleaseSkill] = (s, usn) => matches.ReleaseSkill(s, Wire.Read<Msg_c2s_ReleaseSkill>(usn).npcId);
+            handlers[EMsgID.EmsgID_c2s_AddSkillEffect] = (s, usn) => matches.Hit(s, Wire.Read<Msg_c2s_AddSkillEffect>(usn).npcId);
+            handlers[EMsgID.EmsgID_c2s_RemoveSkillEffect] = (s, usn) => { }; // a hit leaves nothing to take back
+            handlers[EMsgID.EmsgID_c2s_IsWantReborn] = (s, usn) => matches.Reborn(s, Wire.Read<Msg_c2s_IsWantReborn>(usn).isReorn);
+            handlers[EMsgID.EmsgID_c2s_s2c_CancelCombat] = (s, usn) => matches.Leave(s, true);
         }
 
-        static float Param(string key)
+        internal static float Param(string key)
         {
             foreach (string line in ((TextAsset)Resources.Load("Config/GameConfig")).text.Split('\n'))
                 if (line.StartsWith(key + "=")) return float.Parse(line.Substring(key.Length + 1).Split(' ')[0].Trim());
@@ -179,6 +198,7 @@ namespace GameServer
             catch (Exception e) when (e is IOException || e is ObjectDisposedException || e is EndOfStreamException) { }
             catch (Exception e) { Console.Error.WriteLine("game server: " + e); }
             lock (sessions) sessions.Remove(s);
+            lock (accounts) matches.Leave(s, false);
             s.Client.Close();
         }
 
@@ -390,7 +410,7 @@ namespace GameServer
             s.Send(new Msg_s2c_UpdateGold { Gold = role.Gold });
         }
 
-        static void AddStone(Session s, Msg_d2s_s2d_s2c_RoleInfo role, int stone)
+        internal static void AddStone(Session s, Msg_d2s_s2d_s2c_RoleInfo role, int stone)
         {
             role.Stone += stone;
             s.Send(new Msg_s2c_UpdateStone { Stone = role.Stone });
@@ -685,26 +705,50 @@ namespace GameServer
         }
 
         // A passed level (the client's report): the rewards NativeFighter showed, worked out again from the report with
-        // the battle pet's hp (the AI opponent has 300 more), the config's reward params and the EvaluateTable; the
-        // level task's award when the report meets it.
+        // the battle pet's hp (the AI opponent has 300 more).
         void CompleteTranscript(Session s, Msg_c2sCompleteTranscript msg)
         {
             Msg_d2s_s2d_s2c_RoleInfo role = s.Account.Role;
             Struct_PetInfo pet = role.Pets.Find(p => p.uid == role.currPetuid);
+            if (pet != null) Credit(s, msg, pet.hp, pet.hp + 300);
+        }
+
+        // Credits a passed level or a won match from its report with NativeFighter's scoring, the config's reward params
+        // and the EvaluateTable: exp, gold, honor, the row's random items and the level task's award when the report meets
+        // it. Returns what was credited (nothing for a loss) as the result screen shows it.
+        internal Msg_s2c_Account Credit(Session s, Msg_c2sCompleteTranscript msg, float selfMaxHp, float otherMaxHp)
+        {
+            Msg_d2s_s2d_s2c_RoleInfo role = s.Account.Role;
+            Msg_s2c_Account ret = new Msg_s2c_Account { LevelStar = 1 };
             LevelTemplate level = levelTable.Get(msg.LevelId);
-            if (!msg.isSuccess || pet == null || level == null) return;
-            float score = NativeFighter.Score(msg, pet.hp);
+            float score = NativeFighter.Score(msg, selfMaxHp);
             EvaluateTemplate e = NativeFighter.GetEvaluate(evaluateTable, (int)score);
-            if (e == null) return;
-            int honor = NativeFighter.Reward(score, Param("HonorOne"), Param("HonorTwo"), e.HonorParam);
-            AddExp(s, role, NativeFighter.Reward(score, Param("ExpOne"), Param("ExpTwo"), e.ExpParam));
-            AddGold(s, role, NativeFighter.Reward(score, Param("GoldOne"), Param("GoldTwo"), e.GoldParam));
-            s.Send(new Msg_s2c_UpdateHonor { Honor = role.Honor += honor });
+            if (!msg.isSuccess || level == null || e == null) return ret;
+            ret.LevelStar = NativeFighter.StarOfEvaluate(e.Name);
+            ret.Honor = NativeFighter.Reward(score, Param("HonorOne"), Param("HonorTwo"), e.HonorParam);
+            AddExp(s, role, ret.Exp = NativeFighter.Reward(score, Param("ExpOne"), Param("ExpTwo"), e.ExpParam));
+            AddGold(s, role, ret.GoldTotal = NativeFighter.Reward(score, Param("GoldOne"), Param("GoldTwo"), e.GoldParam));
+            s.Send(new Msg_s2c_UpdateHonor { Honor = role.Honor += ret.Honor });
             List<int> ids = GameGlobal.StringToInts(e.ItemIds);
-            for (int i = 0; i < e.ItemRandCount && ids.Count > 0; i++) AddItem(s, role, ids[random.Next(ids.Count)], 1);
+            for (int i = 0; i < e.ItemRandCount && ids.Count > 0; i++)
+            {
+                int id = ids[random.Next(ids.Count)], count;
+                AddItem(s, role, id, 1);
+                ret.Items.TryGetValue(id, out count);
+                ret.Items[id] = count + 1;
+            }
             LevelTaskTemplate task = levelTaskTable.Get(level.taskId);
-            if (NativeFighter.IsTaskFinished(task, msg, score, honor, pet.hp, pet.hp + 300))
-                Award(s, role, (EAwardType)task.AwardType, task.AwardValue, task.AwardRandIds);
+            if (!NativeFighter.IsTaskFinished(task, msg, score, ret.Honor, selfMaxHp, otherMaxHp)) return ret;
+            ret.IsFinishTask = true;
+            Award(s, role, (EAwardType)task.AwardType, task.AwardValue, task.AwardRandIds);
+            switch ((EAwardType)task.AwardType)
+            {
+                case EAwardType.EAwardType_Gold: ret.GoldTotal += task.AwardValue; break;
+                case EAwardType.EAwardType_Stone: ret.StoneTotal += task.AwardValue; break;
+                case EAwardType.EAwardType_Exp: ret.Exp += task.AwardValue; break;
+                case EAwardType.EAwardType_Honor: ret.Honor += task.AwardValue; break;
+            }
+            return ret;
         }
 
         Session Online(uint userId)
@@ -834,9 +878,11 @@ namespace GameServer
         // One of the item is spent (UseRet 0); with none left, 2 (ECommaonMsgTyoe).
         void UseItem(Session s, long uid, bool isQuick, int quickIndex)
         {
+            Struct_Item item = s.Account.Role.Items.Find(i => i.uid == uid);
             bool used = TakeItem(s, s.Account.Role, uid, 1);
             s.Send(new Msg_s2c_UseItemRet { itemUid = uid, isQuickItem = isQuick, quickIndex = quickIndex,
                 UseRet = (int)(used ? ECommaonMsgTyoe.ECT_UseSucceed : ECommaonMsgTyoe.ECT_ExpendLimit) });
+            if (used) matches.UseItem(s, itemTable.Get(item.tempid)); // in a match the item takes effect there
         }
     }
 }

@@ -24,7 +24,7 @@ public class SinglePlayerTests
     static int Value(string screen, string path)
     {
         string line = screen.Split('\n').First(l => l.StartsWith(path + ": "));
-        return int.Parse(line.Substring(path.Length + 2).Trim());
+        return (int)double.Parse(line.Substring(path.Length + 2).Trim().TrimEnd('%'), System.Globalization.CultureInfo.InvariantCulture);
     }
 
     [Fact]
@@ -51,7 +51,7 @@ public class SinglePlayerTests
             }
             game.Do("untouch");
             string screen = game.WaitFor("[UI_Account(Clone)]");
-            Assert.True(Value(screen.Replace("%", ""), Result + "obj_result/lab_area") >= 95); // the end: 5% of the grid or less left
+            Assert.True(Value(screen, Result + "obj_result/lab_area") >= 95); // the end: 5% of the grid or less left
             Assert.Contains(Result + "obj_result/lab_getNPC: 1", screen); // the level's rabbit, enclosed
             int gold = Value(screen, Result + "obj_award/lab_m_gold"), honor = Value(screen, Result + "obj_award/lab_m_honor");
             Assert.True(gold > 0);

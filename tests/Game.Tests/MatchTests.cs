@@ -1,0 +1,135 @@
+using System;
+using GameServer;
+using MsgDefine;
+using Xunit;
+
+/// <summary>Online 1v1 matches: two players paired into one match played to its result, leaving a match, a wait that times out.</summary>
+[Collection("game")]
+public class MatchTests
+{
+    const string InGame = "UIRoot/UI_InGame(Clone)/", Wait = "UIRoot/UI_waitPlayer(Clone)/", Result = "UIRoot/UI_Account(Clone)/", Top = "UIRoot/UI_NetMain(Clone)/obj_up/";
+    readonly ServerFixture server;
+    public MatchTests(ServerFixture server) { this.server = server; }
+
+    /// <summary>A new player in the hall with the guide finished (so Quick Play asks for a match), the server's role changed by seed.</summary>
+    Account Ready(GameRun game, string nick, Action<Msg_d2s_s2d_s2c_RoleInfo> seed = null)
+    {
+        Account account = Play.EnterNew(server, game, nick);
+        Play.FirstViews(game);
+        Play.Reenter(server, game, account, role =>
+        {
+            for (int i = 0; i < 4; i++) role.NewGuideFinish[i] = 1;
+            if (seed != null) seed(role);
+        });
+        return account;
+    }
+
+    /// <summary>Quick Play, past the supply shop, to the wait screen.</summary>
+    static void AskForMatch(GameRun game)
+    {
+        game.Do("click UIRoot/UI_Hall(Clone)/btn_quickPlay");
+        game.Do("wait 1");
+        game.Do("click UIRoot/UI_PreparePlay(Clone)/btn_startGame");
+    }
+
+    /// <summary>a and b asked in turn (a is the host, red, at (-5,0)); both in the match.</summary>
+    static void Match(GameRun a, GameRun b, string nickB)
+    {
+        AskForMatch(a);
+        Assert.Contains("[UI_waitPlayer(Clone)]", a.Do("wait 1"));
+        AskForMatch(b);
+        string screen = a.WaitFor(Wait + "other/lab_nickName: " + nickB);
+        Assert.Contains(Wait + "obj_task/lab_task: 占领30%的地盘", screen);
+        Assert.Contains("[UI_InGame(Clone)]", a.WaitFor("[UI_InGame(Clone)]"));
+        Assert.Contains("[UI_InGame(Clone)]", b.WaitFor("[UI_InGame(Clone)]"));
+        a.Do("wait 1");
+    }
+
+    static int Value(string screen, string path)
+    {
+        string line = Array.Find(screen.Split('\n'), l => l.StartsWith(path + ": "));
+        return (int)double.Parse(line.Substring(path.Length + 2).Trim().TrimEnd('%'), System.Globalization.CultureInfo.InvariantCulture);
+    }
+
+    [Fact]
+    public void TwoPlayersArePairedAndPlayTheMatchToTheResult()
+    {
+        using (GameRun a = new GameRun())
+        using (GameRun b = new GameRun())
+        {
+            Account accountA = Ready(a, "duizhan01", role =>
+            {
+                role.Items.Add(new Struct_Item { uid = 930001, tempid = 202, count = 3 });
+                role.QuickItem[0] = 930001;
+            });
+            Ready(b, "duizhan02");
+            Match(a, b, "duizhan02");
+            a.Do("click " + InGame + "obj_quickItems/quickItem1"); // 魔力药水, spent on the server
+            Assert.Contains(InGame + "obj_quickItems/quickItem1/lab_itemCount: 2", a.Do("wait 1"));
+            // a's line: out of the territory at (10,0), round the grid's edge, back in at (10,-5); it takes nearly all the grid.
+            a.Do("press " + InGame + "btn_draw");
+            foreach (string step in new[] { "right 4", "up 3", "left 6", "down 6", "right 6", "up 2", "left 2" })
+            {
+                a.Do("touch " + InGame + "ArrowKeys/key_" + step.Split(' ')[0]);
+                a.Do("wait " + step.Split(' ')[1]);
+            }
+            a.Do("untouch");
+            string screenA = a.WaitFor("[UI_Account(Clone)]"), screenB = b.WaitFor("[UI_Account(Clone)]");
+            Assert.True(Value(screenA, Result + "obj_result/lab_area") > 50); // a's claim of the 30x30 grid
+            Assert.Contains(Result + "obj_result/lab_getGold: 20", screenA); // both gold NPCs enclosed
+            Assert.True(Value(screenA, Result + "obj_result/lab_getNPC") >= 1);
+            int gold = Value(screenA, Result + "obj_award/lab_m_gold");
+            Assert.True(gold > 100);
+            Assert.Contains(Result + "obj_award/lab_m_gold: 0", screenB); // the loser earns nothing
+            lock (server.Accounts)
+            {
+                Assert.Equal(1000 + gold, accountA.Role.Gold);
+                Assert.Equal(2, accountA.Role.Items.Find(i => i.uid == 930001).count);
+            }
+            a.Do("click " + Result + "btn_backtoMain");
+            Assert.Contains(Top + "lab_gold: " + (1000 + gold), a.WaitFor("[UI_Hall(Clone)]"));
+        }
+    }
+
+    [Fact]
+    public void APlayerLeavingTheMatchGoesToTheHallAndTheOtherWins()
+    {
+        using (GameRun a = new GameRun())
+        using (GameRun b = new GameRun())
+        {
+            Ready(a, "duizhan03");
+            Account accountB = Ready(b, "duizhan04");
+            Match(a, b, "duizhan04");
+            a.Do("click " + InGame + "obj_setting");
+            a.Do("click UIRoot/UI_SettingInGame(Clone)/btn_escape");
+            string screenA = a.WaitFor("[UI_Hall(Clone)]");
+            Assert.DoesNotContain("[UI_InGame(Clone)]", screenA);
+            string screenB = b.WaitFor("[UI_Account(Clone)]");
+            int gold = Value(screenB, Result + "obj_award/lab_m_gold");
+            Assert.True(gold > 0);
+            lock (server.Accounts) Assert.Equal(1000 + gold, accountB.Role.Gold);
+        }
+    }
+
+    [Fact]
+    public void AWaitWithNoOpponentOffersTheIdlePlayersAndCanBeLeft()
+    {
+        using (GameRun a = new GameRun())
+        {
+            Ready(a, "duizhan05");
+            AskForMatch(a);
+            Assert.Contains("lab_message: 现在去挑战空闲玩家？", a.WaitFor("现在去挑战空闲玩家？"));
+            a.Do("click UIRoot/UI_MessageBox(Clone)/btn_left"); // 否: go on waiting
+            a.Do("click " + Wait + "btn_back");
+            Assert.Contains("[UI_Hall(Clone)]", a.WaitFor("[UI_Hall(Clone)]"));
+        }
+        using (GameRun b = new GameRun())
+        using (GameRun c = new GameRun())
+        {
+            // The player who left is no longer waiting: the next two are paired with each other.
+            Ready(b, "duizhan06");
+            Ready(c, "duizhan07");
+            Match(b, c, "duizhan07");
+        }
+    }
+}
