@@ -54,6 +54,8 @@ public class MsgLoop : MonoSingleton<MsgLoop>
 	private Action m_myRankCallBack;
 	private Action m_cacheMsgCallBack;
 	private Dictionary<int, Action> m_awardCallBacks = new Dictionary<int, Action>();
+	private Action m_onLinePlayerCallBack;
+	private uint m_askedChallengeId;
 
 	void Start()
 	{
@@ -110,6 +112,12 @@ public class MsgLoop : MonoSingleton<MsgLoop>
 		m_procs.Add(EMsgID.EmsgID_s2c_UpdateHonor, OnUpdateHonor);
 		m_procs.Add(EMsgID.EmsgID_s2c_CombatInfo, OnCombatInfo);
 		m_procs.Add(EMsgID.EmsgID_s2c_Account, OnAccount);
+		m_procs.Add(EMsgID.EmsgID_s2c_ResponseOnlineFriends, OnOnlineFriends);
+		m_procs.Add(EMsgID.EmsgID_s2c_ResponseFreePlayerList, OnFreePlayerList);
+		m_procs.Add(EMsgID.EmsgID_s2c_ResponseCanChallenge, OnResponseCanChallenge);
+		m_procs.Add(EMsgID.EmsgID_s2c_RequstChallenge, OnRequstChallenge);
+		m_procs.Add(EMsgID.EmsgID_c2s_s2c_ResponseChallenge, OnResponseChallenge);
+		m_procs.Add(EMsgID.EmsgID_s2c_ResponseCancelChallenge, OnResponseCancelChallenge);
 	}
 
 	/// <summary>
@@ -1285,11 +1293,197 @@ public class MsgLoop : MonoSingleton<MsgLoop>
 	}
 
 
-	public void GetOnlineFriendList() { throw new System.NotImplementedException(); }
-	public void GetOnLinePlayer(Action callBack) { throw new System.NotImplementedException(); }
-	public void ClientRequstChallenge(uint userId) { throw new System.NotImplementedException(); }
-	public void ClientResponeChallengeResult(uint challengeId, uint userId, string nickName, int result) { throw new System.NotImplementedException(); }
-	public void ClientRequstChallengePrepareFinish(uint challengeId) { throw new System.NotImplementedException(); }
+	/// <summary>
+	/// The hall's challenge button: the online friends open the challenge list.
+	/// </summary>
+	public void GetOnlineFriendList()
+	{
+		Send(new Msg_c2s_RequstOnlineFriends());
+	}
+
+	private bool OnOnlineFriends(MsgUsn usn)
+	{
+		Msg_s2c_ResponseOnlineFriends msg = new Msg_s2c_ResponseOnlineFriends();
+		msg.Usn(usn);
+		Singleton<GameInfo>.Instance.PlayerRole.friendOnlineRankList = msg.FriendsList;
+		MonoSingleton<UIManager>.Instance.GetUI<UIChallengFriend>("UI_ChallengFriend").InitUIChallengFriend();
+		MonoSingleton<UIManager>.Instance.ShowUI<UIChallengFriend>("UI_ChallengFriend");
+		MonoSingleton<UIManager>.Instance.UnLoadUI("UI_Hall");
+		return true;
+	}
+
+	/// <summary>
+	/// The idle online players (not in a match or a challenge), for the list offered when a match wait runs out.
+	/// </summary>
+	public void GetOnLinePlayer(Action callBack)
+	{
+		m_onLinePlayerCallBack = callBack;
+		Send(new Msg_c2s_RequstFreePlayerList());
+	}
+
+	private bool OnFreePlayerList(MsgUsn usn)
+	{
+		Msg_s2c_ResponseFreePlayerList msg = new Msg_s2c_ResponseFreePlayerList();
+		msg.Usn(usn);
+		Singleton<GameInfo>.Instance.PlayerRole.OnLineRandomPlayerList = msg.list;
+		if (m_onLinePlayerCallBack != null)
+		{
+			Action callBack = m_onLinePlayerCallBack;
+			m_onLinePlayerCallBack = null;
+			callBack();
+		}
+		return true;
+	}
+
+	/// <summary>
+	/// The server answers whether the player can be asked. MatchType is Challenge from here (the callers set it
+	/// too); a cancel before the answer sets it back, which the answer checks.
+	/// </summary>
+	public void ClientRequstChallenge(uint userId)
+	{
+		FighterManager.MatchType = EMatchType.EmatchType_Challenge;
+		FighterManager.CurrChallengeTarget = userId;
+		Msg_c2s_RequstChallenge msg = new Msg_c2s_RequstChallenge();
+		msg.target = userId;
+		Send(msg);
+	}
+
+	/// <summary>
+	/// challengeRet 1: the player is asked and the challenger waits in a box that can cancel (the one UIAccount's
+	/// rematch shows at once; UIMessageBox is one panel, so showing it here again is not a second box). 0: the player
+	/// is not online; 2: the player is in a match or another challenge.
+	/// </summary>
+	private bool OnResponseCanChallenge(MsgUsn usn)
+	{
+		Msg_s2c_ResponseCanChallenge msg = new Msg_s2c_ResponseCanChallenge();
+		msg.Usn(usn);
+		if (msg.challengeRet != 1)
+		{
+			FighterManager.CancleChallenge();
+			MonoSingleton<UIManager>.Instance.UnLoadUI("UI_MessageBox");
+			MonoSingleton<UIManager>.Instance.GetUI<UINotice>("UI_Notice").ShowNotice(msg.challengeRet == 0 ? "对方不在线，无法挑战" : "对方正在游戏中，请稍后再试");
+			return true;
+		}
+		FighterManager.ResponseCreateChallenge(msg);
+		if (FighterManager.MatchType != EMatchType.EmatchType_Challenge)
+		{
+			// Cancelled before this reply, when there was no challenge id to cancel yet.
+			FighterManager.ClientCancleChallenge();
+			FighterManager.CancleChallenge();
+			return true;
+		}
+		MonoSingleton<UIManager>.Instance.GetUI<UIMessageBox>("UI_MessageBox").ShowMessageBox("提示", "好友正在考虑中，请稍等...", "取消挑战", OnCancelMyChallenge);
+		return true;
+	}
+
+	private void OnCancelMyChallenge()
+	{
+		FighterManager.ClientCancleChallenge();
+		FighterManager.CancleChallenge();
+	}
+
+	/// <summary>
+	/// A challenge for this player: a box to accept or refuse it. A player who blocks challenges (the Setting
+	/// screen's choice) or is in a battle refuses at once, and the current challenge is kept.
+	/// </summary>
+	private bool OnRequstChallenge(MsgUsn usn)
+	{
+		Msg_s2c_RequstChallenge msg = new Msg_s2c_RequstChallenge();
+		msg.Usn(usn);
+		if (Singleton<GameInfo>.Instance.user.noChallenge || FighterManager.IsShieldChallenge || FighterManager.CurrFighter != null)
+		{
+			ClientResponeChallengeResult(msg.challengeId, msg.requstUserid, msg.requstNickName, 0);
+			return true;
+		}
+		FighterManager.RequstCreateCallenge(msg);
+		m_askedChallengeId = msg.challengeId;
+		GameChallenge challenge = FighterManager.CurrChallenge;
+		MonoSingleton<UIManager>.Instance.GetUI<UIMessageBox>("UI_MessageBox").ShowMessageBox("提示", msg.requstNickName + "向您发起挑战，是否接受？", "拒绝", challenge.RefusedCallBack, "接受", challenge.AcceptCallBack);
+		return true;
+	}
+
+	/// <summary>
+	/// result 1 accepts, 0 refuses; userId and nickName are the challenger's. The server sends it on to the
+	/// challenger.
+	/// </summary>
+	public void ClientResponeChallengeResult(uint challengeId, uint userId, string nickName, int result)
+	{
+		m_askedChallengeId = 0;
+		Msg_c2s_s2c_ResponseChallenge msg = new Msg_c2s_s2c_ResponseChallenge();
+		msg.challengeId = challengeId;
+		msg.responseUserid = userId;
+		msg.responseNickName = nickName;
+		msg.responseChallengeRet = result;
+		Send(msg);
+	}
+
+	/// <summary>
+	/// The challenged player's answer: accepted, the challenger prepares as the challenged one does
+	/// (GameChallenge.AcceptCallBack); refused, a box says so.
+	/// </summary>
+	private bool OnResponseChallenge(MsgUsn usn)
+	{
+		Msg_c2s_s2c_ResponseChallenge msg = new Msg_c2s_s2c_ResponseChallenge();
+		msg.Usn(usn);
+		if (FighterManager.CurrChallenge == null || FighterManager.CurrChallenge.ChallengeId != msg.challengeId)
+		{
+			return true;
+		}
+		if (msg.responseChallengeRet != 1)
+		{
+			FighterManager.CancleChallenge();
+			MonoSingleton<UIManager>.Instance.GetUI<UIMessageBox>("UI_MessageBox").ShowMessageBox("提示", msg.responseNickName + "拒绝了您的挑战", "确定", null);
+			return true;
+		}
+		FighterManager.MatchType = EMatchType.EmatchType_Challenge;
+		MonoSingleton<UIManager>.Instance.UnLoadAllButNetMain();
+		MonoSingleton<UIManager>.Instance.GetUI<UIPreparePlay>("UI_PreparePlay").InitPreparePlay();
+		return true;
+	}
+
+	/// <summary>
+	/// Both sides get it. The other side cancelled (or left): an unanswered request's box closes; a waiting
+	/// challenger, or both after an accept, go back to the hall. Our own cancel (GameChallenge.CancleChallenge has
+	/// ended the challenge match type) only clears the challenge.
+	/// </summary>
+	private bool OnResponseCancelChallenge(MsgUsn usn)
+	{
+		Msg_s2c_ResponseCancelChallenge msg = new Msg_s2c_ResponseCancelChallenge();
+		msg.Usn(usn);
+		GameChallenge challenge = FighterManager.CurrChallenge;
+		if (challenge == null || challenge.ChallengeId != msg.challegeid || FighterManager.CurrFighter != null)
+		{
+			return true;
+		}
+		if (m_askedChallengeId == msg.challegeid)
+		{
+			m_askedChallengeId = 0;
+			MonoSingleton<UIManager>.Instance.UnLoadUI("UI_MessageBox");
+		}
+		else if (FighterManager.MatchType == EMatchType.EmatchType_Challenge)
+		{
+			challenge.OnOpponentCancleChanllege();
+		}
+		else
+		{
+			FighterManager.CancleChallenge();
+			return true;
+		}
+		FighterManager.CancleChallenge();
+		MonoSingleton<UIManager>.Instance.GetUI<UINotice>("UI_Notice").ShowNotice(challenge.OpponentNickName + "取消了挑战");
+		return true;
+	}
+
+	/// <summary>
+	/// The prepare screen's start in a challenge; when both have started, the server pairs them and the match
+	/// goes on as a matched one (Msg_s2c_CombatInfo).
+	/// </summary>
+	public void ClientRequstChallengePrepareFinish(uint challengeId)
+	{
+		Msg_c2s_RequstChallengePrepareFinish msg = new Msg_c2s_RequstChallengePrepareFinish();
+		msg.challegeid = challengeId;
+		Send(msg);
+	}
 
 	/// <summary>
 	/// Asks the server for an opponent; UIPreparePlay.StartGame has put up the wait screen.

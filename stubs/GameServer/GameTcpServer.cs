@@ -64,6 +64,7 @@ namespace GameServer
         readonly HashSet<string> giftsTaken = new HashSet<string>();
         public readonly Billing Billing;
         readonly Matches matches;
+        readonly Challenges challenges;
 
         public GameTcpServer(Accounts accounts, int port, Billing billing)
         {
@@ -128,6 +129,14 @@ namespace GameServer
             handlers[EMsgID.EmsgID_c2s_RemoveSkillEffect] = (s, usn) => { }; // a hit leaves nothing to take back
             handlers[EMsgID.EmsgID_c2s_IsWantReborn] = (s, usn) => matches.Reborn(s, Wire.Read<Msg_c2s_IsWantReborn>(usn).isReorn);
             handlers[EMsgID.EmsgID_c2s_s2c_CancelCombat] = (s, usn) => matches.Leave(s, true);
+            // Friend challenges and the lists to pick from (Challenge.cs).
+            challenges = new Challenges(this, matches);
+            handlers[EMsgID.EmsgID_c2s_RequstOnlineFriends] = (s, usn) => challenges.OnlineFriends(s);
+            handlers[EMsgID.EmsgID_c2s_RequstFreePlayerList] = (s, usn) => challenges.FreePlayers(s);
+            handlers[EMsgID.EmsgID_c2s_RequstChallenge] = (s, usn) => challenges.Request(s, Wire.Read<Msg_c2s_RequstChallenge>(usn).target);
+            handlers[EMsgID.EmsgID_c2s_s2c_ResponseChallenge] = (s, usn) => challenges.Response(s, Wire.Read<Msg_c2s_s2c_ResponseChallenge>(usn));
+            handlers[EMsgID.EmsgID_c2s_RequstCancelChallenge] = (s, usn) => challenges.Cancel(s, Wire.Read<Msg_c2s_RequstCancelChallenge>(usn).challengeId);
+            handlers[EMsgID.EmsgID_c2s_RequstChallengePrepareFinish] = (s, usn) => challenges.PrepareFinish(s, Wire.Read<Msg_c2s_RequstChallengePrepareFinish>(usn).challegeid);
         }
 
         internal static float Param(string key)
@@ -198,7 +207,11 @@ namespace GameServer
             catch (Exception e) when (e is IOException || e is ObjectDisposedException || e is EndOfStreamException) { }
             catch (Exception e) { Console.Error.WriteLine("game server: " + e); }
             lock (sessions) sessions.Remove(s);
-            lock (accounts) matches.Leave(s, false);
+            lock (accounts)
+            {
+                matches.Leave(s, false);
+                challenges.Drop(s);
+            }
             s.Client.Close();
         }
 
@@ -308,7 +321,7 @@ namespace GameServer
         }
 
         // Every role by honor, highest first (equal honor: the older account first).
-        List<Struct_s2c_UserRankingInfo> Ranking()
+        internal List<Struct_s2c_UserRankingInfo> Ranking()
         {
             List<Account> all = accounts.All().FindAll(a => a.Role != null);
             all.Sort((a, b) => a.Role.Honor != b.Role.Honor ? b.Role.Honor.CompareTo(a.Role.Honor) : a.Id.CompareTo(b.Id));
@@ -751,7 +764,7 @@ namespace GameServer
             return ret;
         }
 
-        Session Online(uint userId)
+        internal Session Online(uint userId)
         {
             lock (sessions) return sessions.Find(x => x.Account != null && x.Account.Id == userId);
         }

@@ -116,8 +116,15 @@ namespace GameServer
             End(p.Match, p.Opponent);
         }
 
-        // The host (first in the queue) is red, the other blue; each gets its opponent, the level and its task.
-        void Pair(Session a, Session b)
+        // In the queue or in a match that is not over.
+        public bool Busy(Session s)
+        {
+            return waiting.Contains(s) || Of(s) != null;
+        }
+
+        // The host (first in the queue, or the challenger) is red, the other blue; each gets its opponent, the level and
+        // its task.
+        public void Pair(Session a, Session b)
         {
             List<LevelTemplate> levels = new List<LevelTemplate>(Array.FindAll(levelTable.Datas, l => l.IsTranscript == 0 && l.ID != (int)guideLevel));
             if (levels.Count == 0) return;
