@@ -103,4 +103,18 @@ public class Npc_Animal : Npc_base {
             transform.LookAt(new Vector3(x, transform.position.y,z));
         }
     }
+
+    /// <summary>
+    /// The pet of the side opposite to the one that enclosed it: blue (the player) aims at the
+    /// other pet, red at the player's pet.
+    /// </summary>
+    protected PetControlBase GetTargetPet()
+    {
+        Fighter fighter = FighterManager.CurrFighter;
+        if (fighter == null)
+        {
+            return null;
+        }
+        return m_camp == ECAMP.ECAMP_BLUE ? (PetControlBase)fighter.OtherCtl : fighter.MainCtl;
+    }
 }

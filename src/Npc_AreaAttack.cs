@@ -103,14 +103,4 @@ public class Npc_AreaAttack : Npc_Animal
             }
         }
     }
-
-    private PetControlBase GetTargetPet()
-    {
-        Fighter fighter = FighterManager.CurrFighter;
-        if (fighter == null)
-        {
-            return null;
-        }
-        return m_camp == ECAMP.ECAMP_BLUE ? (PetControlBase)fighter.OtherCtl : fighter.MainCtl;
-    }
 }

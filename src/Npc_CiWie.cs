@@ -38,18 +38,4 @@ public class Npc_CiWie : Npc_Animal
         }
         return false;
     }
-
-    /// <summary>
-    /// The pet of the side opposite to the one that enclosed it: blue (the player) aims at the
-    /// other pet, red at the player's pet.
-    /// </summary>
-    private PetControlBase GetTargetPet()
-    {
-        Fighter fighter = FighterManager.CurrFighter;
-        if (fighter == null)
-        {
-            return null;
-        }
-        return m_camp == ECAMP.ECAMP_BLUE ? (PetControlBase)fighter.OtherCtl : fighter.MainCtl;
-    }
 }

@@ -95,14 +95,4 @@ public class Npc_DouDou : Npc_Animal
         }
         return false;
     }
-
-    protected PetControlBase GetTargetPet()
-    {
-        Fighter fighter = FighterManager.CurrFighter;
-        if (fighter == null)
-        {
-            return null;
-        }
-        return m_camp == ECAMP.ECAMP_BLUE ? (PetControlBase)fighter.OtherCtl : fighter.MainCtl;
-    }
 }
