@@ -11,18 +11,12 @@ public class ChallengeTests
     readonly ServerFixture server;
     public ChallengeTests(ServerFixture server) { this.server = server; }
 
-    /// <summary>A new player in the hall with the guide finished.</summary>
-    Account Ready(GameRun game, string nick)
+    /// <summary>Two new players, friends with the guide finished, in their halls; returns their accounts.</summary>
+    Account[] Friends(GameRun a, string nickA, GameRun b, string nickB)
     {
-        Account account = Play.EnterNew(server, game, nick);
-        Play.FirstViews(game);
-        Play.Reenter(server, game, account, role => { for (int i = 0; i < 4; i++) role.NewGuideFinish[i] = 1; });
-        return account;
-    }
-
-    void Friends(Account a, Account b)
-    {
-        lock (server.Accounts) { a.Role.Friends.Add(b.Id); b.Role.Friends.Add(a.Id); }
+        Account accountA = Play.EnterGuideDone(server, a, nickA), accountB = Play.EnterGuideDone(server, b, nickB);
+        lock (server.Accounts) { accountA.Role.Friends.Add(accountB.Id); accountB.Role.Friends.Add(accountA.Id); }
+        return new[] { accountA, accountB };
     }
 
     /// <summary>a challenges its friend from the challenge list; b sees the challenge box.</summary>
@@ -53,8 +47,7 @@ public class ChallengeTests
         using (GameRun a = new GameRun())
         using (GameRun b = new GameRun())
         {
-            Account accountA = Ready(a, "tiaozhan11"), accountB = Ready(b, "tiaozhan12");
-            Friends(accountA, accountB);
+            Friends(a, "tiaozhan11", b, "tiaozhan12");
             ChallengeFriend(a, b, "tiaozhan12");
             a.Do("click " + Box + "btn_middle"); // 取消挑战
             string screen = b.WaitFor("取消了挑战");
@@ -69,8 +62,7 @@ public class ChallengeTests
         using (GameRun a = new GameRun())
         using (GameRun b = new GameRun())
         {
-            Account accountA = Ready(a, "tiaozhan13"), accountB = Ready(b, "tiaozhan14");
-            Friends(accountA, accountB);
+            Friends(a, "tiaozhan13", b, "tiaozhan14");
             ChallengeFriend(a, b, "tiaozhan14");
             b.Do("click " + Box + "btn_left"); // 拒绝
             Assert.Contains("tiaozhan14拒绝了您的挑战", a.WaitFor("拒绝了您的挑战"));
@@ -87,8 +79,8 @@ public class ChallengeTests
         using (GameRun a = new GameRun())
         using (GameRun b = new GameRun())
         {
-            Ready(a, "tiaozhan15");
-            Ready(b, "tiaozhan16");
+            Play.EnterGuideDone(server, a, "tiaozhan15");
+            Play.EnterGuideDone(server, b, "tiaozhan16");
             a.Do("click UIRoot/UI_Hall(Clone)/btn_quickPlay");
             a.Do("wait 1");
             a.Do("click UIRoot/UI_PreparePlay(Clone)/btn_startGame");
@@ -108,18 +100,17 @@ public class ChallengeTests
         using (GameRun a = new GameRun())
         using (GameRun b = new GameRun())
         {
-            Account accountA = Ready(a, "tiaozhan17"), accountB = Ready(b, "tiaozhan18");
-            Friends(accountA, accountB);
+            Account[] accounts = Friends(a, "tiaozhan17", b, "tiaozhan18");
             ChallengeFriend(a, b, "tiaozhan18");
             AcceptIntoMatch(a, b);
-            lock (server.Accounts) { accountA.Role.Friends.Clear(); accountB.Role.Friends.Clear(); }
+            lock (server.Accounts) { accounts[0].Role.Friends.Clear(); accounts[1].Role.Friends.Clear(); }
             a.Do("click " + InGame + "obj_setting"); // a leaves: b wins
             a.Do("click UIRoot/UI_SettingInGame(Clone)/btn_escape");
             a.WaitFor("[UI_Hall(Clone)]");
             b.WaitFor("[UI_Account(Clone)]");
             b.Do("click UIRoot/UI_Account(Clone)/btn_addFriend");
             Assert.Contains("添加好友成功", b.WaitFor("添加好友成功"));
-            lock (server.Accounts) Assert.Contains(accountA.Id, accountB.Role.Friends);
+            lock (server.Accounts) Assert.Contains(accounts[0].Id, accounts[1].Role.Friends);
             b.Do("click UIRoot/UI_Account(Clone)/btn_again");
             Assert.Contains("tiaozhan18向您发起挑战，是否接受？", a.WaitFor("向您发起挑战"));
         }
@@ -131,8 +122,7 @@ public class ChallengeTests
         using (GameRun a = new GameRun())
         using (GameRun b = new GameRun())
         {
-            Account accountA = Ready(a, "tiaozhan19"), accountB = Ready(b, "tiaozhan20");
-            Friends(accountA, accountB);
+            Friends(a, "tiaozhan19", b, "tiaozhan20");
             ChallengeFriend(a, b, "tiaozhan20");
             AcceptIntoMatch(a, b);
             a.Do("click " + InGame + "btn_msg");

@@ -118,4 +118,39 @@ public static class Play
         game.Do("click UIRoot/UI_MainMenu(Clone)/btn_start");
         FirstViews(game);
     }
+
+    /// <summary>A new player in the hall with the guide finished (so Quick Play asks for a match), the server's role changed by seed.</summary>
+    public static Account EnterGuideDone(ServerFixture server, GameRun game, string nick, Action<MsgDefine.Msg_d2s_s2d_s2c_RoleInfo> seed = null)
+    {
+        Account account = EnterNew(server, game, nick);
+        FirstViews(game);
+        Reenter(server, game, account, role =>
+        {
+            for (int i = 0; i < 4; i++) role.NewGuideFinish[i] = 1;
+            if (seed != null) seed(role);
+        });
+        return account;
+    }
+
+    /// <summary>
+    /// With the draw button held, from inside the ±10 territory of a ±15 grid: right for firstRight seconds (out at
+    /// (10,0) to the grid's edge), round the edge and back in at (10,-5); the line takes nearly all the grid.
+    /// </summary>
+    public static void DrawRound(GameRun game, int firstRight)
+    {
+        game.Do("press UIRoot/UI_InGame(Clone)/btn_draw");
+        foreach (string step in new[] { "right " + firstRight, "up 3", "left 6", "down 6", "right 6", "up 2", "left 2" })
+        {
+            game.Do("touch UIRoot/UI_InGame(Clone)/ArrowKeys/key_" + step.Split(' ')[0]);
+            game.Do("wait " + step.Split(' ')[1]);
+        }
+        game.Do("untouch");
+    }
+
+    /// <summary>The number a label at path shows (a trailing % dropped, decimals cut).</summary>
+    public static int Number(string screen, string path)
+    {
+        string line = Array.Find(screen.Split('\n'), l => l.StartsWith(path + ": "));
+        return (int)double.Parse(line.Substring(path.Length + 2).Trim().TrimEnd('%'), System.Globalization.CultureInfo.InvariantCulture);
+    }
 }

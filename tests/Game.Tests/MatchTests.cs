@@ -11,19 +11,6 @@ public class MatchTests
     readonly ServerFixture server;
     public MatchTests(ServerFixture server) { this.server = server; }
 
-    /// <summary>A new player in the hall with the guide finished (so Quick Play asks for a match), the server's role changed by seed.</summary>
-    Account Ready(GameRun game, string nick, Action<Msg_d2s_s2d_s2c_RoleInfo> seed = null)
-    {
-        Account account = Play.EnterNew(server, game, nick);
-        Play.FirstViews(game);
-        Play.Reenter(server, game, account, role =>
-        {
-            for (int i = 0; i < 4; i++) role.NewGuideFinish[i] = 1;
-            if (seed != null) seed(role);
-        });
-        return account;
-    }
-
     /// <summary>Quick Play, past the supply shop, to the wait screen.</summary>
     static void AskForMatch(GameRun game)
     {
@@ -45,40 +32,27 @@ public class MatchTests
         a.Do("wait 1");
     }
 
-    static int Value(string screen, string path)
-    {
-        string line = Array.Find(screen.Split('\n'), l => l.StartsWith(path + ": "));
-        return (int)double.Parse(line.Substring(path.Length + 2).Trim().TrimEnd('%'), System.Globalization.CultureInfo.InvariantCulture);
-    }
-
     [Fact]
     public void TwoPlayersArePairedAndPlayTheMatchToTheResult()
     {
         using (GameRun a = new GameRun())
         using (GameRun b = new GameRun())
         {
-            Account accountA = Ready(a, "duizhan01", role =>
+            Account accountA = Play.EnterGuideDone(server, a, "duizhan01", role =>
             {
                 role.Items.Add(new Struct_Item { uid = 930001, tempid = 202, count = 3 });
                 role.QuickItem[0] = 930001;
             });
-            Ready(b, "duizhan02");
+            Play.EnterGuideDone(server, b, "duizhan02");
             Match(a, b, "duizhan02");
             a.Do("click " + InGame + "obj_quickItems/quickItem1"); // 魔力药水, spent on the server
             Assert.Contains(InGame + "obj_quickItems/quickItem1/lab_itemCount: 2", a.Do("wait 1"));
-            // a's line: out of the territory at (10,0), round the grid's edge, back in at (10,-5); it takes nearly all the grid.
-            a.Do("press " + InGame + "btn_draw");
-            foreach (string step in new[] { "right 4", "up 3", "left 6", "down 6", "right 6", "up 2", "left 2" })
-            {
-                a.Do("touch " + InGame + "ArrowKeys/key_" + step.Split(' ')[0]);
-                a.Do("wait " + step.Split(' ')[1]);
-            }
-            a.Do("untouch");
+            Play.DrawRound(a, 4); // from (-5,0); a's line takes nearly all the grid
             string screenA = a.WaitFor("[UI_Account(Clone)]"), screenB = b.WaitFor("[UI_Account(Clone)]");
-            Assert.True(Value(screenA, Result + "obj_result/lab_area") > 50); // a's claim of the 30x30 grid
+            Assert.True(Play.Number(screenA, Result + "obj_result/lab_area") > 50); // a's claim of the 30x30 grid
             Assert.Contains(Result + "obj_result/lab_getGold: 20", screenA); // both gold NPCs enclosed
-            Assert.True(Value(screenA, Result + "obj_result/lab_getNPC") >= 1);
-            int gold = Value(screenA, Result + "obj_award/lab_m_gold");
+            Assert.True(Play.Number(screenA, Result + "obj_result/lab_getNPC") >= 1);
+            int gold = Play.Number(screenA, Result + "obj_award/lab_m_gold");
             Assert.True(gold > 100);
             Assert.Contains(Result + "obj_award/lab_m_gold: 0", screenB); // the loser earns nothing
             lock (server.Accounts)
@@ -97,15 +71,15 @@ public class MatchTests
         using (GameRun a = new GameRun())
         using (GameRun b = new GameRun())
         {
-            Ready(a, "duizhan03");
-            Account accountB = Ready(b, "duizhan04");
+            Play.EnterGuideDone(server, a, "duizhan03");
+            Account accountB = Play.EnterGuideDone(server, b, "duizhan04");
             Match(a, b, "duizhan04");
             a.Do("click " + InGame + "obj_setting");
             a.Do("click UIRoot/UI_SettingInGame(Clone)/btn_escape");
             string screenA = a.WaitFor("[UI_Hall(Clone)]");
             Assert.DoesNotContain("[UI_InGame(Clone)]", screenA);
             string screenB = b.WaitFor("[UI_Account(Clone)]");
-            int gold = Value(screenB, Result + "obj_award/lab_m_gold");
+            int gold = Play.Number(screenB, Result + "obj_award/lab_m_gold");
             Assert.True(gold > 0);
             lock (server.Accounts) Assert.Equal(1000 + gold, accountB.Role.Gold);
         }
@@ -116,7 +90,7 @@ public class MatchTests
     {
         using (GameRun a = new GameRun())
         {
-            Ready(a, "duizhan05");
+            Play.EnterGuideDone(server, a, "duizhan05");
             AskForMatch(a);
             Assert.Contains("lab_message: 现在去挑战空闲玩家？", a.WaitFor("现在去挑战空闲玩家？"));
             a.Do("click UIRoot/UI_MessageBox(Clone)/btn_left"); // 否: go on waiting
@@ -127,8 +101,8 @@ public class MatchTests
         using (GameRun c = new GameRun())
         {
             // The player who left is no longer waiting: the next two are paired with each other.
-            Ready(b, "duizhan06");
-            Ready(c, "duizhan07");
+            Play.EnterGuideDone(server, b, "duizhan06");
+            Play.EnterGuideDone(server, c, "duizhan07");
             Match(b, c, "duizhan07");
         }
     }

@@ -7,7 +7,7 @@ using Xunit;
 [Collection("game")]
 public class SinglePlayerTests
 {
-    const string InGame = "UIRoot/UI_InGame(Clone)/", Keys = InGame + "ArrowKeys/", Result = "UIRoot/UI_Account(Clone)/", Top = "UIRoot/UI_NetMain(Clone)/obj_up/";
+    const string InGame = "UIRoot/UI_InGame(Clone)/", Result = "UIRoot/UI_Account(Clone)/", Top = "UIRoot/UI_NetMain(Clone)/obj_up/";
     readonly ServerFixture server;
     public SinglePlayerTests(ServerFixture server) { this.server = server; }
 
@@ -19,12 +19,6 @@ public class SinglePlayerTests
         game.Do("click UIRoot/UI_TrialGame(Clone)/panel_content/10/btn_play");
         game.WaitFor("[UI_InGame(Clone)]");
         game.Do("wait 1");
-    }
-
-    static int Value(string screen, string path)
-    {
-        string line = screen.Split('\n').First(l => l.StartsWith(path + ": "));
-        return (int)double.Parse(line.Substring(path.Length + 2).Trim().TrimEnd('%'), System.Globalization.CultureInfo.InvariantCulture);
     }
 
     [Fact]
@@ -42,18 +36,11 @@ public class SinglePlayerTests
             StartLevel(game);
             game.Do("click " + InGame + "obj_quickItems/quickItem1"); // 魔力药水
             Assert.Contains(InGame + "obj_quickItems/quickItem1/lab_itemCount: 2", game.Do("wait 1"));
-            // Held draw button: out of the territory at (10,0), round the grid's edge, back in at (10,-5).
-            game.Do("press " + InGame + "btn_draw");
-            foreach (string step in new[] { "right 3", "up 3", "left 6", "down 6", "right 6", "up 2", "left 2" })
-            {
-                game.Do("touch " + Keys + "key_" + step.Split(' ')[0]);
-                game.Do("wait " + step.Split(' ')[1]);
-            }
-            game.Do("untouch");
+            Play.DrawRound(game, 3); // from (0,0)
             string screen = game.WaitFor("[UI_Account(Clone)]");
-            Assert.True(Value(screen, Result + "obj_result/lab_area") >= 95); // the end: 5% of the grid or less left
+            Assert.True(Play.Number(screen, Result + "obj_result/lab_area") >= 95); // the end: 5% of the grid or less left
             Assert.Contains(Result + "obj_result/lab_getNPC: 1", screen); // the level's rabbit, enclosed
-            int gold = Value(screen, Result + "obj_award/lab_m_gold"), honor = Value(screen, Result + "obj_award/lab_m_honor");
+            int gold = Play.Number(screen, Result + "obj_award/lab_m_gold"), honor = Play.Number(screen, Result + "obj_award/lab_m_honor");
             Assert.True(gold > 0);
             lock (server.Accounts)
             {
