@@ -491,7 +491,7 @@ public class MainPetControl : PetControlBase
 					msgLine.EndPos = GameGlobal.Vector3ToMsgVector2(line.EndPos);
 					msg.Lines.Add(msgLine);
 				}
-				Send(msg);
+				MonoSingleton<MsgLoop>.Instance.Send(msg);
 			}
 			else
 			{
@@ -509,7 +509,7 @@ public class MainPetControl : PetControlBase
 			MsgSynNewLine msg = new MsgSynNewLine();
 			msg.StartPos = GameGlobal.Vector3ToMsgVector2(start);
 			msg.EndPos = GameGlobal.Vector3ToMsgVector2(end);
-			Send(msg);
+			MonoSingleton<MsgLoop>.Instance.Send(msg);
 		}
 	}
 
@@ -522,7 +522,7 @@ public class MainPetControl : PetControlBase
 		base.RemoveLine();
 		if (IsOnline)
 		{
-			Send(new MsgSynRemoveLine());
+			MonoSingleton<MsgLoop>.Instance.Send(new MsgSynRemoveLine());
 		}
 	}
 
@@ -540,7 +540,7 @@ public class MainPetControl : PetControlBase
 		}
 		if (hadLine && IsOnline)
 		{
-			Send(new MsgSynClearLine());
+			MonoSingleton<MsgLoop>.Instance.Send(new MsgSynClearLine());
 		}
 	}
 
@@ -557,13 +557,6 @@ public class MainPetControl : PetControlBase
 
 	#region network
 
-	protected static void Send(MsgBase msg)
-	{
-		MsgSn sn = MonoSingleton<MsgLoop>.Instance.SmallMsgSn;
-		msg.Sn(sn);
-		MonoSingleton<MsgLoop>.Instance.Send(sn.GetMsg(), sn.CalcLen());
-	}
-
 	/// <summary>
 	/// elemType 0 is a pet; the other client moves its opponent's pet with it.
 	/// </summary>
@@ -575,7 +568,7 @@ public class MainPetControl : PetControlBase
 		msg.elemId = 0;
 		msg.dir = GameGlobal.Vector3ToMsgVector2(m_dir);
 		msg.speed = m_currSpeed;
-		Send(msg);
+		MonoSingleton<MsgLoop>.Instance.Send(msg);
 	}
 
 	public override void SendStopMove()
@@ -584,7 +577,7 @@ public class MainPetControl : PetControlBase
 		msg.elemType = 0;
 		msg.elemId = 0;
 		msg.pos = GameGlobal.Vector3ToMsgVector2(CurrPos);
-		Send(msg);
+		MonoSingleton<MsgLoop>.Instance.Send(msg);
 	}
 
 	#endregion

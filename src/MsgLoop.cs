@@ -158,7 +158,10 @@ public class MsgLoop : MonoSingleton<MsgLoop>
 		}
 	}
 
-	private void Send(MsgBase msg)
+	/// <summary>
+	/// One message through the small buffer (the fights send theirs this way too).
+	/// </summary>
+	public void Send(MsgBase msg)
 	{
 		MsgSn sn = SmallMsgSn;
 		msg.Sn(sn);

@@ -280,9 +280,7 @@ public class NativeFighter : Fighter
         LevelTaskTemplate task = m_template.taskId == 0 || GameTables.levelTaskTable == null ? null : GameTables.levelTaskTable.Get(m_template.taskId);
         bool taskResult = msg.isSuccess && IsTaskFinished(task, msg, score, honor, selfMaxHp, otherMaxHp);
 
-        MsgSn msgSn = MonoSingleton<MsgLoop>.Instance.SmallMsgSn;
-        msg.Sn(msgSn);
-        MonoSingleton<MsgLoop>.Instance.Send(msgSn.GetMsg(), msgSn.CalcLen());
+        MonoSingleton<MsgLoop>.Instance.Send(msg);
 
         MonoSingleton<UIManager>.Instance.UnLoadUI("UI_Account");
         MonoSingleton<UIManager>.Instance.GetUI<UIAccount>("UI_Account").InitUIAccount(msg.isSuccess, taskResult, levelStar, (int)msg.selfHp, (int)(otherMaxHp - msg.oppentHp), AreaPersent(), (int)msg.time, m_collectionGold, msg.npcCount, msg.buildingCount, msg.magicCount, items, exp, gold, honor, 0, UIAccount.EAccountType.inSinglePlay, m_template.ID);

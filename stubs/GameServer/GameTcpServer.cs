@@ -139,9 +139,11 @@ namespace GameServer
             handlers[EMsgID.EmsgID_c2s_RequstChallengePrepareFinish] = (s, usn) => challenges.PrepareFinish(s, Wire.Read<Msg_c2s_RequstChallengePrepareFinish>(usn).challegeid);
         }
 
+        static readonly string[] ConfigLines = ((TextAsset)Resources.Load("Config/GameConfig")).text.Split('\n');
+
         internal static float Param(string key)
         {
-            foreach (string line in ((TextAsset)Resources.Load("Config/GameConfig")).text.Split('\n'))
+            foreach (string line in ConfigLines)
                 if (line.StartsWith(key + "=")) return float.Parse(line.Substring(key.Length + 1).Split(' ')[0].Trim());
             return 0;
         }
