@@ -136,7 +136,7 @@ public class UIAccount : DevelopEngine.UIBase
         lab_damage.text = damage.ToString();
         // Rounding to 4 places before scaling keeps the label to two decimals: 0.123456 becomes
         // 0.1235 and shows as 12.35%.
-        lab_area.text = (Math.Round(areaPersent, 4) * 100).ToString() + "%";
+        lab_area.text = (Math.Round(areaPersent, 4) * 100).ToString("G15") + "%"; // 15 digits, as Mono prints a double
         // The cast assumes a non-negative time; a negative value would wrap to a huge unsigned
         // number.
         lab_costTime.text = ToolsBasic.FormatTime((uint)constTime);
