@@ -138,7 +138,7 @@ public class GameHost
 		if (slider != null) return " [slider] " + slider.sliderValue.ToString("0.##", CultureInfo.InvariantCulture);
 		UILabel label = go.GetComponent<UILabel>();
 		if (label != null && label.enabled && label.text.Length > 0) return ": " + label.processedText.Replace("\n", " / ");
-		if (go.GetComponent<Collider>() != null) return " [button]";
+		if (UITouch.Hits(go)) return " [button]";
 		return null;
 	}
 

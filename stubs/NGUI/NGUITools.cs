@@ -90,7 +90,8 @@ public static class NGUIMath
 /// <summary>
 /// What UICamera sends to a touched object: OnPress(true) (and OnSelect to the newly pressed
 /// object), OnDrag while it moves, OnPress(false), then OnClick and, within 0.25 s of the last
-/// click on the same object, OnDoubleClick. Only active objects receive events.
+/// click on the same object, OnDoubleClick. Only active objects receive events, and a touch
+/// reaches only what UICamera's raycast hits: an active object with an enabled collider.
 /// </summary>
 public static class UITouch
 {
@@ -103,8 +104,15 @@ public static class UITouch
 		if (go != null && go.activeInHierarchy) go.SendMessage(func, arg, SendMessageOptions.DontRequireReceiver);
 	}
 
+	public static bool Hits(GameObject go)
+	{
+		Collider c = go != null ? go.GetComponent<Collider>() : null;
+		return c != null && c.enabled && go.activeInHierarchy;
+	}
+
 	public static void Press(GameObject go, bool pressed)
 	{
+		if (pressed && !Hits(go)) return;
 		Notify(go, "OnPress", pressed);
 		if (pressed && selectedObject != go)
 		{
@@ -118,6 +126,7 @@ public static class UITouch
 
 	public static void Click(GameObject go)
 	{
+		if (!Hits(go)) return;
 		Press(go, true);
 		Press(go, false);
 		Notify(go, "OnClick", null);

@@ -3,7 +3,7 @@ using GameServer;
 using MsgDefine;
 using Xunit;
 
-/// <summary>Single-player levels: playing one to its result, leaving one, skipping the tutorial; the scoring rules.</summary>
+/// <summary>Single-player levels: playing one to its result, a locked one, leaving one, skipping the tutorial; the scoring rules.</summary>
 [Collection("game")]
 public class SinglePlayerTests
 {
@@ -68,6 +68,24 @@ public class SinglePlayerTests
             string screen = game.WaitFor("[UI_TrialGame(Clone)]");
             Assert.DoesNotContain("[UI_InGame(Clone)]", screen);
             Assert.DoesNotContain("[UI_Hall(Clone)]", screen);
+        }
+    }
+
+    [Fact]
+    public void ALockedLevelDoesNotStart()
+    {
+        using (GameRun game = new GameRun())
+        {
+            Play.EnterNew(server, game, "danji04");
+            Play.FirstViews(game);
+            game.Do("click UIRoot/UI_Hall(Clone)/btn_playSingle");
+            string screen = game.Do("wait 1"); // 寒冰湖畔 asks for role level 3: its play button's collider is off
+            Assert.Contains("panel_content/12/lab_minLevel: 3", screen);
+            Assert.DoesNotContain("panel_content/12/btn_play [button]", screen);
+            game.Do("click UIRoot/UI_TrialGame(Clone)/panel_content/12/btn_play");
+            screen = game.Do("wait 3");
+            Assert.Contains("[UI_TrialGame(Clone)]", screen);
+            Assert.DoesNotContain("[UI_InGame(Clone)]", screen);
         }
     }
 
