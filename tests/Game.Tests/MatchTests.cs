@@ -3,7 +3,7 @@ using GameServer;
 using MsgDefine;
 using Xunit;
 
-/// <summary>Online 1v1 matches: two players paired into one match played to its result, leaving a match, a wait that times out.</summary>
+/// <summary>Online 1v1 matches: two players paired into one match played to its result, a pet hurt to death and revived, leaving a match, a wait that times out.</summary>
 [Collection("game")]
 public class MatchTests
 {
@@ -62,6 +62,39 @@ public class MatchTests
             }
             a.Do("click " + Result + "btn_backtoMain");
             Assert.Contains(Top + "lab_gold: " + (1000 + gold), a.WaitFor("[UI_Hall(Clone)]"));
+        }
+    }
+
+    [Fact]
+    public void APetHurtByTheOpponentsNpcDiesRevivesForDiamondsAndDecliningEndsTheMatch()
+    {
+        using (GameRun a = new GameRun())
+        using (GameRun b = new GameRun())
+        {
+            Play.EnterGuideDone(server, a, "duizhan08");
+            Account accountB = Play.EnterGuideDone(server, b, "duizhan09");
+            Match(a, b, "duizhan09");
+            // a encloses the 毒刺猬 at (-12.5,-2.5): out left from (-5,0), down, and back in at (-10,-5).
+            a.Do("press " + InGame + "btn_draw");
+            foreach (string step in new[] { "left 3", "down 1", "right 2" })
+            {
+                a.Do("touch " + InGame + "ArrowKeys/key_" + step.Split(' ')[0]);
+                a.Do("wait " + step.Split(' ')[1]);
+            }
+            a.Do("untouch");
+            // Each of its stings that b's client reports takes 50 of b's 100 hp; at 0 b is asked to revive.
+            Assert.Contains(InGame + "mine_pet/lab_nowHp: 50", b.WaitFor(InGame + "mine_pet/lab_nowHp: 50"));
+            string screen = b.WaitFor("复活后获得20%的生命");
+            Assert.Contains(InGame + "mine_pet/lab_nowHp: 0", screen);
+            Assert.Contains("lab_messageBoxSecond: 请等待对方玩家买活", a.Do("show"));
+            b.Do("click UIRoot/UI_MessageBox(Clone)/btn_right"); // 复活
+            screen = b.WaitFor(InGame + "mine_pet/lab_nowHp: 20");
+            Assert.DoesNotContain("[UI_MessageBox(Clone)]", screen);
+            lock (server.Accounts) Assert.Equal(50 - 20, accountB.Role.Stone);
+            b.WaitFor("复活后获得20%的生命"); // the next sting
+            b.Do("click UIRoot/UI_MessageBox(Clone)/btn_left"); // 取消: a wins
+            Assert.Contains(Result + "obj_award/lab_m_gold: 0", b.WaitFor("[UI_Account(Clone)]"));
+            Assert.True(Play.Number(a.WaitFor("[UI_Account(Clone)]"), Result + "obj_award/lab_m_gold") > 0);
         }
     }
 
