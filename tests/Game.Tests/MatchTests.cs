@@ -88,7 +88,8 @@ public class MatchTests
             Assert.Contains(InGame + "mine_pet/lab_nowHp: 0", screen);
             Assert.Contains("lab_messageBoxSecond: 请等待对方玩家买活", a.Do("show"));
             b.Do("click UIRoot/UI_MessageBox(Clone)/btn_right"); // 复活
-            screen = b.WaitFor(InGame + "mine_pet/lab_nowHp: 20");
+            screen = b.Do("wait 1");
+            Assert.Contains(InGame + "mine_pet/lab_nowHp: 20", screen);
             Assert.DoesNotContain("[UI_MessageBox(Clone)]", screen);
             lock (server.Accounts) Assert.Equal(50 - 20, accountB.Role.Stone);
             b.WaitFor("复活后获得20%的生命"); // the next sting
