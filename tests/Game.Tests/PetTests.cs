@@ -8,16 +8,26 @@ using Xunit;
 public class PetTests
 {
     const string Main = "UIRoot/UI_PetMain(Clone)/", Cards = Main + "obj_petContent/panel_items/grid_items/", Bar = Main + "obj_buttom_button/",
-        Info = "UIRoot/UI_PetInfo(Clone)/", Down = Info + "obj_downSide/", Top = "UIRoot/UI_NetMain(Clone)/obj_up/", Box = "UIRoot/UI_MessageBox(Clone)/";
+        Info = "UIRoot/UI_PetInfo(Clone)/", Down = Info + "obj_downSide/", Top = "UIRoot/UI_NetMain(Clone)/obj_up/", Box = "UIRoot/UI_MessageBox(Clone)/",
+        Shop = "UIRoot/UI_Shop(Clone)/", Recover = Shop + "obj_normal/panel_normal/";
     readonly ServerFixture server;
     public PetTests(ServerFixture server) { this.server = server; }
 
-    /// <summary>A new player whose role the server then changes (seed), entering again, on the pet screen.</summary>
-    Account OpenPets(GameRun game, string nick, Action<Msg_d2s_s2d_s2c_RoleInfo> seed = null)
+    /// <summary>A new player whose role the server then changes (seed), entering again, who taps these in the shop (on its egg tab), on the pet screen.</summary>
+    Account OpenPets(GameRun game, string nick, Action<Msg_d2s_s2d_s2c_RoleInfo> seed = null, params string[] shop)
     {
         Account account = Play.EnterNew(server, game, nick);
         Play.FirstViews(game);
         if (seed != null) Play.Reenter(server, game, account, seed);
+        if (shop.Length > 0)
+        {
+            game.Do("click " + Top + "btn_shop");
+            game.Do("wait 1");
+            game.Do("click UIRoot/UI_Guide(Clone)/guideTalk");
+            foreach (string path in shop) { game.Do("click " + path); game.Do("wait 1"); }
+            game.Do("click " + Shop + "btn_back");
+            game.Do("wait 1");
+        }
         game.Do("click UIRoot/UI_Hall(Clone)/btn_pet");
         game.Do("wait 1");
         return account;
@@ -62,8 +72,7 @@ public class PetTests
             {
                 role.Pets.Add(Pet(810000, 3));
                 role.Pets.Add(Pet(810001, 2));
-                role.Pets.Add(Pet(810100, 11));
-            });
+            }, Shop + "obj_bigItem/panel_bigItem/item11/btn_buyItem", "UIRoot/UI_GetItem(Clone)/obj_pet/btn_confirm"); // 精灵彩蛋: a 兽粮精灵 for 5 diamonds
             game.Do("click " + Bar + "btn_third"); // 出战: pick one
             game.Do("click " + Cards + "item2");
             game.Do("click " + Bar + "btn_third");
@@ -75,7 +84,7 @@ public class PetTests
             game.Do("click " + Bar + "btn_sell");
             game.Do("click " + Box + "btn_right");
             screen = game.Do("wait 1");
-            Assert.Contains(Top + "lab_diamond: 51", screen); // PetStarTable star 1 sells for 1
+            Assert.Contains(Top + "lab_diamond: 46", screen); // 50 - 5, and PetStarTable star 1 sells for 1
             Assert.DoesNotContain(Cards + "item3/", screen);
             game.Do("click " + Main + "obj_tabs/cb_meterialPet");
             game.Do("wait 1");
@@ -114,12 +123,9 @@ public class PetTests
     {
         using (GameRun game = new GameRun())
         {
-            Account account = OpenPets(game, "chongwu05", role =>
-            {
-                role.Pets[0].level = 10; // star 1's cap
-                role.Items.Add(new Struct_Item { uid = 820000, tempid = 2001, count = 1 });
-                role.Items.Add(new Struct_Item { uid = 820001, tempid = 1012, count = 1 });
-            });
+            // Star 1's cap is three feeds away (the feeding test's path again), so the level is set; the materials are bought.
+            Account account = OpenPets(game, "chongwu05", role => role.Pets[0].level = 10,
+                Shop + "obj_tabNormal/cb_recover", Recover + "item12/btn_buy", Recover + "item13/btn_buy"); // 高级兽粮 2, 进化石 10 diamonds
             game.Do("click " + Cards + "item1");
             game.Do("wait 1");
             game.Do("click " + Info + "btn_changeSide");
@@ -127,6 +133,7 @@ public class PetTests
             string screen = game.Do("wait 1");
             Assert.Contains("UIRoot/UI_Celebrate(Clone)/obj_petStarUp/lab_petStar", screen);
             Assert.Contains(Top + "lab_gold: 0", screen); // PetStarTable star 1: 1000 gold
+            Assert.Contains(Top + "lab_diamond: 38", screen);
             Assert.Equal(2, account.Role.Pets[0].starLevel);
             Assert.Null(account.Role.Items.Find(i => i.tempid == 2001));
         }
