@@ -230,7 +230,7 @@ namespace GameServer
             s.Send(s.Account.Role);
         }
 
-        // A new role: the RoleTable row's gold, diamonds and level, its start pet and start items.
+        // A new role: the RoleTable row's gold, diamonds and level, its start pet and start items, and the welcome mail (EmailTable row 1).
         void CreateRole(Session s, Msg_c2s_CreateRole req)
         {
             RoleTemplate t = roleTable.Get(req.RoleTemId);
@@ -247,6 +247,9 @@ namespace GameServer
             string[] items = t.InitItems.Split('|'), counts = t.InitItemsCount.Split('|');
             for (int i = 0; t.InitItems != "none" && i < items.Length; i++)
                 role.Items.Add(new Struct_Item { uid = nextUid++, tempid = int.Parse(items[i]), count = int.Parse(counts[i]) });
+            EmailTemplate welcome = emailTable.Get(1);
+            role.Emails.Add(new Struct_Email { uid = nextUid++, emailType = (int)EMailMsgType.system, tempId = welcome.ID, name = welcome.Name,
+                content = welcome.Content, createTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), canRead = true });
             foreach (TaskTemplate task in taskTable.Datas) role.Tasks.Add(new Struct_Task { TempId = task.ID });
             foreach (RoleSkillTemplate skill in roleSkillTable.Datas) role.RoleAtrr[skill.ID] = skill.Level; // role skill -> its level
             s.Account.Role = role;

@@ -79,12 +79,11 @@ public class EnterGameTests
             lock (server.Accounts)
             {
                 account.Role.LastLoginTime = DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd"); // played yesterday too
-                account.Role.Emails.Add(new Struct_Email { uid = 7, content = "hello", createTime = "2026-12-01 10:00:00" });
                 account.Role.Tasks[0].IsComplete = 1; // its award not taken
             }
             game.Do("click " + Menu + "btn_start");
             string screen = game.WaitFor("[UI_NetNotice(Clone)]");
-            Assert.Contains(Hall + "btn_email/obj_emailCount/lab_emailCount: 1", screen);
+            Assert.Contains(Hall + "btn_email/obj_emailCount/lab_emailCount: 1", screen); // the welcome mail
             Assert.Contains("lab_taskCount: 1", screen);
             Assert.Contains(Notice + "lab_title: 欢迎", screen);
             Assert.Contains(Notice + "lab_title: 活动", game.Do("click " + Notice + "btn_close"));

@@ -105,9 +105,7 @@ public class SocialTests
         const string Mail = "UIRoot/UI_Mail(Clone)/", Row = Mail + "panel_content/table_item/item_mail(Clone)/";
         using (GameRun game = new GameRun())
         {
-            Account account = InHall(game, "youjian01");
-            Play.Reenter(server, game, account, role => role.Emails.Add(new Struct_Email
-                { uid = 880000, emailType = (int)EMailMsgType.system, tempId = 1, content = "欢迎来到游戏，送您200金币", createTime = "2026-12-01 10:00:00", canRead = true }));
+            Account account = InHall(game, "youjian01"); // a new role gets the welcome mail
             Assert.Contains(Hall + "btn_email/obj_emailCount/lab_emailCount: 1", game.Do("show"));
             game.Do("click " + Hall + "btn_email");
             string screen = game.Do("wait 1");
