@@ -90,6 +90,7 @@ public class MsgLoop : MonoSingleton<MsgLoop>
 		m_procs.Add(EMsgID.EmsgID_s2c_ResponseResolvePetRet, OnPetsGone);
 		m_procs.Add(EMsgID.EmsgID_s2c_ResponseSellPetRet, OnPetsGone);
 		m_procs.Add(EMsgID.EmsgID_s2c_ThankFriendRet, OnThankFriendRet);
+		m_procs.Add(EMsgID.EmsgID_s2c_AddVisitRecord, OnAddVisitRecord);
 		m_procs.Add(EMsgID.EmsgID_s2c_RemoveVisitRecord, OnRemoveVisitRecord);
 		m_procs.Add(EMsgID.EmsgID_s2c_ResponseAddFriendRet, OnAddFriendRet);
 		m_procs.Add(EMsgID.EmsgID_s2c_SearchPlayerRet, OnSearchPlayerRet);
@@ -817,6 +818,17 @@ public class MsgLoop : MonoSingleton<MsgLoop>
 		{
 			m_thankCallBack(msg.Ret);
 		}
+		return true;
+	}
+
+	/// <summary>
+	/// A friend fed one of the player's pets while the player is in the game.
+	/// </summary>
+	private bool OnAddVisitRecord(MsgUsn usn)
+	{
+		Msg_s2c_AddVisitRecord msg = new Msg_s2c_AddVisitRecord();
+		msg.Usn(usn);
+		MonoSingleton<MessageManager>.Instance.ReciveComeMsg(msg.recordinfo);
 		return true;
 	}
 

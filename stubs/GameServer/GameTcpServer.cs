@@ -528,7 +528,7 @@ namespace GameServer
 
         // A feed: off cooldown, under the day's count, the two materials (PetTemplate.FeedMaterialCount each) and the
         // PetResolveTable row's FeedGold; the materials' EffectValue is the exp, which levels the pet up to its star's cap.
-        // A friend's pet gets the feed and a visit record of who fed it. Ret 1 fed, 0 refused.
+        // A friend's pet gets the feed and a visit record of who fed it with what, sent to the owner if in the game. Ret 1 fed, 0 refused.
         void FeedPet(Session s, Msg_c2s_RequstFeedPet req)
         {
             Msg_d2s_s2d_s2c_RoleInfo role = s.Account.Role;
@@ -546,8 +546,12 @@ namespace GameServer
             if (can)
             {
                 int exp = 0;
+                Dictionary<int, int> used = new Dictionary<int, int>(); // material -> count
                 for (int i = 0; i < items.Count; i++)
                 {
+                    int count;
+                    used.TryGetValue(items[i].tempid, out count);
+                    used[items[i].tempid] = count + int.Parse(counts[i]);
                     exp += (int)itemTable.Get(items[i].tempid).EffectValue;
                     TakeItem(s, role, items[i].uid, int.Parse(counts[i]));
                 }
@@ -557,7 +561,13 @@ namespace GameServer
                 pet.FeedCount++;
                 pet.LastFeedTime = Ticks;
                 if (owner != s.Account)
-                    owner.Role.visitRecords.Add(new Struct_VisitRecord { uid = nextUid++, sourcUserid = s.Account.Id, nickName = role.NickName, petName = t.Name, time = Ticks, exp = exp });
+                {
+                    Struct_VisitRecord record = new Struct_VisitRecord { uid = nextUid++, sourcUserid = s.Account.Id, nickName = role.NickName, petName = t.Name,
+                        time = Ticks, gold = cost.FeedGold, exp = exp, items = used };
+                    owner.Role.visitRecords.Add(record);
+                    Session online = Online(owner.Id);
+                    if (online != null) online.Send(new Msg_s2c_AddVisitRecord { recordinfo = record });
+                }
                 ret.Ret = 1;
                 Progress(s, role, TaskTable.ETaskConditionType.ETaskConditionType_FeedPet, 1);
             }

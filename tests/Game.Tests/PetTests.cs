@@ -140,17 +140,34 @@ public class PetTests
     }
 
     [Fact]
-    public void VisitRecordsAreThankedWithGoldOrDiamondsAndDeleted()
+    public void AFriendsFeedShowsInTheVisitRecordsWhichAreThankedWithGoldOrDiamondsAndDeleted()
     {
-        const string Row = "UIRoot/UI_ComeRecord(Clone)/panel_content/table_item/item_comeRecord(Clone)/";
+        const string Row = "UIRoot/UI_ComeRecord(Clone)/panel_content/table_item/item_comeRecord(Clone)/", Hall = "UIRoot/UI_Hall(Clone)/";
         using (GameRun game = new GameRun())
+        using (GameRun friend = new GameRun())
         {
-            Account account = OpenPets(game, "chongwu06", role =>
-                role.visitRecords.Add(new Struct_VisitRecord { uid = 830000, sourcUserid = 1, nickName = "访客甲", petName = "虚铁神王", time = DateTime.Now.Ticks, exp = 100 }));
+            Account account = OpenPets(game, "chongwu06");
+            Play.EnterNew(server, friend, "fangke001");
+            Play.FirstViews(friend);
+            friend.Do("click " + Hall + "btn_addFriend");
+            friend.Do("type UIRoot/UI_InputMessage(Clone)/obj_addFriend/input_friend " + account.Id);
+            friend.Do("click UIRoot/UI_InputMessage(Clone)/obj_addFriend/btn_ok");
+            friend.Do("wait 1");
+            friend.Do("click " + Hall + "obj_rankTabs/cb_friendRank");
+            string rows = friend.Do("wait 1"), row = rows.Substring(0, rows.IndexOf("/lab_nickName: chongwu06")); // equal honor: either order
+            friend.Do("click " + Hall + "dItemListPanel/dItemListGrid/" + row.Substring(row.LastIndexOf('/') + 1) + "/btn_scanAndAdd");
+            friend.Do("wait 1");
+            friend.Do("click UIRoot/UI_ScanFriend(Clone)/btn_feedPet");
+            friend.Do("wait 1");
+            friend.Do("click " + Cards + "item1");
+            friend.Do("wait 1");
+            friend.Do("click " + Info + "btn_changeSide");
+            friend.Do("click " + Down + "obj_addExp/obj_clickFeed");
+            friend.Do("wait 1");
             game.Do("click " + Cards + "item1");
             game.Do("wait 1");
             game.Do("click " + Info + "obj_upSide/obj_comeRecord");
-            Assert.Contains("访客甲", game.Do("wait 1"));
+            Assert.Contains("fangke001[0f4271]来拜访您，并给精灵:[fff91a]虚铁神王[0f4271] 喂食，消耗：1星兽粮x2您宠物获得经验:100", game.Do("wait 1"));
             game.Do("click " + Row + "btn_give/btn_giveGold");
             game.Do("click " + Box + "btn_right");
             string screen = game.Do("wait 1");
@@ -162,7 +179,7 @@ public class PetTests
             Assert.Contains("lab_message: 答谢好友失败，您的金币不足", game.Do("wait 1"));
             game.Do("click " + Box + "btn_middle");
             game.Do("click " + Row + "btn_delete");
-            Assert.DoesNotContain("访客甲", game.Do("wait 1"));
+            Assert.DoesNotContain("fangke001", game.Do("wait 1"));
             Assert.Empty(account.Role.visitRecords);
         }
     }
@@ -198,4 +215,5 @@ public class PetTests
             Assert.Equal(0, pet.LastFeedTime);
         }
     }
+
 }
