@@ -85,6 +85,7 @@ public class MsgLoop : MonoSingleton<MsgLoop>
 		m_procs.Add(EMsgID.EmsgID_s2c_ResponseFeedPetRet, OnFeedPetRet);
 		m_procs.Add(EMsgID.EmsgID_s2c_ResponseStarUpRet, OnStarUpRet);
 		m_procs.Add(EMsgID.EmsgID_s2c_ClearPetFeedCdRet, OnClearPetFeedCdRet);
+		m_procs.Add(EMsgID.EmsgID_s2c_ResetAllPetFeedCount, OnResetAllPetFeedCount);
 		m_procs.Add(EMsgID.EmsgID_s2c_Change_Pet, OnChangePet);
 		m_procs.Add(EMsgID.EmsgID_s2c_RemovePet, OnRemovePet);
 		m_procs.Add(EMsgID.EmsgID_s2c_ResponseResolvePetRet, OnPetsGone);
@@ -733,6 +734,15 @@ public class MsgLoop : MonoSingleton<MsgLoop>
 		{
 			m_degraceCdFail();
 		}
+		return true;
+	}
+
+	/// <summary>
+	/// A new day: the day's feeds of the player's pets start again.
+	/// </summary>
+	private bool OnResetAllPetFeedCount(MsgUsn usn)
+	{
+		Singleton<GameInfo>.Instance.PlayerRole.PetMgr.ResetAllPetFeedCount();
 		return true;
 	}
 

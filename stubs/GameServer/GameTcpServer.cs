@@ -58,6 +58,7 @@ namespace GameServer
         readonly float timePrice = Param("TimePrice"), thankGold = Param("Gold"), thankDiamond = Param("Diamond");
         readonly System.Random random = new System.Random();
         long nextUid = 1;
+        public int DaysAhead; // how many days the server's date runs ahead of the machine's (a test's later day)
 
         // Gift codes: name, description, gold, diamonds; each account takes each code once.
         public static readonly Dictionary<string, object[]> GiftCodes = new Dictionary<string, object[]> { { "XINSHOU666", new object[] { "新手礼包", "获得500金币和10钻石", 500, 10 } } };
@@ -203,7 +204,12 @@ namespace GameServer
                         Console.Error.WriteLine("game server: no handler for message " + id);
                         continue;
                     }
-                    lock (accounts) handler(s, usn);
+                    lock (accounts)
+                    {
+                        // A player who stays in past midnight: the day turns with the next message (the heartbeat comes every 4 s).
+                        if (s.Account != null && s.Account.Role != null && CountLogin(s.Account.Role)) s.Send(new Msg_s2c_ResetAllPetFeed());
+                        handler(s, usn);
+                    }
                 }
             }
             catch (Exception e) when (e is IOException || e is ObjectDisposedException || e is EndOfStreamException) { }
@@ -275,17 +281,20 @@ namespace GameServer
         }
 
         // One login a day counts: the next day continues the run, a later day starts it again; a new month restarts the month count.
-        static void CountLogin(Msg_d2s_s2d_s2c_RoleInfo role)
+        // True when the day turned.
+        bool CountLogin(Msg_d2s_s2d_s2c_RoleInfo role)
         {
-            DateTime today = DateTime.Today, last;
+            DateTime today = DateTime.Today.AddDays(DaysAhead), last;
             bool known = DateTime.TryParse(role.LastLoginTime, out last);
-            if (known && last.Date == today) return;
+            if (known && last.Date == today) return false;
             foreach (FreeBuyCountCd free in role.FreeShopCount.Values) free.count = 0; // free draws are per day
+            foreach (Struct_PetInfo pet in role.Pets) pet.FeedCount = 0; // and so are feeds
             if (known && last.Date == today.AddDays(-1)) role.ContinueLogin++;
             else { role.ContinueLogin = 1; role.ContinueloginAwardInfo.Clear(); }
             if (known && last.Year == today.Year && last.Month == today.Month) role.MonthTotalLogin++;
             else { role.MonthTotalLogin = 1; role.MonthTotalloginAwardInfo.Clear(); }
             role.LastLoginTime = today.ToString("yyyy-MM-dd");
+            return true;
         }
 
         void Notice(Session s)

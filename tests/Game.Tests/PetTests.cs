@@ -216,4 +216,27 @@ public class PetTests
         }
     }
 
+    [Fact]
+    public void TheDaysFeedsComeBackWhenMidnightPassesWhileThePlayerIsIn()
+    {
+        using (GameRun game = new GameRun())
+        {
+            OpenPets(game, "chongwu07");
+            game.Do("click " + Cards + "item1");
+            game.Do("wait 1");
+            game.Do("click " + Info + "btn_changeSide");
+            game.Do("click " + Down + "obj_addExp/obj_clickFeed");
+            Assert.Contains(Down + "lab_feedCound: 1", game.Do("wait 1"));
+            server.Game.DaysAhead = 1;
+            try
+            {
+                game.Do("wait 5"); // the next heartbeat turns the day
+                game.Do("click " + Info + "btn_back");
+                game.Do("click " + Cards + "item1");
+                game.Do("wait 1");
+                Assert.Contains(Down + "lab_feedCound: 0", game.Do("click " + Info + "btn_changeSide"));
+            }
+            finally { server.Game.DaysAhead = 0; }
+        }
+    }
 }
