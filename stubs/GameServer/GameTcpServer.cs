@@ -280,8 +280,8 @@ namespace GameServer
             return pet;
         }
 
-        // One login a day counts: the next day continues the run, a later day starts it again; a new month restarts the month count.
-        // True when the day turned.
+        // One login a day counts (a player still in at midnight counts for the new day): the next day continues the run, a later day
+        // starts it again; a new month restarts the month count. True when the day turned.
         bool CountLogin(Msg_d2s_s2d_s2c_RoleInfo role)
         {
             DateTime today = DateTime.Today.AddDays(DaysAhead), last;
