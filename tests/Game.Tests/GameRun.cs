@@ -138,8 +138,14 @@ public static class Play
     /// </summary>
     public static void DrawRound(GameRun game, int firstRight)
     {
+        Draw(game, "right " + firstRight, "up 3", "left 6", "down 6", "right 6", "up 2", "left 2");
+    }
+
+    /// <summary>With the draw button held, each step an arrow key held for its seconds ("left 3").</summary>
+    public static void Draw(GameRun game, params string[] steps)
+    {
         game.Do("press UIRoot/UI_InGame(Clone)/btn_draw");
-        foreach (string step in new[] { "right " + firstRight, "up 3", "left 6", "down 6", "right 6", "up 2", "left 2" })
+        foreach (string step in steps)
         {
             game.Do("touch UIRoot/UI_InGame(Clone)/ArrowKeys/key_" + step.Split(' ')[0]);
             game.Do("wait " + step.Split(' ')[1]);

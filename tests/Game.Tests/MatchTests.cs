@@ -75,13 +75,7 @@ public class MatchTests
             Account accountB = Play.EnterGuideDone(server, b, "duizhan09");
             Match(a, b, "duizhan09");
             // a encloses the 毒刺猬 at (-12.5,-2.5): out left from (-5,0), down, and back in at (-10,-5).
-            a.Do("press " + InGame + "btn_draw");
-            foreach (string step in new[] { "left 3", "down 1", "right 2" })
-            {
-                a.Do("touch " + InGame + "ArrowKeys/key_" + step.Split(' ')[0]);
-                a.Do("wait " + step.Split(' ')[1]);
-            }
-            a.Do("untouch");
+            Play.Draw(a, "left 3", "down 1", "right 2");
             // Each of its stings that b's client reports takes 50 of b's 100 hp; at 0 b is asked to revive.
             Assert.Contains(InGame + "mine_pet/lab_nowHp: 50", b.WaitFor(InGame + "mine_pet/lab_nowHp: 50"));
             string screen = b.WaitFor("复活后获得20%的生命");
