@@ -207,7 +207,11 @@ namespace GameServer
                     lock (accounts)
                     {
                         // A player who stays in past midnight: the day turns with the next message (the heartbeat comes every 4 s).
-                        if (s.Account != null && s.Account.Role != null && CountLogin(s.Account.Role)) s.Send(new Msg_s2c_ResetAllPetFeed());
+                        if (s.Account != null && s.Account.Role != null && CountLogin(s.Account.Role))
+                        {
+                            s.Send(new Msg_s2c_ResetAllPetFeed());
+                            s.Send(new Msg_s2c_ResetDayTask());
+                        }
                         handler(s, usn);
                     }
                 }
@@ -289,6 +293,9 @@ namespace GameServer
             if (known && last.Date == today) return false;
             foreach (FreeBuyCountCd free in role.FreeShopCount.Values) free.count = 0; // free draws are per day
             foreach (Struct_PetInfo pet in role.Pets) pet.FeedCount = 0; // and so are feeds
+            foreach (Struct_Task task in role.Tasks) // and the daily tasks
+                if (taskTable.Get(task.TempId).TaskMainType == (int)TaskTable.ETaskMainType.ETaskMainType_DayTask)
+                    task.Process = task.IsComplete = task.IsGetAward = 0;
             if (known && last.Date == today.AddDays(-1)) role.ContinueLogin++;
             else { role.ContinueLogin = 1; role.ContinueloginAwardInfo.Clear(); }
             if (known && last.Year == today.Year && last.Month == today.Month) role.MonthTotalLogin++;

@@ -226,7 +226,9 @@ public class PetTests
             game.Do("wait 1");
             game.Do("click " + Info + "btn_changeSide");
             game.Do("click " + Down + "obj_addExp/obj_clickFeed");
-            Assert.Contains(Down + "lab_feedCound: 1", game.Do("wait 1"));
+            string screen = game.Do("wait 1");
+            Assert.Contains(Down + "lab_feedCound: 1", screen);
+            Assert.Contains(Top + "btn_task/obj_taskCount/lab_taskCount: 1", screen); // 喂养怪兽 done
             server.Game.DaysAhead = 1;
             try
             {
@@ -234,7 +236,9 @@ public class PetTests
                 game.Do("click " + Info + "btn_back");
                 game.Do("click " + Cards + "item1");
                 game.Do("wait 1");
-                Assert.Contains(Down + "lab_feedCound: 0", game.Do("click " + Info + "btn_changeSide"));
+                screen = game.Do("click " + Info + "btn_changeSide");
+                Assert.Contains(Down + "lab_feedCound: 0", screen);
+                Assert.DoesNotContain("lab_taskCount", screen); // the daily task is open again
             }
             finally { server.Game.DaysAhead = 0; }
         }
