@@ -79,7 +79,7 @@ public class EnterGameTests
             lock (server.Accounts)
             {
                 account.Role.LastLoginTime = DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd"); // played yesterday too
-                account.Role.Tasks[0].IsComplete = 1; // its award not taken
+                account.Role.Tasks[2].IsComplete = 1; // 成长之路 (not a daily task), its award not taken
             }
             game.Do("click " + Menu + "btn_start");
             string screen = game.WaitFor("[UI_NetNotice(Clone)]");
