@@ -64,12 +64,12 @@ public class AStar {
         {
             // The end cell is only closed once it becomes the current cell, so the walk starts at
             // its parent. The path holds the cells between start and end, excluding both.
-            Grid fatherNode = m_currGrid.ParentGrid;
-            do
+            Grid fatherNode = m_currGrid.Equals(m_startGrid) ? null : m_currGrid.ParentGrid;
+            while (fatherNode != null && !fatherNode.Equals(m_startGrid))
             {
                 m_path.Add(fatherNode);
                 fatherNode = fatherNode.ParentGrid;
-            } while (fatherNode != null && !fatherNode.Equals(m_startGrid));
+            }
             // Parents were collected end-first; reversing puts them in walking order from the
             // start.
             m_path.Reverse();
