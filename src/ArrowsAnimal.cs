@@ -15,10 +15,11 @@ public class ArrowsAnimal : MonoBehaviour
 	void Start () 
     {
         // The result includes this GameObject's own transform and leaves out inactive children.
-        // Everything found is hidden and added after any arrows set in the Inspector.
+        // Every child found is hidden and added after any arrows set in the Inspector.
         Transform[] items = transform.GetComponentsInChildren<Transform>();
         foreach(Transform item in items)
         {
+            if (item == transform) continue;
             item.gameObject.SetActive(false);
             Arrows.Add(item.gameObject);
         }
