@@ -5,14 +5,17 @@ using UnityEngine;
 /// </summary>
 public class BuffInvincible : BuffBase
 {
+    private static int s_selfActiveCount;
+    private bool m_countedSelf;
+
     public BuffInvincible(uint buffUid, int templateId) : 
         base(buffUid, templateId)
     {
     }
 
     /// <summary>
-    /// AddBuff and RemoveBuff must be called in pairs, because a second invincibility buff ending
-    /// clears the flag even while the first is still on.
+    /// AddBuff and RemoveBuff must be called in pairs, because the flag is only cleared once
+    /// every invincibility buff on the local player has ended.
     /// </summary>
     public override void AddBuff(bool isSelf)
     {
@@ -20,6 +23,17 @@ public class BuffInvincible : BuffBase
 
         if (isSelf)
         {
+            // The flag is off between matches, so a count left by a match that ended with the
+            // buff on starts again from zero.
+            if (!m_roleExtendAttr.ItemDefense)
+            {
+                s_selfActiveCount = 0;
+            }
+            if (!m_countedSelf)
+            {
+                m_countedSelf = true;
+                s_selfActiveCount++;
+            }
             m_roleExtendAttr.ItemDefense = true;
         }
     }
@@ -30,7 +44,16 @@ public class BuffInvincible : BuffBase
 
         if (isSelf)
         {
-            m_roleExtendAttr.ItemDefense = false;
+            if (m_countedSelf)
+            {
+                m_countedSelf = false;
+                s_selfActiveCount--;
+            }
+            if (s_selfActiveCount <= 0)
+            {
+                s_selfActiveCount = 0;
+                m_roleExtendAttr.ItemDefense = false;
+            }
         }
     }
 }
