@@ -6,6 +6,7 @@ using DevelopEngine;
 /// </summary>
 public class Buff_buff : Buff_base
 {
+    private bool m_speedApplied;
     public Buff_buff(uint id, BuffTemplate template,Buff_Manager manager) :
         base(id, template,manager)
     {
@@ -55,10 +56,10 @@ public class Buff_buff : Buff_base
                 BuffInvincible(isAdd);
                 break;
             case EBuffSubType.EBuffSubType_MoveSpeed:
-                BuffMoveSpeed(isAdd);
+                if (isAdd != m_speedApplied) { BuffMoveSpeed(isAdd); m_speedApplied = isAdd; }
                 break;
             case EBuffSubType.EBuffSubType_MpSpeed:
-                BuffMpSpeed(isAdd);
+                if (isAdd != m_speedApplied) { BuffMpSpeed(isAdd); m_speedApplied = isAdd; }
                 break;
             case EBuffSubType.EBuffSubType_Rage:
                 BuffRage(isAdd);
