@@ -95,6 +95,10 @@ public class CameraToPhotos : MonoBehaviour
                 }
 
                 // A new texture is made for each capture at the camera's actual size.
+                if (m_procTexture != null)
+                {
+                    Destroy(m_procTexture);
+                }
                 m_procTexture = new Texture2D(m_WebCamTex.width, m_WebCamTex.height);
                 m_procTexture.SetPixels32(m_WebCamTex.GetPixels32());
                 m_procTexture.Apply();
@@ -131,6 +135,7 @@ public class CameraToPhotos : MonoBehaviour
         if (m_WebCamTex != null)
         {
             m_WebCamTex.Pause();
+            m_isPlay = false;
         }
     }
 
