@@ -14,8 +14,8 @@ public class CreateLevelNpc
     /// </summary>
     private static GameObject npcObject = null;
     /// <summary>
-    /// Never reset between calls, so when a script name matches no case, the previous call's
-    /// component is initialised and registered again under the new uid.
+    /// Reset at the start of each AddControlScript call, so when a script name matches no case,
+    /// nothing is initialised or registered.
     /// </summary>
     private static NpcBase npc;
     private static NpcSkillBase npcSkill;
@@ -138,8 +138,9 @@ public class CreateLevelNpc
             return;
 
         // The template's integer type is cast straight to ENpcType; an unknown value matches no
-        // case and leaves npc unchanged.
+        // case and leaves npc null.
         ENpcType type = (ENpcType)template.NpcType;
+        npc = null;
         switch(type)
         {
             case ENpcType.ENpcType_Builidng:
