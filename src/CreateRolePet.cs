@@ -44,6 +44,7 @@ public class CreateRolePet
         if (m_petTemplate == null)
         {
             Debug.LogError("pet tabel error id = " + petInfo.tempid);
+            return;
         }
         string roleName = "Roles/" + m_petTemplate.ModelName;
         m_model = MonoSingleton<ResouceManager>.Instance.GetPrefab(roleName);
