@@ -60,10 +60,10 @@ namespace DevelopEngine
                         if (m_state == PLAYERSTATE.PLAYERSTATE_IDLE)
                         {
                             changeTime += Time.deltaTime;
-                            if (changeTime >= sepcialTime)
+                            if (changeTime >= sepcialTime && animation[SpecialAnimName] != null)
                             {
-                                // Without a Special clip the timer is never reset, so this branch
-                                // is checked again every frame.
+                                // Only reached when a Special clip exists; otherwise the Idle
+                                // crossfade below is used.
                                 if (animation[SpecialAnimName] != null)
                                 {
                                     animation.CrossFade(SpecialAnimName, 0.1f);
