@@ -35,8 +35,8 @@ namespace DevelopEngine
         }
 
         /// <summary>
-        /// currTime is in DateTime ticks. Start calls this with local time, so a server time set
-        /// before Start runs is replaced.
+        /// currTime is in DateTime ticks. Start calls this with local time only when no time was
+        /// set yet, so a server time set before Start runs is kept.
         /// </summary>
         public void SetStarTime(long currTime)
         {
@@ -48,7 +48,10 @@ namespace DevelopEngine
 
         void Start()
         {
-            SetStarTime(System.DateTime.Now.Ticks);
+            if (!m_isStart)
+            {
+                SetStarTime(System.DateTime.Now.Ticks);
+            }
         }
 
         void Update()
