@@ -94,9 +94,9 @@ namespace DevelopEngine
                     // Keeps the current height so the move stays horizontal.
                     pos.y = transform.position.y;
                     dir = (pos - transform.position);
-                    // Move lasts the target's distance from center over speed, not the distance
-                    // from the current position; e.g. 30 units at speed 2 takes 15 seconds.
-                    MoveTime = dis / MoveSpeed;//移动时间 
+                    // Move lasts the distance from the current position to the target over speed;
+                    // e.g. 30 units at speed 2 takes 15 seconds.
+                    MoveTime = dir.magnitude / MoveSpeed;//移动时间 
                 }
 
             }
