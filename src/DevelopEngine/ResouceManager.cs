@@ -27,7 +27,12 @@ namespace DevelopEngine
             yield return www;
             IsDone = true;
             Process = 1;
-            m_mainResource = www.assetBundle.mainAsset;
+            if (string.IsNullOrEmpty(www.error))
+            {
+                AssetBundle bundle = www.assetBundle;
+                if (bundle != null)
+                    m_mainResource = bundle.mainAsset;
+            }
         }
     }
 
