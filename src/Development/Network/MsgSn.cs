@@ -20,7 +20,7 @@ namespace Development.Network
         }
         public uint CalcLen()
         {
-            msgLen = (ushort)mStream.Position;
+            msgLen = (uint)mStream.Position;
             writer.Seek(0, SeekOrigin.Begin);
             //写长度
             writer.Write(msgLen);
