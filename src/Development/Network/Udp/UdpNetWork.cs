@@ -63,13 +63,14 @@ namespace Development.Network.Udp
         {
             while (m_isRecv)
             {
-                if(m_udpRecv != null)
+                UdpClient udpRecv = m_udpRecv;
+                if(udpRecv != null)
                 {
                     try
                     {
-                        if(m_udpRecv.Available>0)
+                        if(udpRecv.Available>0)
                         {
-                            byte[] buff = m_udpRecv.Receive(ref m_RecvipEndPoint);
+                            byte[] buff = udpRecv.Receive(ref m_RecvipEndPoint);
                             MsgStruct msg = GetMsgStruct(buff);
                             if (msg != null)
                             {
@@ -80,6 +81,9 @@ namespace Development.Network.Udp
                     catch(SocketException e)
                     {
                         Debug.Log(e.Message);
+                    }
+                    catch(System.ObjectDisposedException)
+                    {
                     }
                 }
             }
