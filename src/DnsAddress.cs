@@ -14,7 +14,15 @@ public class DnsAddress
     public static bool GetIpByAddress(string address, out string ip)
     {
         ip = "0.0.0.0";
-        IPHostEntry hostInfo = Dns.GetHostEntry(address);
+        IPHostEntry hostInfo;
+        try
+        {
+            hostInfo = Dns.GetHostEntry(address);
+        }
+        catch (SocketException)
+        {
+            return false;
+        }
         if (null != hostInfo && hostInfo.AddressList.Length != 0)
         {
             // The first address is taken, which may be IPv4 or IPv6.
