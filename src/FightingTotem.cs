@@ -23,7 +23,7 @@ public class FightingTotem : NpcBuilding
 		
 		m_npcSkill = MonoSingleton<NpcSkills>.Instance.GetNpcSkill(m_uid);
 
-		// The target is read once at init, so later movement of the local pet is not followed.
+		// The target is read at init and refreshed in Loop to follow the local pet.
 		m_targetPos = FighterManager.CurrFighter.MainCtl.transform.position;
 			
 	}
@@ -63,6 +63,7 @@ public class FightingTotem : NpcBuilding
 		{
 			if(m_skillCD <= 0)
 			{
+				m_targetPos = FighterManager.CurrFighter.MainCtl.transform.position;
 				if(m_npcSkill.IsEnterReleaseDistance(this,m_targetPos))
 				{
 					((GameFighter)FighterManager.CurrFighter).ClientRequestReleaseSKill(m_uid);
