@@ -22,7 +22,7 @@ public class FireTotem : NpcBuilding {
 		
 		m_npcSkill = MonoSingleton<NpcSkills>.Instance.GetNpcSkill(m_uid);
 		
-		// Target position is fixed at init to where the local pet stood.
+		// Target position starts where the local pet stands and follows it in Loop.
 		m_targetPos = FighterManager.CurrFighter.MainCtl.transform.position;
 		
 	}
@@ -61,6 +61,7 @@ public class FireTotem : NpcBuilding {
 		{
 			if(m_skillCD <= 0)
 			{
+				m_targetPos = FighterManager.CurrFighter.MainCtl.transform.position;
 				if(m_npcSkill.IsEnterReleaseDistance(this,m_targetPos))
 				{
 					((GameFighter)FighterManager.CurrFighter).ClientRequestReleaseSKill(m_uid);
