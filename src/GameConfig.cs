@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 using UnityEngine;
 using DevelopEngine;
@@ -186,23 +187,23 @@ public class GameConfig : MonoSingleton<GameConfig>
 				}
 				isFpsShow = int.Parse(conf.GetVal("game", "isFpsShow"));
 				// Read from the key heartJumpSendSecond.
-				heartJump = float.Parse(conf.GetVal("game", "heartJumpSendSecond"));
+				heartJump = float.Parse(conf.GetVal("game", "heartJumpSendSecond"), CultureInfo.InvariantCulture);
 				//网络
 				recordAddress = conf.GetVal("network", "recordaddress");
 
 				//地图                    
-				CameraMinH	 	= float.Parse(conf.GetVal("Map","CameraMinH"));
-				CameraMaxH		= float.Parse(conf.GetVal("Map","CameraMaxH"));
-				CameraTop		= float.Parse(conf.GetVal("Map","CameraTop"));			
-				CameraLeft		= float.Parse (conf.GetVal("Map","CameraLeft"));
-				CameraBottom	= float.Parse (conf.GetVal("Map","CameraBottom"));
-				CameraRight		= float.Parse (conf.GetVal("Map","CameraRight"));
-                GlobalPosX      = float.Parse(conf.GetVal("Map", "GlobalPosX"));
-                GlobalPosY      = float.Parse(conf.GetVal("Map", "GlobalPosY"));
-                GlobalPosZ      = float.Parse(conf.GetVal("Map", "GlobalPosZ"));
-                GlobalRoX       = float.Parse(conf.GetVal("Map", "GlobalRoX"));
-                GlobalRoY       = float.Parse(conf.GetVal("Map", "GlobalRoY"));
-                GlobalRoZ       = float.Parse(conf.GetVal("Map", "GlobalRoZ"));
+				CameraMinH	 	= float.Parse(conf.GetVal("Map","CameraMinH"), CultureInfo.InvariantCulture);
+				CameraMaxH		= float.Parse(conf.GetVal("Map","CameraMaxH"), CultureInfo.InvariantCulture);
+				CameraTop		= float.Parse(conf.GetVal("Map","CameraTop"), CultureInfo.InvariantCulture);			
+				CameraLeft		= float.Parse (conf.GetVal("Map","CameraLeft"), CultureInfo.InvariantCulture);
+				CameraBottom	= float.Parse (conf.GetVal("Map","CameraBottom"), CultureInfo.InvariantCulture);
+				CameraRight		= float.Parse (conf.GetVal("Map","CameraRight"), CultureInfo.InvariantCulture);
+                GlobalPosX      = float.Parse(conf.GetVal("Map", "GlobalPosX"), CultureInfo.InvariantCulture);
+                GlobalPosY      = float.Parse(conf.GetVal("Map", "GlobalPosY"), CultureInfo.InvariantCulture);
+                GlobalPosZ      = float.Parse(conf.GetVal("Map", "GlobalPosZ"), CultureInfo.InvariantCulture);
+                GlobalRoX       = float.Parse(conf.GetVal("Map", "GlobalRoX"), CultureInfo.InvariantCulture);
+                GlobalRoY       = float.Parse(conf.GetVal("Map", "GlobalRoY"), CultureInfo.InvariantCulture);
+                GlobalRoZ       = float.Parse(conf.GetVal("Map", "GlobalRoZ"), CultureInfo.InvariantCulture);
 				//参数
 				MaxLevelCount   = int.Parse(conf.GetVal("Param","MaxLevelCount"));
 				string teachText = conf.GetVal("Param","LoadingTeachText");
@@ -220,23 +221,23 @@ public class GameConfig : MonoSingleton<GameConfig>
 				downIpaAppStore = conf.GetVal("Url", "downIpaAppStore");
                 getAddressUrl = conf.GetVal("Url", "getAddressUrl");
                 #region 游戏内参数
-			    ExchangeRatio = float.Parse(conf.GetVal("Param", "ExchangeRatio"));
-			    HP = float.Parse(conf.GetVal("Param", "HP"));
-			    MP = float.Parse(conf.GetVal("Param", "MP"));
-			    MoveSpeed = float.Parse(conf.GetVal("Param", "MoveSpeed"));
-			    DrawSpeed = float.Parse(conf.GetVal("Param", "DrawSpeed"));
-			    FewestScores = float.Parse(conf.GetVal("Param", "FewestScores"));
-			    ExpOne = float.Parse(conf.GetVal("Param", "ExpOne"));
-			    ExpTwo = float.Parse(conf.GetVal("Param", "ExpTwo"));
-			    HonorOne = float.Parse(conf.GetVal("Param", "HonorOne"));
-			    HonorTwo = float.Parse(conf.GetVal("Param", "HonorTwo"));
-			    GoldOne = float.Parse(conf.GetVal("Param", "GoldOne"));
-			    GoldTwo = float.Parse(conf.GetVal("Param", "GoldTwo"));
-			    Damage = float.Parse(conf.GetVal("Param", "Damage"));
-			    Energy = float.Parse(conf.GetVal("Param", "Energy"));
-			    TimePrice = float.Parse(conf.GetVal("Param", "TimePrice"));
-			    Gold = float.Parse(conf.GetVal("Param", "Gold"));
-			    Diamond = float.Parse(conf.GetVal("Param", "Diamond"));
+			    ExchangeRatio = float.Parse(conf.GetVal("Param", "ExchangeRatio"), CultureInfo.InvariantCulture);
+			    HP = float.Parse(conf.GetVal("Param", "HP"), CultureInfo.InvariantCulture);
+			    MP = float.Parse(conf.GetVal("Param", "MP"), CultureInfo.InvariantCulture);
+			    MoveSpeed = float.Parse(conf.GetVal("Param", "MoveSpeed"), CultureInfo.InvariantCulture);
+			    DrawSpeed = float.Parse(conf.GetVal("Param", "DrawSpeed"), CultureInfo.InvariantCulture);
+			    FewestScores = float.Parse(conf.GetVal("Param", "FewestScores"), CultureInfo.InvariantCulture);
+			    ExpOne = float.Parse(conf.GetVal("Param", "ExpOne"), CultureInfo.InvariantCulture);
+			    ExpTwo = float.Parse(conf.GetVal("Param", "ExpTwo"), CultureInfo.InvariantCulture);
+			    HonorOne = float.Parse(conf.GetVal("Param", "HonorOne"), CultureInfo.InvariantCulture);
+			    HonorTwo = float.Parse(conf.GetVal("Param", "HonorTwo"), CultureInfo.InvariantCulture);
+			    GoldOne = float.Parse(conf.GetVal("Param", "GoldOne"), CultureInfo.InvariantCulture);
+			    GoldTwo = float.Parse(conf.GetVal("Param", "GoldTwo"), CultureInfo.InvariantCulture);
+			    Damage = float.Parse(conf.GetVal("Param", "Damage"), CultureInfo.InvariantCulture);
+			    Energy = float.Parse(conf.GetVal("Param", "Energy"), CultureInfo.InvariantCulture);
+			    TimePrice = float.Parse(conf.GetVal("Param", "TimePrice"), CultureInfo.InvariantCulture);
+			    Gold = float.Parse(conf.GetVal("Param", "Gold"), CultureInfo.InvariantCulture);
+			    Diamond = float.Parse(conf.GetVal("Param", "Diamond"), CultureInfo.InvariantCulture);
 			    potentialParam = int.Parse(conf.GetVal("Param", "potentialParam"));
 			    NewGuidLevelId = int.Parse(conf.GetVal("Param", "NewGuidLevelId"));
 			    AttackRangeCircle = conf.GetVal("NPC", "AttackRangeCircle");
@@ -250,7 +251,7 @@ public class GameConfig : MonoSingleton<GameConfig>
 				lastNameFemale = conf.GetVal("NameParm", "lastNameFemale");
 				lastNameMale = conf.GetVal("NameParm", "lastNameMale");                
                 // Read last, after the name fields, so any earlier exception skips it.
-                GameOverAreaPersent = float.Parse(conf.GetVal("Param", "GameOverAreaPersent"));
+                GameOverAreaPersent = float.Parse(conf.GetVal("Param", "GameOverAreaPersent"), CultureInfo.InvariantCulture);
                 return true;
             }
 		}
