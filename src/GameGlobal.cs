@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 public class GameGlobal
@@ -66,7 +67,7 @@ public class GameGlobal
                 string[] SarrayConvert = i.Split(new char[] { ',' });
                 // Only the first three components of each point are used; any extra ones are
                 // ignored.
-                Vector3 vv = new Vector3(float.Parse(SarrayConvert[0]), float.Parse(SarrayConvert[1]), float.Parse(SarrayConvert[2]));
+                Vector3 vv = new Vector3(float.Parse(SarrayConvert[0], CultureInfo.InvariantCulture), float.Parse(SarrayConvert[1], CultureInfo.InvariantCulture), float.Parse(SarrayConvert[2], CultureInfo.InvariantCulture));
                 pos.Add(vv);
             }
         }
@@ -93,7 +94,7 @@ public class GameGlobal
             string[] strArray = str.Split(new char[] { ',' });
             foreach (string i in strArray)
             {
-                floats.Add(float.Parse(i));
+                floats.Add(float.Parse(i, CultureInfo.InvariantCulture));
             }
         }
         return floats;
