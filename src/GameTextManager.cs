@@ -66,6 +66,11 @@ public class GameTextManager : MonoSingleton<GameTextManager>
             }
         }
 
+        if (dynamicTex == null)
+        {
+            return;
+        }
+
         // The sign is added here, so callers pass the bare number: "20" with Plus shows "+20".
         switch (type)
         {
