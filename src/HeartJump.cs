@@ -50,6 +50,7 @@ public class HeartJump {
         m_stream = msgSn.GetMsg();
         
         m_tread = new Thread(OnRun);
+        m_tread.IsBackground = true;
         // The flag must be set before the thread starts, or OnRun would see false and exit at
         // once.
         m_isRun = true;
