@@ -40,7 +40,7 @@ public class ItemCome : MonoBehaviour
 		// The collider must be fetched before adjustItem, which resizes it.
 		bx = this.gameObject.GetComponent<BoxCollider>();
 
-		adjustItem(false);
+		adjustItem(true);
 	}
 
 	private string GetContent(ComeMsg msg)

@@ -168,6 +168,8 @@ public class PetTests
             game.Do("wait 1");
             game.Do("click " + Info + "obj_upSide/obj_comeRecord");
             Assert.Contains("fangke001[0f4271]来拜访您，并给精灵:[fff91a]虚铁神王[0f4271] 喂食，消耗：1星兽粮x2您宠物获得经验:100", game.Do("wait 1"));
+            Assert.DoesNotContain(Row + "btn_delete", game.Do("show")); // the row opens its buttons when tapped
+            game.Do("click " + Row.TrimEnd('/'));
             game.Do("click " + Row + "btn_give/btn_giveGold");
             game.Do("click " + Box + "btn_right");
             string screen = game.Do("wait 1");
