@@ -218,14 +218,8 @@ public class ItemNormal : MonoBehaviour
         }
 
         // Both counters may run at once. Update decrements each one independently.
-        if (surplusDiscountTime > 0)
-        {
-            countDiscountTime = true;
-        }
-        if (surplusPutAwayTime > 0)
-        {
-            countPutAwayTime = true;
-        }
+        countDiscountTime = surplusDiscountTime > 0;
+        countPutAwayTime = surplusPutAwayTime > 0;
     }
 
     /// <summary>
@@ -273,8 +267,8 @@ public class ItemNormal : MonoBehaviour
         }
 
         // Once neither counter is running, the card falls back to the no-limit layout. This is
-        // reapplied on every frame after that.
-        if (countDiscountTime == false && countPutAwayTime == false)
+        // applied once, when the card is not already in the no-limit layout.
+        if (countDiscountTime == false && countPutAwayTime == false && nowLimitType != ELimitTimeType.none)
         {
             nowLimitType = ELimitTimeType.none;
             obj_discount.SetActive(false);
