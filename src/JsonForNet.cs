@@ -13,9 +13,14 @@ public class JsonForNet : MonoBehaviour
         {
             var item = txttemp[i];
 
-            if (item==key && i + 2 < txttemp.Length)
+            if (item==key && i + 1 < txttemp.Length)
             {
-               result = txttemp[i + 2];
+               var sep = txttemp[i + 1].Trim();
+               var value = sep.StartsWith(":") ? sep.Substring(1).Split(new char[] { ',', '}', ']' })[0].Trim() : string.Empty;
+               if (value.Length > 0 && !value.StartsWith("{") && !value.StartsWith("["))
+                  result = value;
+               else if (i + 2 < txttemp.Length)
+                  result = txttemp[i + 2];
             }
         }
   
