@@ -24,6 +24,10 @@ public class NpcFollowTarget : NpcMoveBase
     public void GetTarget(Transform target)
     {
         m_followTarget = target;
+        if (target != null)
+        {
+            m_targetPoint = target.position;
+        }
     }
 
     protected override void Move()
@@ -43,8 +47,8 @@ public class NpcFollowTarget : NpcMoveBase
             }
             else
             {
-                // Until the first refresh, the target point is the world origin, so early steps
-                // head toward it.
+                // Until the first refresh, the target point is where the target was when assigned,
+                // so early steps head toward it.
                 m_targetPoint = m_followTarget.position;
 
                 m_direction = (m_followTarget.position - transform.position).normalized;
