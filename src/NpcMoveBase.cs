@@ -181,9 +181,9 @@ public class NpcMoveBase : IMove
         {
             RotateTowards();
 
-            // Without Space.World this translate is local, so the direction is applied relative to
-            // current rotation.
-            transform.Translate(m_direction * m_currSpeed * Time.deltaTime);
+            // With Space.World the direction is applied in world space, independent of current
+            // rotation.
+            transform.Translate(m_direction * m_currSpeed * Time.deltaTime, Space.World);
         }
     }
 
