@@ -97,11 +97,11 @@ public class NpcSkillLineAttrack : NpcSkillBase
       {
         // Ring step is 360/count, e.g. 6 shots give 60° apart.
         radins = m_releaseAngle / m_releaseCount * Mathf.Deg2Rad * m_angleIndex++;
-        radins += m_angleOffset * m_releaseTimes;
+        radins += m_angleOffset * m_releaseTimes * Mathf.Deg2Rad;
 
-        if (radins >= 360)
+        if (radins >= 2 * Mathf.PI)
         {
-          m_releaseAngle = 0;
+          radins %= 2 * Mathf.PI;
         }
       }
       else
@@ -120,9 +120,8 @@ public class NpcSkillLineAttrack : NpcSkillBase
     }
     else
     {
-      // With no angle the offset is used as-is, unlike the branches above that add the release
-      // point back.
-      targetPos = m_targetPoint - m_releasePoint;
+      // With no angle the target's XZ position is used directly.
+      targetPos = new Vector2(m_targetPoint.x, m_targetPoint.z);
     }
 
     Vector3 newTarget = new Vector3(targetPos.x, m_releasePoint.y, targetPos.y);
