@@ -104,9 +104,26 @@ public class NpcSkills : MonoSingleton<NpcSkills>
             }
             else
             {
-                // Invalid skills are queued here, but the list is cleared inside the loop and the
-                // dictionary is never changed while it is being enumerated.
+                // Invalid skills are queued here and removed from the dictionary after the loop,
+                // so the dictionary is never changed while it is being enumerated.
                 m_removeList.Add(keyValue.Value);
+            }
+        }
+
+        if (m_removeList.Count > 0)
+        {
+            List<uint> removeKeys = new List<uint>();
+            foreach (KeyValuePair<uint, NpcSkillBase> pair in m_npcSkillDic)
+            {
+                if (m_removeList.Contains(pair.Value))
+                {
+                    removeKeys.Add(pair.Key);
+                }
+            }
+
+            for (int i = 0; i < removeKeys.Count; i++)
+            {
+                m_npcSkillDic.Remove(removeKeys[i]);
             }
 
             m_removeList.Clear();
