@@ -18,7 +18,7 @@ public class OtherPetAi : MonoBehaviour
     private List<Grid> m_path;
 
     /// <summary>
-    /// Starting or stopping both reset to idle; m_isStart is not read anywhere in this class.
+    /// Starting or stopping both reset to idle; the idle timer only leads to a new wander while m_isStart is set.
     /// </summary>
     public void SetStart(bool isStart)
     {
@@ -41,7 +41,7 @@ public class OtherPetAi : MonoBehaviour
 
     private void Update()
     {
-        if (m_idle)
+        if (m_isStart && m_idle)
         {
             m_changeTime += Time.deltaTime;
             if (m_changeTime >= m_interal)
