@@ -153,7 +153,8 @@ public class QuickItemInGame : MonoBehaviour
 	{
 		sp_mask.gameObject.SetActive(false);
 		inCD = false;
-		collider.enabled = true;
+		UpdateItem();
+		collider.enabled = hasItem && !sp_spCantUse.gameObject.activeSelf;
 		nowCDTime = 0;
 	}
 	
@@ -185,7 +186,7 @@ public class QuickItemInGame : MonoBehaviour
 		else
 		{
 			sp_spCantUse.gameObject.SetActive(false);
-			bx.enabled = true;
+			bx.enabled = false;
 
 		}
 		
