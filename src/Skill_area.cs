@@ -47,12 +47,16 @@ public class Skill_area : Skill_base
             if (target != null)
             {
                 // The effect shows 2 units above the target pet. If there is no target, the
-                // created effect is left where it is and never destroyed.
+                // created effect is destroyed at once.
                 m_releasePoint = target.transform.position + new Vector3(0, 2.0f, 0);
                 effect.transform.position = m_releasePoint;
 
                 // The visual lasts SkillContinueTime seconds, separate from the buff durations.
                 UnityEngine.Object.Destroy(effect, m_template.SkillContinueTime);               
+            }
+            else
+            {
+                UnityEngine.Object.Destroy(effect);
             }
         }
     }
