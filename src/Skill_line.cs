@@ -138,10 +138,9 @@ public class Skill_line : Skill_base
                 // give 60 degree steps, plus the per-release offset.
                 if (m_template.ReleaseAngle == 360)
                 {
-                    // The offset is in degrees but is added after the radian conversion, so it is
-                    // used as radians in the rotation below.
+                    // The offset is in degrees, so it is converted to radians before it is added.
                     angle = (m_template.ReleaseAngle / m_template.ReleaseCount * Mathf.Deg2Rad) * m_index++;
-                    angle += m_angleOffset * m_releaseTimes;
+                    angle += m_angleOffset * m_releaseTimes * Mathf.Deg2Rad;
                 }
                 else
                 {
@@ -159,9 +158,8 @@ public class Skill_line : Skill_base
             }
             else
             {
-                // With zero spread, this is an offset vector rather than a world point like the
-                // other branches, and LookAt treats it as a position.
-                point = m_targetPoint - m_releasePoint;
+                // With zero spread, every bullet aims at the target point's flat XZ position.
+                point = new Vector2(m_targetPoint.x, m_targetPoint.z);
             }
 
             // The height is set to the release point's height, so bullets fly level.
