@@ -44,12 +44,12 @@ public class Skill_track : Skill_base
             // target instead.
             if (m_template.FlySpeed != 0)
             {
-                TrackObject track = go.AddComponent<TrackObject>();
+                PetControlBase targetPet = GetTargetPet();
+                TrackObject track = targetPet != null ? go.AddComponent<TrackObject>() : null;
                 if (track != null)
                 {
                     // The projectile starts 1 unit above the NPC.
                     go.transform.position = m_npc.transform.position + new Vector3(0, 1, 0);
-                    PetControlBase targetPet = GetTargetPet();
                     track.Init(this, targetPet, m_template.FlySpeed);
                 }
             }
