@@ -58,6 +58,7 @@ public class SoundManager : MonoSingleton<SoundManager>
         public void SetMusicValue(float volume)
         {
             musicValue = volume;
+            m_musics.RemoveAll(m => m == null);
             foreach (AudioSource music in m_musics)
             {
                 music.volume = musicValue;
@@ -119,6 +120,7 @@ public class SoundManager : MonoSingleton<SoundManager>
 			newAudioSource.volume = musicValue;
 			newAudioSource.loop = isLoop;
 			newAudioSource.Play ();
+            m_musics.RemoveAll(m => m == null);
             m_musics.Add(newAudioSource);
 		}
 		
@@ -133,6 +135,7 @@ public class SoundManager : MonoSingleton<SoundManager>
 
 	    public void StopAllMusic()
 	    {
+	        m_musics.RemoveAll(m => m == null);
 	        foreach (AudioSource music in m_musics)
 	        {
 	            music.Stop();
