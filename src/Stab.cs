@@ -42,7 +42,7 @@ public class Stab : MonoBehaviour
         // camp is passed as an int and cast back to ECAMP.
         m_camp = (ECAMP)camp;
 
-        transform.LookAt(m_dir);
+        transform.LookAt(transform.position + m_dir);
 
         // Trigger mode makes hits arrive through OnTriggerEnter instead of physical collisions.
         collider.isTrigger = true;
