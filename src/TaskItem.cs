@@ -55,8 +55,7 @@ public class TaskItem : MonoBehaviour {
                 break;
         }
         // Count-style rewards show an icon plus AwardValue; item and pet rewards show a text
-        // description instead. ShareScore changes neither, so those objects keep whatever state an
-        // earlier task left on this reused row.
+        // description instead. ShareScore hides both reward displays.
         switch ((EAwardType)task.TaskTemplate.AwardType)
         {
             case EAwardType.EAwardType_Exp:
@@ -88,6 +87,8 @@ public class TaskItem : MonoBehaviour {
                 lab_awardDescription.text = "获得：" + task.TaskTemplate.AwardDescription;
                 break;
             case EAwardType.EAwardType_ShareScore:
+                obj_countAward.SetActive(false);
+                obj_descriptionAward.SetActive(false);
                 break;
             case EAwardType.EAwardType_Stone:
                 obj_countAward.SetActive(true);
