@@ -10,8 +10,9 @@ public class TrackBullet : SkillEffect
     {
         PetControlBase pet = other.gameObject.GetComponent<PetControlBase>();
         // Only a pet of a different camp counts as a hit, so the firer's own side passes through.
-        if (pet != null && pet.Camp != m_skillEffectCamp)
+        if (pet != null && pet.Camp != m_skillEffectCamp && !m_isAddSkill)
         {
+            m_isAddSkill = true;
             // This is a hard cast, so it throws if the current fighter is not a GameFighter.
             GameFighter currGameFighter = (GameFighter)FighterManager.CurrFighter;
 
