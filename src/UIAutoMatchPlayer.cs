@@ -266,6 +266,12 @@ public class UIAutoMatchPlayer : DevelopEngine.UIBase
     {
         if (FighterManager.IsCountdown)
         {
+            // A found match ends the online-player wait for this display.
+            if (isCountNum)
+            {
+                isCountNum = false;
+                this.lab_CountdownWait.gameObject.SetActive(false);
+            }
 
             // The number drops every full second of elapsed time while the 5 second window runs,
             // e.g. 5, 4, 3, 2, 1.
