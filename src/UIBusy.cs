@@ -51,8 +51,13 @@ public class UIBusy : DevelopEngine.UIBase
         string[] ids = tempLevelTemplate.guideNpcTemIds.Split(',');
         for (int i = 0; i < ids.Length; i++)
         {
+            npcs[i].gameObject.SetActive(true);
             npcs[i].InitIntroduceNPC(int.Parse(ids[i]));
             
+        }
+        for (int i = ids.Length; i < npcs.Length; i++)
+        {
+            npcs[i].gameObject.SetActive(false);
         }
 
 
