@@ -33,9 +33,14 @@ public class UIInputMessage : UIBase {
 		}
 	}
 	private void addFriendClick(){
-		// The ID field must parse as an unsigned 32-bit number; empty or non-numeric text makes
-		// UInt32.Parse throw before any request is sent.
-		MonoSingleton<MsgLoop>.Instance.SearchPlayer(MsgLoop.ESearchPlayerType.byId,System.UInt32.Parse(input_friend.text.Trim()),"none", searchRet);
+		// The ID field must parse as an unsigned 32-bit number; empty or non-numeric text shows
+		// a notice and no request is sent.
+		uint friendId;
+		if(!System.UInt32.TryParse(input_friend.text.Trim(),out friendId)){
+			MonoSingleton<UIManager>.Instance.GetUI<UINotice>("UI_Notice").ShowNotice("查无此人，请重新检查ID并输入");
+			return;
+		}
+		MonoSingleton<MsgLoop>.Instance.SearchPlayer(MsgLoop.ESearchPlayerType.byId,friendId,"none", searchRet);
 	}
 	private void searchRet(List<MsgDefine.Struct_s2c_UserRankingInfo> friendList){
 		if(friendList.Count==0){

@@ -58,6 +58,10 @@ public class SocialTests
             Assert.Contains(": 榜首玩家", screen);
             Assert.Contains(": 编号玩家", screen);
             Assert.Contains(": haoyou001", screen);
+            game.Do("wait 3"); // the last notice is gone
+            game.Do("click " + Hall + "btn_addFriend");
+            game.Do("type UIRoot/UI_InputMessage(Clone)/obj_addFriend/input_friend 编号玩家");
+            Assert.Contains("查无此人，请重新检查ID并输入", game.Do("click UIRoot/UI_InputMessage(Clone)/obj_addFriend/btn_ok"));
         }
     }
 
