@@ -219,10 +219,11 @@ public class UIMessageBox : UIBase
 	void OnLeft(){
         isStartCount = false;
         MonoSingleton<UIManager>.Instance.UnLoadUI("UI_MessageBox");
-        if (callBackLeft != null)
+        DelegeCallBack callBack = callBackLeft;
+        callBackLeft = null;
+        if (callBack != null)
         {
-            callBackLeft.Invoke();
-            callBackLeft = null;
+            callBack.Invoke();
         }
 	}
 	
@@ -230,20 +231,22 @@ public class UIMessageBox : UIBase
 	void OnRight(){
         isStartCount = false;
         MonoSingleton<UIManager>.Instance.UnLoadUI("UI_MessageBox");
-        if (callBackRight != null)
+        DelegeCallBack callBack = callBackRight;
+        callBackRight = null;
+        if (callBack != null)
         {
-            callBackRight.Invoke();
-            callBackRight = null;
+            callBack.Invoke();
         }
 	}
 	
 	void OnMiddle(){
         isStartCount = false;
         MonoSingleton<UIManager>.Instance.UnLoadUI("UI_MessageBox");
-        if (callBackMiddle != null)
+        DelegeCallBack callBack = callBackMiddle;
+        callBackMiddle = null;
+        if (callBack != null)
         {
-            callBackMiddle.Invoke();
-            callBackMiddle = null;
+            callBack.Invoke();
         }
 	}
 }
