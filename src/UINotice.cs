@@ -70,13 +70,13 @@ void Update()
         m_deltaTime -= Time.deltaTime;
         if(m_deltaTime <= 0)
         {
-            if (lab_targetLab != null)
+            if (lab_cb != null)
             {
-                lab_targetLab.alpha = 0;
+                lab_cb.alpha = 0;
             }
-            if (sp_targetSp != null)
+            if (sp_bgcb != null)
             {
-                sp_targetSp.alpha = 0;
+                sp_bgcb.alpha = 0;
             }
         }
 
@@ -84,13 +84,13 @@ void Update()
         // running.
         if(FighterManager.CurrFighter == null)
         {
-            if (lab_targetLab != null)
+            if (lab_cb != null)
             {
-                lab_targetLab.alpha = 0;
+                lab_cb.alpha = 0;
             }
-            if (sp_targetSp != null)
+            if (sp_bgcb != null)
             {
-                sp_targetSp.alpha = 0;
+                sp_bgcb.alpha = 0;
             }
         }
     }
@@ -148,6 +148,7 @@ public void ShowNoticeWithType(string text, EShowNoticeType type)
     sp_targetSp.alpha = 1f;
 
     lab_c.text = text;
+    changeTime = 0;
 
     // The background width follows the text: label width + 200. The y scale is kept.
     sp_bgC.transform.localScale = new Vector3(ToolsBasic.GetLabelWidth(lab_c) + 200, sp_bgC.transform.localScale.y, 1);
