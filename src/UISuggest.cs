@@ -35,10 +35,9 @@ public class UISuggest : UIBase{
 	void OnCommit()
 	{
         input_content.text = input_content.text.Trim();
-		// The limit is counted in bytes of the platform default encoding, not characters, so how
-		// many Chinese characters fit depends on that encoding.
-		byte[] length = Encoding.Default.GetBytes(input_content.text);
-		if (length.Length > 400)
+		// The limit is counted in characters, so up to 400 Chinese characters fit.
+		int length = input_content.text.Length;
+		if (length > 400)
 		{
 			MonoSingleton<UIManager>.Instance.GetUI<UIMessageBox>("UI_MessageBox").ShowMessageBox("提交失败","反馈内容不得超过400个汉字","确定",null);
 			return;

@@ -193,14 +193,15 @@ public class SocialTests
             InHall(game, "fankui001");
             game.Do("click " + Hall + "btn_settingInGame");
             game.Do("click UIRoot/UI_Setting(Clone)/btn_suggest");
-            game.Do("type " + Suggest + "input_content " + new string('长', 201));
+            game.Do("type " + Suggest + "input_content " + new string('长', 401));
             Assert.Contains("lab_message: 反馈内容不得超过400个汉字", game.Do("click " + Suggest + "btn_commit"));
             game.Do("click " + Box + "btn_middle");
-            game.Do("type " + Suggest + "input_content 画线太难了");
+            string text = new string('长', 395) + "画线太难了"; // 400 characters go through
+            game.Do("type " + Suggest + "input_content " + text);
             game.Do("click " + Suggest + "btn_commit");
             string screen = game.Do("wait 2");
             Assert.Contains("lab_message: 反馈内容发送成功，我们会尽快解决您的问题，谢谢。", screen);
-            Assert.Contains("fankui001: 画线太难了", server.Login.Suggestions.FindLast(x => x.EndsWith("画线太难了")).Replace(server.Accounts.All().Find(a => a.Role != null && a.Role.NickName == "fankui001").Name, "fankui001"));
+            Assert.Contains("fankui001: " + text, server.Login.Suggestions.FindLast(x => x.EndsWith("画线太难了")).Replace(server.Accounts.All().Find(a => a.Role != null && a.Role.NickName == "fankui001").Name, "fankui001"));
             Assert.Contains(Top + "btn_task/obj_taskCount/lab_taskCount: 1", screen);
             game.Do("click " + Box + "btn_middle");
             game.Do("click " + Top + "btn_task");
