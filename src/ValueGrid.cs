@@ -46,16 +46,19 @@ public class ValueGrid : MonoBehaviour {
     private void initView(int gold,int diamond,int exp) {
         if(gold!=0) {
             lab_gold.text = gold.ToString();
+            obj_gold.SetActive(true);
         }else {
             obj_gold.SetActive(false);
         }
         if(diamond!=0) {
             lab_diamond.text = diamond.ToString();
+            obj_diamond.SetActive(true);
         }else {
             obj_diamond.SetActive(false);
         }
         if(exp!=0) {
             lab_exp.text = exp.ToString();
+            obj_exp.SetActive(true);
         }else {
             obj_exp.SetActive(false);
         }
