@@ -34,7 +34,7 @@ public class VirtualKeyManager : MonoBehaviour {
 		{
 			Ray touchRay=uiCamera.ScreenPointToRay(touches[i].position);
 			RaycastHit info;
-			if(Physics.Raycast(touchRay,out info,(float)gameObject.layer))
+			if(Physics.Raycast(touchRay,out info,Mathf.Infinity,1 << gameObject.layer))
 			{
 				VirtualKey key=info.collider.gameObject.GetComponent<VirtualKey>();
 		
