@@ -14,8 +14,8 @@ public void initUserLoginInfo(string loginName, string loginPassWord)
     // Both inputs are deselected before their text is set.
     inputName.selected = false;
     inputPassword.selected = false;
-    inputName.text = loginPassWord;
-    inputPassword.text = loginName;
+    inputName.text = loginName;
+    inputPassword.text = loginPassWord;
 }
 
 private void Login()
