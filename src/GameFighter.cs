@@ -118,8 +118,8 @@ public class GameFighter : Fighter
         // Grid corners are stored as comma-separated "x,y,z" text. Only parts 0 and 2 are used, so
         // the grid lies on the ground plane. For example, "10,0,20" gives the grid point (10, 20).
         // Each string needs at least three parts, or the index throws.
-        Vector2 gridStartpos = new Vector2(float.Parse(startPos[0]), float.Parse(startPos[2]));
-        Vector2 gridEndpos = new Vector2(float.Parse(endPos[0]), float.Parse(endPos[2]));
+        Vector2 gridStartpos = new Vector2(float.Parse(startPos[0], System.Globalization.CultureInfo.InvariantCulture), float.Parse(startPos[2], System.Globalization.CultureInfo.InvariantCulture));
+        Vector2 gridEndpos = new Vector2(float.Parse(endPos[0], System.Globalization.CultureInfo.InvariantCulture), float.Parse(endPos[2], System.Globalization.CultureInfo.InvariantCulture));
         m_aStar.Map.InitGrid(gridStartpos, gridEndpos, gridSize);
         m_aStar.Map.CheckUnableGrid(m_template.LineHeight, 2);
 

@@ -64,9 +64,7 @@ public class JsonObject
         string value = GetString(key);
         if (value != null)
         {
-            // float.Parse follows the current culture, so a decimal point may be rejected where
-            // commas are used.
-            return float.Parse(value);
+            return float.Parse(value, System.Globalization.CultureInfo.InvariantCulture);
         }
         return null;
     }

@@ -96,7 +96,7 @@ public class NpcSkillAreaAttrack : NpcSkillBase
         ((GameFighter)FighterManager.CurrFighter).ClientAddSkillEffect(m_npcUid);
         // Only the first comma-separated value of EffectContinueTimes is used, e.g. "1.5,3" gives
         // a 1.5 s interval; a 0 interval makes the zone report only once.
-        m_continueTime = float.Parse(m_npcSkillTemplate.EffectContinueTimes.Split(',')[0]);
+        m_continueTime = float.Parse(m_npcSkillTemplate.EffectContinueTimes.Split(',')[0], System.Globalization.CultureInfo.InvariantCulture);
 
         if (m_continueTime == 0f)
         {
