@@ -77,15 +77,15 @@ namespace DevelopEngine
                 {
                     if (this.m_isModifyMoveStartPos)
                     {
-                        float num = Vector3.Distance(base.transform.position, this.m_posTarget);
-                        if (num > 0f)
+                        float distance = Vector3.Distance(base.transform.position, this.m_posTarget);
+                        if (distance > 0f)
                         {
-                            Vector3 vector = this.m_posTarget - base.transform.position;
-                            base.transform.Translate((Vector3) (vector.normalized * this.m_fastMoveSpeed * Time.deltaTime), Space.World);
-                            float num2 = Vector3.Distance(base.transform.position, this.m_posTarget);
+                            Vector3 toTarget = this.m_posTarget - base.transform.position;
+                            base.transform.Translate(toTarget.normalized * this.m_fastMoveSpeed * Time.deltaTime, Space.World);
+                            float distanceAfter = Vector3.Distance(base.transform.position, this.m_posTarget);
                             // Once a step no longer brings it closer, it has overshot, so it snaps
                             // onto the target. At 20 units/s and 0.016 s, each step covers 0.32.
-                            if (num2 >= num)
+                            if (distanceAfter >= distance)
                             {
                                 base.transform.position = this.m_posTarget;
                                 this.m_animation.StopMove();
@@ -97,27 +97,27 @@ namespace DevelopEngine
                         {
                             // The start gap is closed, so normal movement resumes from here.
                             this.m_isModifyMoveStartPos = false;
-                            base.transform.Translate((Vector3) (this.m_dir.normalized * this.m_currSpeed * Time.deltaTime), Space.World);
+                            base.transform.Translate(this.m_dir.normalized * this.m_currSpeed * Time.deltaTime, Space.World);
                             this.RotateTowards(this.m_dir);
                             this.m_animation.PlayMove(this.m_currSpeed);
                         }
                     }
                     else
                     {
-                        base.transform.Translate((Vector3) (this.m_dir.normalized * this.m_currSpeed * Time.deltaTime), Space.World);
+                        base.transform.Translate(this.m_dir.normalized * this.m_currSpeed * Time.deltaTime, Space.World);
                         this.RotateTowards(this.m_dir);
                         this.m_animation.PlayMove(this.m_currSpeed);
                     }
                 }
                 else
                 {
-                    float num3 = Vector3.Distance(base.transform.position, this.m_posTarget);
-                    if (num3 > 0f)
+                    float distance = Vector3.Distance(base.transform.position, this.m_posTarget);
+                    if (distance > 0f)
                     {
-                        Vector3 vector2 = this.m_posTarget - base.transform.position;
-                        base.transform.Translate((Vector3) (vector2.normalized * this.m_fastMoveSpeed * Time.deltaTime), Space.World);
-                        float num4 = Vector3.Distance(base.transform.position, this.m_posTarget);
-                        if (num4 >= num3)
+                        Vector3 toTarget = this.m_posTarget - base.transform.position;
+                        base.transform.Translate(toTarget.normalized * this.m_fastMoveSpeed * Time.deltaTime, Space.World);
+                        float distanceAfter = Vector3.Distance(base.transform.position, this.m_posTarget);
+                        if (distanceAfter >= distance)
                         {
                             base.transform.position = this.m_posTarget;
                             this.m_animation.StopMove();
