@@ -9,7 +9,7 @@ public class GraphicsQuality : MonoSingleton<GraphicsQuality> {
     /// <summary>
     /// 图形质量
     /// </summary>
-    private int graphicsQualityLevel = 3;
+    private int graphicsQualityLevel = GraphicsQuality_Good;
 
     public int GraphicsQualityLevel {
         get {
@@ -17,8 +17,8 @@ public class GraphicsQuality : MonoSingleton<GraphicsQuality> {
         }
         set {
             // Out-of-range values in 2..5 fall back to 3 rather than being clamped.
-            if (value < 2 || value > 5) {
-                graphicsQualityLevel = 3;
+            if (value < 2 || value > GraphicsQuality_Fantastic) {
+                graphicsQualityLevel = GraphicsQuality_Good;
             }
             else {
                 graphicsQualityLevel = value;

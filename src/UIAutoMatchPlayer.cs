@@ -9,7 +9,7 @@ using UnityEngine;
 public class UIAutoMatchPlayer : DevelopEngine.UIBase
 {
     /// <summary>
-    /// Unused here; the real start countdown length is the 5 seconds set in Start.
+    /// The start countdown's length in seconds, set in Start.
     /// </summary>
     private const float WaitingTime = 5f;
     private const string GOLD = "shangfang_jinbi";
@@ -234,7 +234,7 @@ public class UIAutoMatchPlayer : DevelopEngine.UIBase
     {
          // The start countdown lasts 5 seconds; it is set only once, so a second countdown on the
          // same instance ends at once.
-         this.m_waitingdeltaTime = 5f;
+         this.m_waitingdeltaTime = WaitingTime;
     }
 
 
