@@ -69,7 +69,7 @@ public class QItemInGameMgr
 		// The in-use mark is cleared for every reply, success or failure.
 		Singleton<GameInfo>.Instance.PlayerRole.ItemSystem.ItemInUse.Remove(msg.itemUid);
 
-		switch ((int)msg.UseRet)
+		switch (msg.UseRet)
 		{
 		case (int)ECommaonMsgTyoe.ECT_CDLimit://道具CD限制
 			MonoSingleton<UIManager>.Instance.GetUI<UINotice>("UI_Notice").ShowNoticeInGame("道具正在CD");

@@ -21,7 +21,7 @@ namespace Development.Network
         }
         public MsgUsn Read(ref short val)
         {
-            val = (short)reader.ReadInt16();
+            val = reader.ReadInt16();
             return this;
         }
         public MsgUsn Read(ref ushort val)
