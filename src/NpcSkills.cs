@@ -11,7 +11,7 @@ public class NpcSkills : MonoSingleton<NpcSkills>
     private NpcSkillBase m_npcSkill = null;
     
     private Dictionary<uint, NpcSkillBase> m_npcSkillDic = new Dictionary<uint,NpcSkillBase>();
-    private List<NpcSkillBase> m_removeList = new List<NpcSkillBase>();
+    private List<uint> m_removeList = new List<uint>();
     
     /// <summary>
     /// 创建敌人技能方式
@@ -106,24 +106,15 @@ public class NpcSkills : MonoSingleton<NpcSkills>
             {
                 // Invalid skills are queued here and removed from the dictionary after the loop,
                 // so the dictionary is never changed while it is being enumerated.
-                m_removeList.Add(keyValue.Value);
+                m_removeList.Add(keyValue.Key);
             }
         }
 
         if (m_removeList.Count > 0)
         {
-            List<uint> removeKeys = new List<uint>();
-            foreach (KeyValuePair<uint, NpcSkillBase> pair in m_npcSkillDic)
+            for (int i = 0; i < m_removeList.Count; i++)
             {
-                if (m_removeList.Contains(pair.Value))
-                {
-                    removeKeys.Add(pair.Key);
-                }
-            }
-
-            for (int i = 0; i < removeKeys.Count; i++)
-            {
-                m_npcSkillDic.Remove(removeKeys[i]);
+                m_npcSkillDic.Remove(m_removeList[i]);
             }
 
             m_removeList.Clear();
