@@ -83,14 +83,18 @@ public class LevelMap
     //根据避开点形成路障
     public void CalOutShapeGrid(Shape shape)
     {
-        // Cells under the shape are blocked and marked changeable; cells it has left are freed
-        // again only while CanChange is true, so blocks set by buildings or terrain stay.
+        // Cells under the shape are blocked, and those that were free are marked changeable; cells
+        // it has left are freed again only while CanChange is true, so blocks set by buildings or
+        // terrain stay.
         foreach (Grid grid in m_grids)
         {
             if (shape.IsInShape(grid.CenterV3))
             {
+                if (grid.IsValid)
+                {
+                    grid.CanChange = true;
+                }
                 grid.IsValid = false;
-                grid.CanChange = true;
             }
             else if(grid.CanChange) //recover 
             {
