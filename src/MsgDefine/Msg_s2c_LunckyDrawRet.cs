@@ -19,6 +19,7 @@ namespace MsgDefine
 		public List<int> ids = new List<int>();
 		public Msg_s2c_LunckyDrawRet()
 		{
+		    msgID = 40025;
 		}
 		
 		/// <summary>
