@@ -32,7 +32,7 @@ public class PetStarLevel
     }
 
     /// <summary>
-    /// Returns true whenever the current star is below 5.
+    /// Returns true when the current star is below 5 and the pet is at its current maximum level.
     /// </summary>
     public bool IsPetUpgradeStarLevel(PetLevel petLevel)
     {
@@ -40,9 +40,8 @@ public class PetStarLevel
         {
             if (petLevel.IsPetReachMaxLevel())
             {
-                //nothing
+                return true;
             }
-            return true;
         }
         return false;
     }
