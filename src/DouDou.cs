@@ -122,8 +122,7 @@ public class DouDou : NpcAnimal
         // 人出安全区了
         if (m_skillCD > 0)
         {
-            // The cooldown already ticks here, so the countdown in the in-range branch below makes
-            // it drop twice as fast.
+            // The cooldown ticks here, once a frame.
             m_skillCD -= Time.deltaTime;
         }
 
@@ -142,10 +141,6 @@ public class DouDou : NpcAnimal
                     {
                         AttackOpponent();
                         m_skillCD = m_npcSkill.SkillCD;
-                    }
-                    else
-                    {
-                        m_skillCD -= Time.deltaTime;
                     }
                 }
                 else
